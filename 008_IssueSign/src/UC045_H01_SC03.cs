@@ -1,0 +1,1896 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Globalization;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using System.Xml;
+using log4net;
+using DalvaTec.DB.Dto;
+using DalvaTec.DB.editTableAdapters;
+using DalvaTec.DB.Response;
+using DalvaTec.Service;
+using DalvaTec.Util;
+using syvebex.s050.common.vo;
+using IssueSign.Properties;
+using IssueSign.UC045H01Service;
+using IssueSign.UC045H03Service;
+using IssueSign.util;
+
+namespace IssueSign
+{
+    public class UC045_H01_SC03 : Form
+    {
+        private static readonly ILog _logger = LogManager.GetLogger("AppLogger");
+
+        private int qIssueFileID;
+
+        private int successCount;
+
+        private string errorFailNo = "";
+
+        private string tempPath = "";
+
+        private bool isGetById;
+
+        private string listTableTmp;
+
+        private string listRowTmp;
+
+        private string msgTableTmp;
+
+        private string msgRowTmp;
+
+        private StringBuilder msgBuilder = new StringBuilder();
+
+        private string elecIssueDir = AppDomain.CurrentDomain.BaseDirectory + "elecIssueDir";
+
+        private IssueSignUtil obj = new IssueSignUtil();
+
+        private string img64 = "";
+
+        private string msgList;
+
+        private string imgErrorB64;
+
+        private string imgOKB64;
+
+        private string serverDownloadInfoXml;
+
+        private string errMsg;
+
+        private int errorCount;
+
+        private bool procStop;
+
+        private bool checkStop;
+
+        private DataTable docTable;
+
+        private bool m_isResumeNext;
+
+        private IContainer components;
+
+        private TableLayoutPanel tableLayoutPanel1;
+
+        private Panel panelStep1;
+
+        private Panel panelStep2;
+
+        private ProgressBar progressBar1;
+
+        private Label label3;
+
+        private Button btnStop;
+
+        private Label label4;
+
+        private BackgroundWorker backgroundWorker1;
+
+        private Button btnGetToFail;
+
+        private Button btnUCNEC0901_SCN01;
+
+        private Label lbMsg;
+
+        private SaveFileDialog saveFileDialog1;
+
+        private Label label6;
+
+        private Label lbprogress;
+
+        private Label lbfileCount;
+
+        private Label lbfileCount2;
+
+        private Label lbfileCount1;
+
+        private Label lbMsg2;
+
+        private Label lbMsg1;
+
+        private Label label1;
+
+        private Label label2;
+
+        private Panel whitepanel2;
+
+        private Panel whitepanel;
+
+        private Microsoft.Web.WebView2.WinForms.WebView2 webViewDetail;
+
+        private Microsoft.Web.WebView2.WinForms.WebView2 webViewList;
+
+        private WebBrowser webBrowser2;
+
+        private WebBrowser webBrowser1;
+
+        private delegate void ShowDwnDetial(string sMessage);
+
+        private delegate void ShowDwnMessage(string sMessage, string color, string Name);
+
+        public bool IsGetById
+        {
+            get
+            {
+                return isGetById;
+            }
+            set
+            {
+                isGetById = value;
+            }
+        }
+
+        public int QIssueFileID
+        {
+            get
+            {
+                return qIssueFileID;
+            }
+            set
+            {
+                qIssueFileID = value;
+            }
+        }
+
+        public string ServerDownloadInfoXml
+        {
+            get
+            {
+                return serverDownloadInfoXml;
+            }
+            set
+            {
+                serverDownloadInfoXml = value;
+            }
+        }
+
+        public DataTable DocTable
+        {
+            get
+            {
+                return docTable;
+            }
+            set
+            {
+                docTable = value;
+            }
+        }
+
+        public UC045_H01_SC03()
+        {
+            InitializeComponent();
+            listTableTmp = Resources.downloadListTableTMP;
+            listRowTmp = Resources.downloadListRowTMP;
+            msgTableTmp = Resources.msgListTableTMP;
+            msgRowTmp = Resources.msgListRowTMP;
+            using (MemoryStream memoryStream = new MemoryStream())
+            {
+                Resources.Error.Save(memoryStream, ImageFormat.Png);
+                byte[] inArray = memoryStream.ToArray();
+                imgErrorB64 = Convert.ToBase64String(inArray);
+            }
+            using (MemoryStream memoryStream2 = new MemoryStream())
+            {
+                Resources.OK.Save(memoryStream2, ImageFormat.Png);
+                byte[] inArray = memoryStream2.ToArray();
+                imgOKB64 = Convert.ToBase64String(inArray);
+            }
+            if (!Directory.Exists(elecIssueDir))
+            {
+                Directory.CreateDirectory(elecIssueDir);
+            }
+            panelStep2.Visible = false;
+        }
+
+        private void btnStop_Click(object sender, EventArgs e)
+        {
+            if (MessageBox.Show(this, "確認中止", "確認中止", MessageBoxButtons.OKCancel) == DialogResult.OK)
+            {
+                AppendMsg("執行中斷......", "red");
+                procStop = true;
+                backgroundWorker1.CancelAsync();
+                if (!checkStop)
+                {
+                    base.DialogResult = DialogResult.OK;
+                }
+            }
+        }
+
+        private void UC045_H01_SC03_Load(object sender, EventArgs e)
+        {
+            msgList = msgTableTmp;
+            docTable.Columns.Add("TM_CASE_NO");
+            docTable.Columns.Add("TM_CASE_NO_TYPE_DESC");
+            docTable.Columns.Add("APPLY_CASE_NO");
+            docTable.Columns.Add("PT_CASE_NO");
+            docTable.Columns.Add("CASE_REASON");
+            docTable.Columns.Add("SIGN_TIME");
+            docTable.Columns.Add("DOWNLOAD_TIME");
+            docTable.Columns.Add(new DataColumn("img64", typeof(string)));
+            docTable.Columns.Add(new DataColumn("color", typeof(string)));
+            docTable.Columns.Add("ISSUE_NO");
+            docTable.Columns.Add("RCV_SN");
+            docTable.Columns.Add("CASE_TYPE");
+            docTable.Columns.Add("SIGNER_ID");
+            docTable.Columns.Add("SERIAL_NO");
+            docTable.Columns.Add("FILE_COUNT");
+            docTable.Columns.Add("FILE");
+            docTable.Columns.Add("SN");
+            docTable.Columns.Add("HASH_CODE");
+            docTable.Columns.Add("RECEIVER_ID");
+            docTable.Columns.Add("RECEIVER_NAME");
+            docTable.Columns.Add("ISEXPORT");
+            docTable.Columns.Add("ISSUE_NO_TYPE");
+            docTable.Columns.Add("HANDLING_DATE");
+            docTable.Columns.Add("HANDLING_DURATION");
+            docTable.Columns.Add("EXAMINER");
+            docTable.Columns.Add("IPC_CODE");
+            docTable.Columns.Add("AGENT_CASE_NO");
+            docTable.Columns.Add("RECEIVE_TYPE");
+            docTable.Columns.Add("RCV_TITLE");
+            gentDownloadList();
+            backgroundWorker1.RunWorkerAsync();
+            backgroundWorker1.WorkerReportsProgress = true;
+            backgroundWorker1.WorkerSupportsCancellation = true;
+        }
+
+        private async void gentDownloadList()
+        {
+            if (base.IsDisposed)
+            {
+                return;
+            }
+            string text = listTableTmp;
+            int num = 0;
+            foreach (DataRow dataRow in docTable.Rows)
+            {
+                string text2 = listRowTmp;
+                text2 = text2.Replace("<rowNum>", (++num).ToString());
+                text2 = text2.Replace("<issueNo>", dataRow["issueNo"].ToString());
+                text2 = text2.Replace("<issueDate>", dataRow["issueDate"].ToString());
+                text2 = text2.Replace("<TermEndDate>", dataRow["TermEndDate"].ToString());
+                text2 = text2.Replace("<rcvSn>", dataRow["rcvSn"].ToString());
+                img64 = ((dataRow["img64"] == null) ? "" : dataRow["img64"].ToString());
+                string text3 = ((dataRow["color"] == null) ? "" : dataRow["color"].ToString());
+                if (string.IsNullOrEmpty(img64))
+                {
+                    text2 = text2.Replace("<fileName>", "");
+                }
+                else
+                {
+                    string text4 = "";
+                    if (!string.IsNullOrEmpty(text3))
+                    {
+                        text4 = "<font  SIZE=2 color='" + text3 + "'>" + text4 + "</font>";
+                    }
+                    string text5 = Resources.imgTMP;
+                    text5 = text5.Replace("@base64@", img64);
+                    text4 = text5 + text4;
+                    text2 = text2.Replace("<fileName>", text4);
+                }
+                text = text.Replace("<downloadListRowTMP>", text2 + "<downloadListRowTMP>");
+            }
+            if (docTable != null)
+            {
+                text = text.Replace("<RowCount>", docTable.Rows.Count.ToString());
+            }
+            if (!base.IsDisposed && !backgroundWorker1.CancellationPending)
+            {
+                Web1(text);
+            }
+        }
+
+        private async Task Web1(string html)
+        {
+            try
+            {
+                await webViewList.EnsureCoreWebView2Async(null);
+                webViewList.NavigateToString(html);
+            }
+            catch (Exception)
+            {
+                webBrowser1.Visible = true;
+                webBrowser1.DocumentText = html;
+            }
+        }
+
+        private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
+        {
+            float num = 0f;
+            foreach (DataRow item in docTable.Rows)
+            {
+                using (UC045H01ServiceImplService uC045H01ServiceImplService = new UC045H01ServiceImplService())
+                {
+                    if (Config.GetConfigInfo("ProxySetting").Equals("1"))
+                    {
+                        string configInfo = Config.GetConfigInfo("ProxySettingID");
+                        string configInfo2 = Config.GetConfigInfo("ProxySettingPassword");
+                        string configInfo3 = Config.GetConfigInfo("ProxySettingDomain");
+                        string text = "http://" + Config.GetConfigInfo("ProxySettingAddresses") + ":" + Config.GetConfigInfo("ProxySettingPort");
+                        uC045H01ServiceImplService.Proxy = new WebProxy(new Uri(text), true);
+                        if (configInfo3.Length > 0)
+                        {
+                            uC045H01ServiceImplService.Credentials = new NetworkCredential(configInfo, configInfo2, configInfo3);
+                            uC045H01ServiceImplService.Proxy.Credentials = new NetworkCredential(configInfo, configInfo2, configInfo3);
+                        }
+                        else if (configInfo3.Equals(""))
+                        {
+                            uC045H01ServiceImplService.Credentials = new NetworkCredential(configInfo, configInfo2);
+                            uC045H01ServiceImplService.Proxy.Credentials = new NetworkCredential(configInfo, configInfo2);
+                        }
+                    }
+                    if (backgroundWorker1.CancellationPending)
+                    {
+                        e.Cancel = true;
+                        base.DialogResult = DialogResult.OK;
+                        break;
+                    }
+                    checkStop = false;
+                    _logger.Info((object)("==== 開始下載,文號: " + item.ItemArray[3] + " ===="));
+                    try
+                    {
+                        GetElecIssueDoc(uC045H01ServiceImplService, item, ref num, e);
+                    }
+                    catch (Exception ex)
+                    {
+                        _logger.Error((object)("開始下載：" + ex.StackTrace));
+                        string text2 = "執行發生錯誤......" + ex.Message;
+                        AppendMsg(text2, "red");
+                        AppendMsg("發文文號：[" + item["issueNo"].ToString() + "]公文下載失敗，請於[電子公文][簽收下載]再下載一次即可。", "red");
+                        string issueNo = item["issueNo"].ToString();
+                        string caseType = item["caseType"].ToString();
+                        string termEndDate = item["TermEndDate"].ToString();
+                        string rcvSn = item["rcvSn"].ToString();
+                        saveErrorMessage(issueNo, caseType, termEndDate, text2, rcvSn);
+                    }
+                }
+            }
+            showFailNo();
+        }
+
+        private void showFailNo()
+        {
+            errorCount = docTable.Rows.Count - successCount;
+            if (errorCount > 0 && errorFailNo != "")
+            {
+                _logger.Info((object)string.Format("簽收下載失敗公文：{0}，共計{1}筆。", errorFailNo, errorCount));
+                MessageBox.Show(string.Format("簽收下載失敗公文：{0}，共計{1}筆。", errorFailNo, errorCount), "電子公文簽收下載失敗", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+
+        private void GetElecIssueDoc(UC045H01ServiceImplService service, DataRow row, ref float prog, DoWorkEventArgs e)
+        {
+            string text = row["signerId"].ToString();
+            string text2 = row["serialNumber"].ToString();
+            string text3 = row["issueNo"].ToString();
+            string text5 = row["TermEndDate"].ToString();
+            string text6 = row["rcvSn"].ToString();
+            string text7 = row["caseType"].ToString();
+            string configInfo = Config.GetConfigInfo("splitSize");
+            try
+            {
+                string xml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n<ELEC_ISSUE>\r\n<ISSUE_NO>" + text3 + "</ISSUE_NO>\r\n<RCV_SN>" + text6 + "</RCV_SN>\r\n<SIGNER_ID>" + text + "</SIGNER_ID>\r\n<SERIAL_NO>" + text2 + "</SERIAL_NO>\r\n<CASE_TYPE>" + text7 + "</CASE_TYPE>\r\n</ELEC_ISSUE>\r\n";
+                _logger.Info((object)("Client勾選下載的 Xml: " + xml));
+                string inArg = Convert.ToBase64String(Encoding.Default.GetBytes(xml));
+                AppendMsg("正在與伺服器連接......", "");
+                service.Timeout = 60000;
+                string[] array = service.GetElecIssue(inArg);
+                service.Timeout = 300000;
+                AppendMsg("伺服器連接成功......", "");
+                if (array == null)
+                {
+                    string text8 = "電子公文文號 :[" + text3 + "]" + "取得遠端電子公文失敗(null)";
+                    AppendMsg(text8, "red");
+                    AppendMsg("發文文號：[" + row["issueNo"].ToString() + "]公文下載失敗，請於[電子公文][簽收下載]再下載一次即可。", "red");
+                    prog += 1f;
+                    float num = prog / (float)docTable.Rows.Count * 100f;
+                    num = (((int)num <= 100) ? num : 100f);
+                    backgroundWorker1.ReportProgress((int)num, row);
+                    saveErrorMessage(text3, text7, text5, text8, text6);
+                }
+                if (array[0] == "FAIL")
+                {
+                    string text9 = "電子公文文號 :[" + text3 + "]取得遠端電子公文失敗(fail)，" + array[1];
+                    AppendMsg(text9, "red");
+                    AppendMsg("發文文號：[" + row["issueNo"].ToString() + "]公文下載失敗，請於[電子公文][簽收下載]再下載一次即可。", "red");
+                    prog += 1f;
+                    float num2 = prog / (float)docTable.Rows.Count * 100f;
+                    num2 = (((int)num2 <= 100) ? num2 : 100f);
+                    backgroundWorker1.ReportProgress((int)num2, row);
+                    saveErrorMessage(text3, text7, text5, text9, text6);
+                }
+                byte[] bytes = Convert.FromBase64String(array[1]);
+                string text10 = Encoding.UTF8.GetString(bytes);
+                XmlDocument xmlDocument = new XmlDocument();
+                if (!string.IsNullOrEmpty(text10))
+                {
+                    xmlDocument.LoadXml(text10);
+                    _logger.Info((object)("Server回傳勾選下載 caseType : " + text7));
+                    _logger.Info((object)("Server回傳勾選下載 Xml: " + text10));
+                    if (checkError(xmlDocument, out errMsg))
+                    {
+                        string text11 = "公文檔案下載失敗，該公文無法正常送達，請重新嘗試..." + errMsg + "...";
+                        AppendMsg(text11, "red");
+                        AppendMsg("發文文號：[" + row["issueNo"].ToString() + "]公文下載失敗，請於[電子公文][簽收下載]再下載一次即可。", "red");
+                        prog += 1f;
+                        float num3 = prog / (float)docTable.Rows.Count * 100f;
+                        num3 = (((int)num3 <= 100) ? num3 : 100f);
+                        backgroundWorker1.ReportProgress((int)num3, row);
+                    }
+                    XmlNodeList xmlNodeList = xmlDocument.SelectNodes("//FILE");
+                    foreach (XmlNode item in xmlNodeList)
+                    {
+                        string innerText = item.SelectSingleNode("HASH_CODE").InnerText;
+                        string innerText2 = xmlDocument.SelectSingleNode("//SIGNER_ID").InnerText;
+                        XmlNode newChild = xmlDocument.CreateNode(XmlNodeType.Element, "SIGN_DATA", null);
+                        Signer signer = Signer.SignerSet[innerText2];
+                        string s = Signer.TextSignature(signer, innerText);
+                        XmlCDataSection newChild2 = xmlDocument.CreateCDataSection(s);
+                        newChild.InnerXml = newChild2.Data;
+                        item.AppendChild(newChild);
+                    }
+                    row["ISSUE_NO"] = xmlDocument.SelectSingleNode("//ISSUE_NO").InnerText;
+                    row["RCV_SN"] = xmlDocument.SelectSingleNode("//RCV_SN").InnerText;
+                    row["CASE_TYPE"] = xmlDocument.SelectSingleNode("//CASE_TYPE").InnerText;
+                    row["SIGNER_ID"] = xmlDocument.SelectSingleNode("//SIGNER_ID").InnerText;
+                    row["SERIAL_NO"] = xmlDocument.SelectSingleNode("//SERIAL_NO").InnerText;
+                    row["FILE_COUNT"] = xmlDocument.SelectSingleNode("//FILE_COUNT").InnerText;
+                }
+                AppendMsg("公文電子簽收......", "");
+                text10 = xmlDocument.OuterXml;
+                string newValue = "</FILE_COUNT><SPLIT_SIZE>" + configInfo + "</SPLIT_SIZE>";
+                text10 = text10.Replace("</FILE_COUNT>", newValue);
+                _logger.Info((object)("Client下載檔案 Xml: " + text10));
+                text10 = Convert.ToBase64String(Encoding.Default.GetBytes(text10));
+                array = service.SignElecIssue(text10);
+                service.Timeout = 300000;
+                if (array == null)
+                {
+                    string text12 = "電子公文文號 :[" + text3 + "]執行電子簽章失敗(null)";
+                    AppendMsg(text12, "red");
+                    AppendMsg("發文文號：[" + row["issueNo"].ToString() + "]公文下載失敗，請於[電子公文][簽收下載]再下載一次即可。", "red");
+                    prog += 1f;
+                    float num4 = prog / (float)docTable.Rows.Count * 100f;
+                    num4 = (((int)num4 <= 100) ? num4 : 100f);
+                    backgroundWorker1.ReportProgress((int)num4, row);
+                    saveErrorMessage(text3, text7, text5, text12, text6);
+                }
+                if (array[0] == "FAIL")
+                {
+                    string text13 = "電子公文文號 :[" + text3 + "]執行電子簽章失敗(fail)，" + array[1];
+                    AppendMsg(text13, "red");
+                    AppendMsg("發文文號：[" + row["issueNo"].ToString() + "]公文下載失敗，請於[電子公文][簽收下載]再下載一次即可。", "red");
+                    prog += 1f;
+                    float num5 = prog / (float)docTable.Rows.Count * 100f;
+                    num5 = (((int)num5 <= 100) ? num5 : 100f);
+                    row["img64"] = imgErrorB64;
+                    backgroundWorker1.ReportProgress((int)num5, row);
+                    saveErrorMessage(text3, text7, text5, text13, text6);
+                }
+                AppendMsg("簽章驗證......", "");
+                AppendMsg("電子公文下載......", "");
+                string ErrMsg = null;
+                checkStop = true;
+                if (backgroundWorker1.CancellationPending)
+                {
+                    e.Cancel = true;
+                    base.DialogResult = DialogResult.OK;
+                }
+                else if (downloadIssueDoc(service, row, array, out ErrMsg) == 0)
+                {
+                    _logger.Error((object)ErrMsg);
+                    string text14 = "電子公文文號 :[" + text3 + "]下載電子公文發生問題，" + ErrMsg;
+                    AppendMsg(text14, "red");
+                    AppendMsg("發文文號：[" + row["issueNo"].ToString() + "]公文下載失敗，請於[電子公文][簽收下載]再下載一次即可。", "red");
+                    prog += 1f;
+                    row["img64"] = imgErrorB64;
+                    row["color"] = "red";
+                    float num6 = prog / (float)docTable.Rows.Count * 100f;
+                    num6 = (((int)num6 <= 100) ? num6 : 100f);
+                    backgroundWorker1.ReportProgress((int)num6, row);
+                    saveErrorMessage(text3, text7, text5, text14, text6);
+                }
+                else
+                {
+                    AppendMsg("電子公文下載完成......", "");
+                    _logger.Info((object)("==== 電子公文下載成功,文號: " + text3 + " ===="));
+                    row["img64"] = imgOKB64;
+                    prog += 1f;
+                    float num7 = prog / (float)docTable.Rows.Count * 100f;
+                    num7 = (((int)num7 <= 100) ? num7 : 100f);
+                    backgroundWorker1.ReportProgress((int)num7, row);
+                    ElecIssueFailTableAdapter elecIssueFailTableAdapter = new ElecIssueFailTableAdapter();
+                    try
+                    {
+                        elecIssueFailTableAdapter.UpdateIsShowByIssueNo(false, text3, text6);
+                    }
+                    finally
+                    {
+                        if (elecIssueFailTableAdapter != null)
+                        {
+                            elecIssueFailTableAdapter.Dispose();
+                        }
+                    }
+                    successCount++;
+                }
+            }
+            catch (Exception ex)
+            {
+                Err2Server(service, row, 0, "", ex.Message);
+                _logger.Error((object)"下載公文發生問題。", ex);
+                saveErrorMessage(text3, text7, text5, ex.Message, text6);
+                if (ex.Message.IndexOf("CLSID") > 0)
+                {
+                    AppendMsg("公文下載失敗，請點選E-SET左下角(?)的問號圖示>>[憑證元件下載]，下載安裝新的憑證元件後再重新下載。", "red");
+                }
+                else
+                {
+                    AppendMsg(ex.Message, "red");
+                }
+            }
+            finally
+            {
+                _logger.Info((object)("計算成功筆數(getElecIssue)：" + successCount));
+            }
+        }
+
+        private int downloadIssueDoc(UC045H01ServiceImplService service, DataRow row, string[] getXML, out string ErrMsg)
+        {
+            int num = 0;
+            string issueNoDir = null;
+            ErrMsg = null;
+            _logger.Info((object)("檢查下載的文號: " + row.ItemArray[3]));
+            try
+            {
+                if (getXML == null || getXML[0] == "FAIL")
+                {
+                    AppendMsg(getXML[1], "red");
+                    _logger.Info((object)("檢查下載的文號: " + getXML[1]));
+                    AppendMsg("發文文號：[" + row["issueNo"].ToString() + "]公文下載失敗，請於[電子公文][簽收下載]再下載一次即可。", "red");
+                    ErrMsg = getXML[1];
+                    num = 0;
+                }
+                else
+                {
+                    GC.GetTotalMemory(forceFullCollection: true);
+                    byte[] bytes = Convert.FromBase64String(getXML[1]);
+                    string text2 = Encoding.UTF8.GetString(bytes);
+                    bytes = null;
+                    GC.Collect();
+                    XmlDocument xmlDocument = new XmlDocument();
+                    xmlDocument.LoadXml(text2);
+                    try
+                    {
+                        string[] array = text2.Split('<');
+                        StringBuilder stringBuilder = new StringBuilder();
+                        string[] array2 = array;
+                        foreach (string text3 in array2)
+                        {
+                            if (!text3.Contains("FILE_BASE64"))
+                            {
+                                stringBuilder.Append("<" + text3);
+                            }
+                        }
+                        _logger.Info((object)("Server回傳下載檔案 Xml: " + stringBuilder));
+                    }
+                    catch
+                    {
+                        _logger.Error((object)"Server回傳下載檔案 Xml..  ");
+                    }
+                    if (checkError(xmlDocument, out ErrMsg))
+                    {
+                        num = 0;
+                    }
+                    else
+                    {
+                        row["SIGN_TIME"] = xmlDocument.SelectSingleNode("//SIGN_TIME").InnerText;
+                        if (xmlDocument.SelectSingleNode("//CASE_TYPE").InnerText == "T")
+                        {
+                            if (xmlDocument.SelectSingleNode("//TM_CASE_NO") != null)
+                            {
+                                row["TM_CASE_NO"] = xmlDocument.SelectSingleNode("//TM_CASE_NO").InnerText;
+                                string[] array3 = xmlDocument.SelectSingleNode("//TM_CASE_NO_TYPE_DESC").InnerText.Split(';');
+                                if (array3[0].Trim() != "")
+                                {
+                                    row["TM_CASE_NO_TYPE_DESC"] = array3[0].Trim();
+                                }
+                            }
+                            else
+                            {
+                                row["TM_CASE_NO"] = "";
+                            }
+                        }
+                        else if (xmlDocument.SelectSingleNode("//CASE_TYPE").InnerText == "P")
+                        {
+                            if (xmlDocument.SelectSingleNode("//PT_CASE_NO") != null)
+                            {
+                                row["PT_CASE_NO"] = xmlDocument.SelectSingleNode("//PT_CASE_NO").InnerText;
+                            }
+                            else
+                            {
+                                row["PT_CASE_NO"] = "";
+                            }
+                        }
+                        string[] array4 = xmlDocument.SelectSingleNode("//APPLY_CASE_NO").InnerText.Split(';');
+                        if (array4[0].Trim() != "")
+                        {
+                            row["APPLY_CASE_NO"] = array4[0].Trim();
+                        }
+                        row["CASE_REASON"] = xmlDocument.SelectSingleNode("//CASE_REASON").InnerText;
+                        row["RECEIVER_ID"] = xmlDocument.SelectSingleNode("//RECEIVER_ID").InnerText;
+                        row["RECEIVER_NAME"] = xmlDocument.SelectSingleNode("//RECEIVER_NAME").InnerText;
+                        row["ISEXPORT"] = "";
+                        XmlNode xmlNode = xmlDocument.SelectSingleNode("//ISSUE_NO_TYPE");
+                        if (xmlNode == null)
+                        {
+                            row["ISSUE_NO_TYPE"] = "";
+                        }
+                        else
+                        {
+                            row["ISSUE_NO_TYPE"] = xmlDocument.SelectSingleNode("//ISSUE_NO_TYPE").InnerText;
+                        }
+                        XmlNode xmlNode2 = xmlDocument.SelectSingleNode("//HANDLING_DATE");
+                        if (xmlNode2 == null)
+                        {
+                            row["HANDLING_DATE"] = "";
+                        }
+                        else
+                        {
+                            row["HANDLING_DATE"] = xmlDocument.SelectSingleNode("//HANDLING_DATE").InnerText;
+                        }
+                        XmlNode xmlNode3 = xmlDocument.SelectSingleNode("//HANDLING_DURATION");
+                        if (xmlNode3 == null)
+                        {
+                            row["HANDLING_DURATION"] = "";
+                        }
+                        else
+                        {
+                            row["HANDLING_DURATION"] = xmlDocument.SelectSingleNode("//HANDLING_DURATION").InnerText;
+                        }
+                        XmlNode xmlNode4 = xmlDocument.SelectSingleNode("//EXAMINER");
+                        if (xmlNode4 == null)
+                        {
+                            row["EXAMINER"] = "";
+                        }
+                        else
+                        {
+                            row["EXAMINER"] = xmlDocument.SelectSingleNode("//EXAMINER").InnerText;
+                        }
+                        XmlNode xmlNode5 = xmlDocument.SelectSingleNode("//IPC_CODE");
+                        if (xmlNode5 == null)
+                        {
+                            row["IPC_CODE"] = "";
+                        }
+                        else
+                        {
+                            row["IPC_CODE"] = xmlDocument.SelectSingleNode("//IPC_CODE").InnerText;
+                        }
+                        XmlNode xmlNode6 = xmlDocument.SelectSingleNode("//AGENT_CASE_NO");
+                        if (xmlNode6 == null)
+                        {
+                            row["AGENT_CASE_NO"] = "";
+                        }
+                        else
+                        {
+                            row["AGENT_CASE_NO"] = xmlDocument.SelectSingleNode("//AGENT_CASE_NO").InnerText;
+                        }
+                        XmlNode xmlNode7 = xmlDocument.SelectSingleNode("//RCV_TITLE");
+                        if (xmlNode7 == null)
+                        {
+                            row["RCV_TITLE"] = "";
+                        }
+                        else
+                        {
+                            row["RCV_TITLE"] = xmlDocument.SelectSingleNode("//RCV_TITLE").InnerText;
+                        }
+                        string text4 = row["issueDate"].ToString();
+                        string text5 = row["issueNo"].ToString();
+                        string text6 = row["SIGNER_ID"].ToString();
+                        string tM_CASE_NO = row["TM_CASE_NO"].ToString();
+                        string text7 = row["TM_CASE_NO_TYPE_DESC"].ToString();
+                        string apply_CASE_NO = row["APPLY_CASE_NO"].ToString();
+                        string text8 = row["TermEndDate"].ToString();
+                        string text9 = row["CASE_REASON"].ToString();
+                        string text10 = row["CASE_TYPE"].ToString();
+                        string pT_CASE_NO = row["PT_CASE_NO"].ToString();
+                        IFormatProvider format = new CultureInfo("zh-TW", useUserOverride: true);
+                        DateTime result = DateTime.ParseExact(row["SIGN_TIME"].ToString(), "yyyyMMddHHmmss", format);
+                        string text11 = obj.convertToRocDate(result);
+                        DateTime now = DateTime.Now;
+                        string text12 = now.ToString("yyyy/MM/dd HH:mm:ss");
+                        string text13 = row["RCV_SN"].ToString();
+                        string text14 = row["RECEIVER_ID"].ToString();
+                        string text15 = row["RECEIVER_NAME"].ToString();
+                        string text16 = row["ISEXPORT"].ToString();
+                        string text17 = row["ISSUE_NO_TYPE"].ToString();
+                        string text18 = row["HANDLING_DATE"].ToString();
+                        string text19 = "";
+                        if (text18 != null && text18 != "")
+                        {
+                            text19 = text18.Substring(0, 3) + "/" + text18.Substring(3, 2) + "/" + text18.Substring(5);
+                        }
+                        string text20 = row["HANDLING_DURATION"].ToString();
+                        string text21 = "";
+                        string text22 = row["EXAMINER"].ToString();
+                        string text23 = row["IPC_CODE"].ToString();
+                        string text24 = obj.GetAgentCaseNo(apply_CASE_NO);
+                        if (text24 == "")
+                        {
+                            text24 = row["AGENT_CASE_NO"].ToString();
+                        }
+                        string text25 = "";
+                        string[] array5 = tM_CASE_NO.Split(';');
+                        if (array5[0].Trim() != "")
+                        {
+                            text21 = array5[0].Trim();
+                        }
+                        string text26 = row["RCV_TITLE"].ToString();
+                        string path = Path.Combine(elecIssueDir, row["APPLY_CASE_NO"].ToString());
+                        if (!Directory.Exists(path))
+                        {
+                            Directory.CreateDirectory(path);
+                        }
+                        string path2 = path;
+                        issueNoDir = Path.Combine(path2, row["APPLY_CASE_NO"].ToString() + "_" + text5 + "_" + text13);
+                        if (!IsInsideDirectory(elecIssueDir, path) || !IsInsideDirectory(path, issueNoDir))
+                        {
+                            ErrMsg = "公文檔案下載失敗，該公文無法正常送達，請重新嘗試.....";
+                            _logger.Error((object)("公文存放目錄不正確--->" + issueNoDir));
+                            Err2Server(service, row, 0, "", ErrMsg);
+                            return 0;
+                        }
+                        if (!Directory.Exists(issueNoDir))
+                        {
+                            Directory.CreateDirectory(issueNoDir);
+                        }
+                        ElecIssueTableAdapter elecIssueTableAdapter = new ElecIssueTableAdapter();
+                        try
+                        {
+                            ElecIssueFileTableAdapter elecIssueFileTableAdapter = new ElecIssueFileTableAdapter();
+                            try
+                            {
+                                ElecIssueApplRelTableAdapter elecIssueApplRelTableAdapter = new ElecIssueApplRelTableAdapter();
+                                try
+                                {
+                                    Signer signer = Signer.SignerSet[text6];
+                                    if (text23 != "")
+                                    {
+                                        string[] array6 = text23.Split(';');
+                                        text23 = array6.GetValue(0).ToString();
+                                    }
+                                    int num2 = 0;
+                                    string text27 = "";
+                                    if (pT_CASE_NO != "")
+                                    {
+                                        num2 = obj.GetSymbolCount(pT_CASE_NO, ";") - 1;
+                                        text27 = "查詢(" + num2 + ")";
+                                    }
+                                    else if (pT_CASE_NO == "")
+                                    {
+                                        text27 = "查詢(0)";
+                                    }
+                                    num = elecIssueTableAdapter.Insert(text6, signer.Name, text13, text5, text4, apply_CASE_NO, text11, text8, "", text10, text9, false, false, text14, text15, text16, text21, text7, text17, text19, text20, text22, text23, text24, "", text27, text25, text26, text12);
+                                    if (pT_CASE_NO != "")
+                                    {
+                                        DalvaTec.DB.edit.ElecIssueApplRelDataTable dataByIssueNo = elecIssueApplRelTableAdapter.GetDataByIssueNo(text5);
+                                        if (((DataTable)dataByIssueNo).Rows.Count == 0)
+                                        {
+                                            string[] array7 = pT_CASE_NO.Split(';');
+                                            if (array7.Length > 2)
+                                            {
+                                                string[] array8 = array7;
+                                                foreach (string pT_CASE_NO2 in array8)
+                                                {
+                                                    if (pT_CASE_NO2.Trim() != "")
+                                                    {
+                                                        elecIssueApplRelTableAdapter.Insert(text5, pT_CASE_NO2);
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                    if (tM_CASE_NO != "")
+                                    {
+                                        DalvaTec.DB.edit.ElecIssueApplRelDataTable dataByIssueNo2 = elecIssueApplRelTableAdapter.GetDataByIssueNo(text5);
+                                        if (((DataTable)dataByIssueNo2).Rows.Count == 0)
+                                        {
+                                            string[] array9 = tM_CASE_NO.Split(';');
+                                            if (array9.Length > 2)
+                                            {
+                                                string[] array8 = array9;
+                                                foreach (string text28 in array8)
+                                                {
+                                                    if (text28.Trim() != "")
+                                                    {
+                                                        elecIssueApplRelTableAdapter.Insert(text5, text28);
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                    if (num > 0)
+                                    {
+                                        num = elecIssueTableAdapter.MaxIDScalarQuery().Value;
+                                    }
+                                    XmlNodeList xmlNodeList = xmlDocument.SelectNodes("//FILE");
+                                    _logger.Info((object)"下載檔案...start");
+                                    int num3 = 0;
+                                    string text29 = "";
+                                    List<string> list = new List<string>();
+                                    List<string> list2 = new List<string>();
+                                    tempPath = Path.Combine(issueNoDir, "Temp");
+                                    foreach (XmlNode item in xmlNodeList)
+                                    {
+                                        list.Clear();
+                                        list2.Clear();
+                                        list = CollectURL(xmlNodeList, item, "FILE_URL");
+                                        list2 = CollectURL(xmlNodeList, item, "FILE_DIGEST_ADV");
+                                        string innerText = item.SelectSingleNode("FILE_NAME").InnerText;
+                                        string innerText2 = item.SelectSingleNode("FILE_TYPE").InnerText;
+                                        string innerText3 = item.SelectSingleNode("FILE_DIGEST_ADV").InnerText;
+                                        XmlNode xmlNode8 = item.SelectSingleNode("FILE_BASE64");
+                                        XmlNode file_URL = item.SelectSingleNode("FILE_URL");
+                                        _logger.Info((object)("下載檔案名稱：" + innerText));
+                                        GC.GetTotalMemory(forceFullCollection: true);
+                                        string text30 = "";
+                                        if (innerText2.Equals("正本"))
+                                        {
+                                            text30 = row["APPLY_CASE_NO"].ToString() + "_" + innerText2 + "_" + text13 + "_" + innerText;
+                                            elecIssueTableAdapter.UpdateReceiveType(innerText2, num);
+                                        }
+                                        else if (innerText2.Equals("副本"))
+                                        {
+                                            text30 = row["APPLY_CASE_NO"].ToString() + "_" + innerText2 + "_" + text13 + "_" + innerText;
+                                            elecIssueTableAdapter.UpdateReceiveType(innerText2, num);
+                                        }
+                                        else if (innerText2.Equals("附件"))
+                                        {
+                                            text30 = row["APPLY_CASE_NO"].ToString() + "_" + innerText;
+                                            num3++;
+                                        }
+                                        string path3 = Path.Combine(issueNoDir, text30);
+                                        if (!IsInsideDirectory(issueNoDir, path3))
+                                        {
+                                            ErrMsg = "公文檔案下載失敗，該公文無法正常送達，請重新嘗試.....";
+                                            _logger.Error((object)("檔案名稱不正確--->" + innerText));
+                                            Err2Server(service, row, num, issueNoDir, ErrMsg);
+                                            return 0;
+                                        }
+                                        if (xmlNode8 != null && xmlNode8.InnerText.Length > 0)
+                                        {
+                                            byte[] bytes2 = Convert.FromBase64String(xmlNode8.InnerText);
+                                            File.WriteAllBytes(path3, bytes2);
+                                            _logger.Info((object)(path3 + "---->使用base64下載檔案"));
+                                        }
+                                        DwnIssue(list, list2, issueNoDir, path3, file_URL, row, out ErrMsg);
+                                        GC.Collect();
+                                        string text31 = "";
+                                        if (File.Exists(path3))
+                                        {
+                                            text31 = util.IssueSignUtil.getSHA512(path3).ToUpper();
+                                            if (!text31.Equals(innerText3.ToUpper()))
+                                            {
+                                                ErrMsg = "公文檔案下載失敗，該公文無法正常送達，請重新嘗試.....";
+                                                _logger.Error((object)("hexString：" + text31));
+                                                Err2Server(service, row, num, issueNoDir, ErrMsg);
+                                                return 0;
+                                            }
+                                            elecIssueFileTableAdapter.Insert(num, text5, innerText, text12, true, innerText2, text13);
+                                        }
+                                        else
+                                        {
+                                            ErrMsg = "公文檔案下載失敗，該公文無法正常送達，請重新嘗試.....";
+                                            _logger.Error((object)("File(issueNoFile)不存在--->" + path3));
+                                            Err2Server(service, row, num, issueNoDir, ErrMsg);
+                                            return 0;
+                                        }
+                                        ClearTempFiles(tempPath, issueNoDir);
+                                    }
+                                    text29 = "開啟(" + num3 + ")";
+                                    elecIssueTableAdapter.UpdateATTACH_COUNT(text29, num);
+                                    string inArg = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n<ELEC_ISSUE>\r\n<RESULT>SUCCESS</RESULT>\r\n<ISSUE_NO>" + text5 + "</ISSUE_NO>\r\n<RCV_SN>" + text13 + "</RCV_SN>\r\n<SIGNER_ID>" + text6 + "</SIGNER_ID>\r\n<CASE_TYPE>" + text10 + "</CASE_TYPE>\r\n</ELEC_ISSUE>\r\n";
+                                    _logger.Info((object)("Client回覆下載成功 Xml: " + inArg));
+                                    inArg = Convert.ToBase64String(Encoding.Default.GetBytes(inArg));
+                                    string value = "";
+                                    XmlDocument xmlDocument2 = new XmlDocument();
+                                    try
+                                    {
+                                        getDownloadTime(service, inArg, xmlDocument2, out ErrMsg);
+                                        if (checkError(xmlDocument, out ErrMsg))
+                                        {
+                                            _logger.Error((object)(string.Format("Server回傳xml解析出現錯誤:{0}" + ErrMsg)));
+                                            return 0;
+                                        }
+                                        DateTime result2 = DateTime.ParseExact(xmlDocument2.SelectSingleNode("//DOWNLOAD_TIME").InnerText, "yyyyMMddHHmmss", format);
+                                        string text32 = obj.convertToRocDate(result2);
+                                        string text33 = text32;
+                                        try
+                                        {
+                                            elecIssueTableAdapter.UpdateDnTimebyID(text32, text33, num);
+                                        }
+                                        catch (Exception ex)
+                                        {
+                                            ErrMsg = "更新本機資料庫發生錯誤.....";
+                                            _logger.Error((object)string.Format("更新資料庫發生錯誤:{0}\r\n{1} ", ex.Message, ex.StackTrace));
+                                            return 0;
+                                        }
+                                        _logger.Info((object)("Server回傳送達成功時間 Xml: " + value));
+                                    }
+                                    catch
+                                    {
+                                        XmlDocument xmlDocument3 = new XmlDocument();
+                                        xmlDocument3.RemoveAll();
+                                        XmlElement xmlElement = xmlDocument3.CreateElement("QUERYROOT");
+                                        xmlDocument3.AppendChild(xmlElement);
+                                        XmlElement xmlElement2 = xmlDocument3.CreateElement("ISSUE_NO");
+                                        xmlElement2.InnerText = text5;
+                                        xmlElement.AppendChild(xmlElement2);
+                                        XmlElement xmlElement3 = xmlDocument3.CreateElement("SIGNER_ID");
+                                        xmlElement3.InnerText = text6;
+                                        xmlElement.AppendChild(xmlElement3);
+                                        XmlElement xmlElement4 = xmlDocument3.CreateElement("SERIAL_NO");
+                                        xmlElement4.InnerText = signer.serialNumber;
+                                        xmlElement.AppendChild(xmlElement4);
+                                        XmlElement xmlElement5 = xmlDocument3.CreateElement("DOWNLOAD_DATE_S");
+                                        xmlElement.AppendChild(xmlElement5);
+                                        XmlElement xmlElement6 = xmlDocument3.CreateElement("DOWNLOAD_DATE_E");
+                                        xmlElement.AppendChild(xmlElement6);
+                                        XmlElement xmlElement7 = xmlDocument3.CreateElement("CASE_TYPE");
+                                        xmlElement7.InnerText = text10;
+                                        xmlElement.AppendChild(xmlElement7);
+                                        inArg = xmlDocument3.InnerXml;
+                                        _logger.Info((object)("伺服器連線發生異常....:開始查詢此筆公文Server下載狀況:" + inArg));
+                                        connWS(inArg);
+                                    }
+                                    GC.GetTotalMemory(forceFullCollection: true);
+                                    bytes = null;
+                                    GC.Collect();
+                                }
+                                finally
+                                {
+                                    if (elecIssueApplRelTableAdapter != null)
+                                    {
+                                        elecIssueApplRelTableAdapter.Dispose();
+                                    }
+                                }
+                            }
+                            finally
+                            {
+                                if (elecIssueFileTableAdapter != null)
+                                {
+                                    elecIssueFileTableAdapter.Dispose();
+                                }
+                            }
+                        }
+                        finally
+                        {
+                            if (elecIssueTableAdapter != null)
+                            {
+                                elecIssueTableAdapter.Dispose();
+                            }
+                        }
+                        num = 1;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                _logger.Error((object)string.Format("下載公文發生錯誤：[{0}]{1}", ex.Message, ex.StackTrace));
+                if ((ErrMsg == null || ErrMsg == "") && procStop)
+                {
+                    Err2Server(service, row, num, issueNoDir, "使用者自行中斷下載流程...");
+                }
+                else
+                {
+                    Err2Server(service, row, num, issueNoDir, ErrMsg);
+                }
+                num = 0;
+            }
+            return num;
+        }
+
+        private static bool IsInsideDirectory(string baseDir, string path)
+        {
+            string basePath = Path.GetFullPath(baseDir).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            string fullPath = Path.GetFullPath(path);
+            return fullPath.Length > basePath.Length && fullPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase);
+        }
+
+        private bool DwnIssue(List<string> FileURL, List<string> HASH, string issueNoDir, string issueNoFile, XmlNode file_URL, DataRow row, out string ErrMsg)
+        {
+            ErrMsg = null;
+            bool result = false;
+            string serialNumber = row["serialNumber"].ToString();
+            if (FileURL.Count > 0)
+            {
+                result = obj.checkDownloadURL(FileURL, issueNoFile, issueNoDir, serialNumber, HASH, out ErrMsg);
+                checkStopFlow(result, issueNoFile, tempPath, serialNumber, file_URL);
+            }
+            return result;
+        }
+
+        private List<string> CollectURL(XmlNodeList filelist, XmlNode fileNode, string NodeName)
+        {
+            List<string> list = new List<string>();
+            foreach (XmlNode item in fileNode.SelectNodes("SPLIT_FILE_LIST"))
+            {
+                list.Add(item.SelectSingleNode(NodeName).InnerText);
+            }
+            return list;
+        }
+
+        private void ClearTempFiles(string tempPath, string issueNoDir)
+        {
+            if (Directory.Exists(tempPath))
+            {
+                Directory.Delete(tempPath);
+            }
+            if (File.Exists(issueNoDir + "\\temp.zip"))
+            {
+                File.Delete(issueNoDir + "\\temp.zip");
+            }
+        }
+
+        public void connWS(string queryXML)
+        {
+            using (UC045H03ServiceImplService uC045H03ServiceImplService = new UC045H03ServiceImplService())
+            {
+                uC045H03ServiceImplService.Timeout = 60000;
+                if (Config.GetConfigInfo("ProxySetting").Equals("1"))
+                {
+                    string configInfo = Config.GetConfigInfo("ProxySettingID");
+                    string configInfo2 = Config.GetConfigInfo("ProxySettingPassword");
+                    string configInfo3 = Config.GetConfigInfo("ProxySettingDomain");
+                    string text = "http://" + Config.GetConfigInfo("ProxySettingAddresses") + ":" + Config.GetConfigInfo("ProxySettingPort");
+                    uC045H03ServiceImplService.Proxy = new WebProxy(new Uri(text), true);
+                    if (configInfo3.Length > 0)
+                    {
+                        uC045H03ServiceImplService.Credentials = new NetworkCredential(configInfo, configInfo2, configInfo3);
+                        uC045H03ServiceImplService.Proxy.Credentials = new NetworkCredential(configInfo, configInfo2, configInfo3);
+                    }
+                    else if (configInfo3.Equals(""))
+                    {
+                        uC045H03ServiceImplService.Credentials = new NetworkCredential(configInfo, configInfo2);
+                        uC045H03ServiceImplService.Proxy.Credentials = new NetworkCredential(configInfo, configInfo2);
+                    }
+                }
+                uC045H03ServiceImplService.QueryElecIssueCompleted += service_QueryElecIssueCompleted;
+                string inArg = Convert.ToBase64String(Encoding.Default.GetBytes(queryXML));
+                uC045H03ServiceImplService.QueryElecIssueAsync(inArg);
+            }
+        }
+
+        private void service_QueryElecIssueCompleted(object sender, QueryElecIssueCompletedEventArgs e)
+        {
+            try
+            {
+                if (e.Error != null)
+                {
+                    _logger.Error((object)e.Error.StackTrace);
+                }
+                if (base.IsDisposed)
+                {
+                    return;
+                }
+                if (e.Cancelled)
+                {
+                    return;
+                }
+                if (e.Error != null)
+                {
+                    MessageBox.Show(this, e.Error.Message);
+                }
+                string[] array = e.Result;
+                if (array == null)
+                {
+                    MessageBox.Show(this, "連線異常，請洽詢客服", "錯誤訊息", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return;
+                }
+                if (array[0] == "FAIL")
+                {
+                    byte[] bytes = Convert.FromBase64String(array[1]);
+                    string text = Encoding.UTF8.GetString(bytes);
+                    MessageBox.Show(this, text, "錯誤訊息", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return;
+                }
+                byte[] bytes2 = Convert.FromBase64String(array[1]);
+                string text2 = Encoding.UTF8.GetString(bytes2);
+                _logger.Info((object)("Server回傳可重新下載清單 Xml: " + text2));
+                string errMsg = null;
+                IFormatProvider provider = new CultureInfo("zh-TW", useUserOverride: true);
+                if (!string.IsNullOrEmpty(text2))
+                {
+                    XmlDocument xmlDocument = new XmlDocument();
+                    xmlDocument.LoadXml(text2);
+                    if (checkError(xmlDocument, out errMsg))
+                    {
+                        MessageBox.Show(this, errMsg, "錯誤訊息", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        return;
+                    }
+                    XmlNodeList xmlNodeList = xmlDocument.SelectNodes("//ISSUE");
+                    ElecIssueResponse response = new ElecIssueResponse();
+                    using (ElecIssueTableAdapter ta = new ElecIssueTableAdapter())
+                    {
+                        foreach (XmlNode item in xmlNodeList)
+                        {
+                            string Download_Time_Orig = string.Empty;
+                            string Download_Time = string.Empty;
+                            string time_for_return = string.Empty;
+                            string text3 = item.SelectSingleNode("ISSUE_NO").InnerText;
+                            string text4 = item.SelectSingleNode("RCV_SN").InnerText;
+                            if (item.SelectSingleNode("DOWNLOAD_TIME").InnerText != null)
+                            {
+                                Download_Time_Orig = item.SelectSingleNode("DOWNLOAD_TIME").InnerText;
+                                DateTime result = DateTime.ParseExact(Download_Time_Orig, "yyyyMMddHHmmss", provider);
+                                Download_Time = obj.convertToRocDate(result);
+                                time_for_return = Download_Time;
+                            }
+                            if (string.IsNullOrEmpty(text4) || string.IsNullOrEmpty(text3) || string.IsNullOrEmpty(Download_Time))
+                            {
+                                _logger.Error((object)("查詢此筆公文Server下載狀況為失敗，發文文號(issueNo):" + text3 + ", 受文者序號(rcvsn):" + text4 + "或 送達時間(download_time):" + Download_Time + " 為空值"));
+                                continue;
+                            }
+                            _logger.Info((object)("查詢此筆公文Server下載狀況為成功，發文文號(issueNo):" + text3 + ",受文者序號(rcvsn):" + text4 + "或 送達時間(download_time):" + Download_Time));
+                            DTElecIssue dtElecIssue = new DTElecIssue();
+                            dtElecIssue.ISSUE_NO = text3;
+                            dtElecIssue.RCV_SN = text4;
+                            dtElecIssue.DOWNLOAD_TIME = Download_Time;
+                            dtElecIssue.ORIDOWNLOAD_TIME = time_for_return;
+                            response.UpdateDLTimeByIssuenoAndRcvsn(dtElecIssue);
+                        }
+                    }
+                    response.close();
+                    response.Dispose();
+                }
+            }
+            catch (Exception ex)
+            {
+                _logger.Error((object)("用重新下載至090查詢發生錯誤：" + ex.Message));
+            }
+        }
+
+        private void checkStopFlow(bool result, string issueNoFile, string tempPath, string serialNumber, XmlNode file_URL)
+        {
+            if (procStop)
+            {
+                _logger.Error((object)"使用者自行中斷下載流程，停止繼續下載檔案以及解壓縮機制...");
+                throw new MyException("使用者自行中斷下載流程，停止繼續下載檔案以及解壓縮機制。");
+            }
+            if (result)
+            {
+                DirectoryInfo directoryInfo = new DirectoryInfo(tempPath);
+                FileInfo[] files = directoryInfo.GetFiles("*");
+                FileInfo[] files2 = directoryInfo.GetFiles("*.zip");
+                try
+                {
+                    _logger.Info((object)(issueNoFile + "開始解壓縮"));
+                    string fileName = files2[0].FullName;
+                    int fileCount = files.Length;
+                    fileName = CheckToMerge(fileCount, fileName);
+                    ZipLib.UnZipFile(fileName, issueNoFile, serialNumber.Substring(serialNumber.Length - 4));
+                    _logger.Info((object)(issueNoFile + "---->檔案解壓縮(" + serialNumber.Substring(serialNumber.Length - 4) + ")"));
+                }
+                catch (Exception ex)
+                {
+                    _logger.Error((object)(tempPath + "---->解壓縮失敗" + ex.Message));
+                    throw ex;
+                }
+                FileInfo fileInfo = new FileInfo(issueNoFile);
+                if (!fileInfo.Exists)
+                {
+                    return;
+                }
+                for (int i = 0; i < files.Length; i++)
+                {
+                    FileInfo fileInfo2 = new FileInfo(files[i].FullName.ToString());
+                    try
+                    {
+                        fileInfo2.Delete();
+                    }
+                    catch (IOException ex2)
+                    {
+                        _logger.Error((object)(tempPath + "---->暫存檔刪除失敗" + ex2.Message));
+                    }
+                }
+            }
+            else
+            {
+                _logger.Error((object)("URL下載公文失敗--->" + file_URL));
+                throw new MyException(string.Format("URL下載公文失敗--->{0}", file_URL));
+            }
+        }
+
+        private string CheckToMerge(int fileCount, string name)
+        {
+            if (fileCount > 1)
+            {
+                name = "temp.zip";
+                string[] array = Regex.Split(tempPath, "Temp");
+                name = Path.Combine(array[0], name);
+                FileStream outStream = File.Create(name);
+                ZipLib.Merge(tempPath, outStream);
+            }
+            return name;
+        }
+
+        private void getDownloadTime(UC045H01ServiceImplService service, string finishXML, XmlDocument returnDoc, out string ErrMsg)
+        {
+            ErrMsg = null;
+            string[] array = null;
+            byte[] bytes = null;
+            string text = "";
+            for (int i = 0; i < 3; i++)
+            {
+                try
+                {
+                    array = service.FinishElecIssue(finishXML);
+                    bytes = Convert.FromBase64String(array[1]);
+                    text = Encoding.UTF8.GetString(bytes);
+                    returnDoc.LoadXml(text);
+                    if (procStop)
+                    {
+                        _logger.Error((object)"getDwn:使用者自行中斷下載流程，停止發送取得送達時間機制...");
+                        break;
+                    }
+                    if (array[0] == "FAIL")
+                    {
+                        _logger.Error((object)"getDwn:與伺服器連線異常...");
+                        ErrMsg = "伺服器回傳送達時間異常，該公文無法正常送達.....";
+                    }
+                    else if (returnDoc.SelectNodes("//DOWNLOAD_TIME").Count == 0)
+                    {
+                        _logger.Error((object)$"getDwn:與伺服器連線異常啟動retry機制(可能server回應異常)：第{i+1}次retry。");
+                        if (i == 2)
+                        {
+                            _logger.Error((object)"getDwn:retry取得送達時間3次皆無接收到結果，停止發送請求。");
+                        }
+                    }
+                    else
+                    {
+                        _logger.Info((object)$"取得簽收下載送達時間XML：{text}");
+                        break;
+                    }
+                }
+                catch
+                {
+                    _logger.Error((object)$"getDwn:與伺服器連線異常啟動retry機制(可能client連線異常)：第{i+1}次retry。");
+                    if (i == 2)
+                    {
+                        _logger.Error((object)"getDwn:retry取得送達時間3次皆無收到結果，停止發送請求。");
+                    }
+                }
+            }
+        }
+
+        private async Task AppendMsg(string msg, string color)
+        {
+            _logger.Info((object)msg);
+            string text = "";
+            string text2 = "";
+            if (!string.IsNullOrEmpty(color))
+            {
+                text = "<font  SIZE=2 color='" + color + "'>";
+                text2 = "</font>";
+            }
+            string text3 = DateTime.Now.ToLongTimeString();
+            msgBuilder.AppendLine(msg + text3);
+            msg = msgRowTmp.Replace("<Msg>", text + msg + text3 + text2);
+            msgList = msgList.Replace("<msgListRowTMP>", msg + "<msgListRowTMP>");
+            try
+            {
+                if (!base.IsDisposed && !backgroundWorker1.CancellationPending)
+                {
+                    AddMsg(msgList);
+                }
+            }
+            catch (Exception ex)
+            {
+                _logger.Error((object)ex.StackTrace);
+            }
+        }
+
+        private void AddMsg(string msg)
+        {
+            if (base.InvokeRequired)
+            {
+                ShowDwnDetial method = AddMsg;
+                Invoke(method, msg);
+            }
+            else
+            {
+                Web2(msg);
+            }
+        }
+
+        private async Task Web2(string html)
+        {
+            try
+            {
+                await webViewDetail.EnsureCoreWebView2Async(null);
+                webViewDetail.NavigateToString(html);
+            }
+            catch (Exception)
+            {
+                webBrowser2.Visible = true;
+                webBrowser2.DocumentText = html;
+            }
+        }
+
+        private void backgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            gentDownloadList();
+            progressBar1.Value = e.ProgressPercentage;
+            lbprogress.Text = e.ProgressPercentage.ToString();
+        }
+
+        private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Cancelled)
+            {
+                lbprogress.Text = "0";
+                progressBar1.Value = 0;
+                panelStep2.Visible = true;
+                panelStep1.Visible = false;
+            }
+            else
+            {
+                lbprogress.Text = "100";
+                progressBar1.Value = 100;
+                panelStep2.Visible = true;
+                panelStep1.Visible = false;
+            }
+            lbfileCount.Text = docTable.Rows.Count.ToString();
+            lbfileCount1.Text = ((successCount > 0) ? successCount.ToString() : "0");
+            lbfileCount2.Text = Convert.ToString((errorCount > 0) ? errorCount : 0);
+        }
+
+        private void btnGetToFail_Click(object sender, EventArgs e)
+        {
+            base.DialogResult = DialogResult.No;
+        }
+
+        private void btnUCNEC0901_SCN01_Click(object sender, EventArgs e)
+        {
+            base.DialogResult = DialogResult.OK;
+            if (errorCount != 0)
+            {
+                base.DialogResult = DialogResult.No;
+            }
+        }
+
+        private void UC045_H01_SC03_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (backgroundWorker1.IsBusy)
+            {
+                backgroundWorker1.CancelAsync();
+            }
+        }
+
+        private string ToHexString(byte[] bytes)
+        {
+            string result = string.Empty;
+            if (bytes != null)
+            {
+                StringBuilder stringBuilder = new StringBuilder();
+                for (int i = 0; i < bytes.Length; i++)
+                {
+                    stringBuilder.Append(bytes[i].ToString("X2"));
+                }
+                result = stringBuilder.ToString();
+            }
+            return result;
+        }
+
+        private bool checkError(XmlDocument xml, out string errMsg)
+        {
+            bool result = false;
+            errMsg = null;
+            try
+            {
+                XmlNode xmlNode = xml.SelectSingleNode("//ERROR");
+                if (xmlNode != null)
+                {
+                    result = true;
+                    errMsg = xmlNode.SelectSingleNode("//ERROR").InnerText;
+                }
+            }
+            catch
+            {
+                result = true;
+                errMsg = null;
+            }
+            return result;
+        }
+
+        private void saveErrorMessage(string issueNo, string caseType, string termEndDate, string failLog, string rcvSn)
+        {
+            using (ElecIssueFailTableAdapter elecIssueFailTableAdapter = new ElecIssueFailTableAdapter())
+            {
+                string datetime = obj.dateTimeConvert(DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"));
+                elecIssueFailTableAdapter.Insert(issueNo, caseType, datetime, termEndDate, "「簽收下載」：" + failLog, true, rcvSn);
+            }
+            if (errorFailNo != "")
+            {
+                errorFailNo = errorFailNo + '、' + "[" + issueNo + "]";
+            }
+            else
+            {
+                errorFailNo = "[" + issueNo + "]";
+            }
+            btnGetToFail.Visible = true;
+        }
+
+        public void Err2Server(UC045H01ServiceImplService service, DataRow row, int elecIssuID, string issueNoDir, string ErrMsg)
+        {
+            if (elecIssuID != 0)
+            {
+                using (ElecIssueTableAdapter elecIssueTableAdapter = new ElecIssueTableAdapter())
+                {
+                    using (ElecIssueFileTableAdapter elecIssueFileTableAdapter = new ElecIssueFileTableAdapter())
+                    {
+                        using (ElecIssueApplRelTableAdapter elecIssueApplRelTableAdapter = new ElecIssueApplRelTableAdapter())
+                        {
+                            try
+                            {
+                                _logger.Error((object)"----檔案刪除開始----");
+                                if (Directory.Exists(issueNoDir))
+                                {
+                                    Directory.Delete(issueNoDir, recursive: true);
+                                }
+                                elecIssueFileTableAdapter.DeleteQueryELEC_ISSUE_ID(elecIssuID);
+                                elecIssueTableAdapter.DeleteQueryById(elecIssuID);
+                                if (ErrMsg != null && ErrMsg.IndexOf("ReCheck") > -1)
+                                {
+                                    elecIssueApplRelTableAdapter.DeleteQueryByIssueNo(row["ISSUE_NO"].ToString());
+                                }
+                                else
+                                {
+                                    elecIssueApplRelTableAdapter.DeleteQueryByIssueNo(row["issueNo"].ToString());
+                                }
+                                _logger.Error((object)"----檔案刪除結束----");
+                            }
+                            catch (Exception ex)
+                            {
+                                _logger.Error((object)("檔案刪除失敗：" + issueNoDir), ex);
+                            }
+                        }
+                    }
+                }
+            }
+            string xml = "";
+            xml = ((ErrMsg == null || ErrMsg.IndexOf("ReCheck") <= -1) ? ("<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n<ELEC_ISSUE>\r\n<RESULT>FAIL</RESULT>\r\n<ISSUE_NO>" + row["issueNo"].ToString() + "</ISSUE_NO>\r\n<RCV_SN>" + row["RCV_SN"].ToString() + "</RCV_SN>\r\n<SIGNER_ID>" + row["SIGNER_ID"].ToString() + "</SIGNER_ID>\r\n<CASE_TYPE>" + row["CASE_TYPE"].ToString() + "</CASE_TYPE>\r\n<ERRORMSG>  <![CDATA[ " + ErrMsg + "]]></ERRORMSG></ELEC_ISSUE>\r\n") : ("<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n<ELEC_ISSUE>\r\n<RESULT>FAIL</RESULT>\r\n<ISSUE_NO>" + row["ISSUE_NO"].ToString() + "</ISSUE_NO>\r\n<RCV_SN>" + row["RCV_SN"].ToString() + "</RCV_SN>\r\n<SIGNER_ID>" + row["SIGNER_ID"].ToString() + "</SIGNER_ID>\r\n<CASE_TYPE>" + row["CASE_TYPE"].ToString() + "</CASE_TYPE>\r\n<ERRORMSG>  <![CDATA[ " + ErrMsg + "]]></ERRORMSG></ELEC_ISSUE>\r\n"));
+            _logger.Info((object)("Client端回傳下載失敗訊息" + xml));
+            string inArg = Convert.ToBase64String(Encoding.Default.GetBytes(xml));
+            try
+            {
+                if (ErrMsg == null || ErrMsg.IndexOf("ReCheck") < 0)
+                {
+                    service.FinishElecIssue(inArg);
+                }
+            }
+            catch (Exception ex2)
+            {
+                _logger.Error((object)("Base64String：" + row["issueNo"].ToString() + "公文下載失敗訊息"), ex2);
+                AppendMsg("發文文號：[" + row["issueNo"].ToString() + "]公文下載失敗，請於[電子公文][簽收下載]再下載一次即可。" + ErrMsg, "red");
+            }
+        }
+
+        public string[] ReCheckTo090(string finishXML, string ElecIssueNo, string issueNoDir, DataRow row, int IssueID)
+        {
+            string ErrMsg = null;
+            string result = "";
+            string unknowStatus = "";
+            using (UC045H01ServiceImplService uC045H01ServiceImplService = new UC045H01ServiceImplService())
+            {
+                if (Config.GetConfigInfo("ProxySetting").Equals("1"))
+                {
+                    string configInfo = Config.GetConfigInfo("ProxySettingID");
+                    string configInfo2 = Config.GetConfigInfo("ProxySettingPassword");
+                    string configInfo3 = Config.GetConfigInfo("ProxySettingDomain");
+                    string text = "http://" + Config.GetConfigInfo("ProxySettingAddresses") + ":" + Config.GetConfigInfo("ProxySettingPort");
+                    uC045H01ServiceImplService.Proxy = new WebProxy(new Uri(text), true);
+                    if (configInfo3.Length > 0)
+                    {
+                        uC045H01ServiceImplService.Credentials = new NetworkCredential(configInfo, configInfo2, configInfo3);
+                        uC045H01ServiceImplService.Proxy.Credentials = new NetworkCredential(configInfo, configInfo2, configInfo3);
+                    }
+                    else if (configInfo3.Equals(""))
+                    {
+                        uC045H01ServiceImplService.Credentials = new NetworkCredential(configInfo, configInfo2);
+                        uC045H01ServiceImplService.Proxy.Credentials = new NetworkCredential(configInfo, configInfo2);
+                    }
+                }
+                string[] array = null;
+                string s = "";
+                XmlDocument xmlDocument = new XmlDocument();
+                try
+                {
+                    _logger.Info((object)("[" + ElecIssueNo + "]ReCheck與伺服器確認簽收下載的送達時間.....。"));
+                    for (int i = 0; i < 3; i++)
+                    {
+                        try
+                        {
+                            array = uC045H01ServiceImplService.FinishElecIssue(finishXML);
+                            byte[] bytes = Convert.FromBase64String(array[1]);
+                            s = Encoding.UTF8.GetString(bytes);
+                            xmlDocument.LoadXml(s);
+                            if (array == null || array[0] == "FAIL")
+                            {
+                                _logger.Error((object)("ReCheck與伺服器確認傳送時間取得資訊異常.....[" + ElecIssueNo + "]，補送達時間失敗。"));
+                                result = "ReCheck與伺服器確認送達時間取得資訊異常.....[" + ElecIssueNo + "]，補送達時間失敗。";
+                                break;
+                            }
+                            if (xmlDocument.SelectNodes("//DOWNLOAD_TIME").Count == 0)
+                            {
+                                _logger.Error((object)$"ReCheck與伺服器確認送達時間發生異常(可能server回應異常)：第{i+1}次retry。");
+                                if (i == 2)
+                                {
+                                    result = "ReCheck與伺服器確認送達時間發生異常(可能server回應異常).....[" + ElecIssueNo + "]，補送達時間失敗。";
+                                    unknowStatus = "1";
+                                }
+                                continue;
+                            }
+                            break;
+                        }
+                        catch
+                        {
+                            _logger.Error((object)$"ReCheck與伺服器確認傳送時間發生異常啟動retry機制(可能client連線異常).....[{ElecIssueNo}]，補送達時間失敗。第{i+1}次retry。");
+                            if (i == 2)
+                            {
+                                result = "ReCheck與伺服器確認送達時間發生異常(可能client連線異常).....[" + ElecIssueNo + "]，補送達時間失敗。";
+                                unknowStatus = "1";
+                            }
+                        }
+                    }
+                    if (result == "")
+                    {
+                        if (checkError(xmlDocument, out ErrMsg))
+                        {
+                            _logger.Error((object)("電子公文ReCheck分析Server回傳xml解析出現錯誤:" + ErrMsg));
+                            result = ErrMsg;
+                        }
+                        else
+                        {
+                            result = getServerDwnXml(uC045H01ServiceImplService, row, IssueID, issueNoDir, xmlDocument, ElecIssueNo);
+                        }
+                    }
+                    return new string[2] { result, unknowStatus };
+                }
+                catch (Exception ex2)
+                {
+                    _logger.Error((object)("至Server端查詢簽收下載送達時間出現錯誤：[" + ex2.Message + "]" + ex2.StackTrace));
+                    throw new Exception("至Server端查詢簽收下載送達時間出現錯誤：" + ex2.Message);
+                }
+            }
+        }
+
+        private string getServerDwnXml(UC045H01ServiceImplService service, DataRow row, int elecIssuID, string issueNoDir, XmlDocument returnDoc, string ElecIssueNo)
+        {
+            string text = "";
+            string text2 = "";
+            string result = "";
+            string xml = "";
+            IFormatProvider provider = new CultureInfo("zh-TW", useUserOverride: true);
+            if (returnDoc.SelectSingleNode("//DOWNLOAD_TIME").InnerText != "")
+            {
+                DateTime result2 = DateTime.ParseExact(returnDoc.SelectSingleNode("//DOWNLOAD_TIME").InnerText, "yyyyMMddHHmmss", provider);
+                result = obj.convertToRocDate(result2);
+            }
+            text = returnDoc.SelectSingleNode("//STATUS").InnerText;
+            if (text == "2")
+            {
+                _logger.Info((object)("Server端回傳結果，公文文號:[" + ElecIssueNo + "]狀態為已送達，須補齊CLIENT端的送達時間[" + result + "]...。保留已下載檔案...。"));
+                text2 = result;
+            }
+            else if (text == "1")
+            {
+                _logger.Info((object)("Server端回傳結果，公文文號:[" + ElecIssueNo + "]狀態為已簽收，須確認server端的送達狀態...。保留已下載檔案，跳出通知告知使用者須重新簽收下載..."));
+                text2 = result;
+            }
+            else
+            {
+                _logger.Error((object)("Server端回傳結果，公文文號:[" + ElecIssueNo + "]狀態為未簽收，須請使用者重新執行簽收下載。"));
+                text2 = "未簽收";
+                xml = "ReCheck:該公文於server端狀態為未簽收，須請使用者重新簽收下載。";
+                Err2Server(service, row, elecIssuID, issueNoDir, xml);
+            }
+            return text2;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(UC045_H01_SC03));
+            tableLayoutPanel1 = new TableLayoutPanel();
+            whitepanel2 = new Panel();
+            webViewDetail = new Microsoft.Web.WebView2.WinForms.WebView2();
+            label2 = new Label();
+            label1 = new Label();
+            whitepanel = new Panel();
+            webViewList = new Microsoft.Web.WebView2.WinForms.WebView2();
+            panelStep1 = new Panel();
+            label6 = new Label();
+            lbprogress = new Label();
+            label4 = new Label();
+            btnStop = new Button();
+            label3 = new Label();
+            progressBar1 = new ProgressBar();
+            panelStep2 = new Panel();
+            lbfileCount2 = new Label();
+            lbfileCount1 = new Label();
+            lbMsg2 = new Label();
+            lbMsg1 = new Label();
+            lbfileCount = new Label();
+            lbMsg = new Label();
+            btnGetToFail = new Button();
+            btnUCNEC0901_SCN01 = new Button();
+            backgroundWorker1 = new BackgroundWorker();
+            saveFileDialog1 = new SaveFileDialog();
+            webBrowser1 = new WebBrowser();
+            webBrowser2 = new WebBrowser();
+            tableLayoutPanel1.SuspendLayout();
+            whitepanel2.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)webViewDetail).BeginInit();
+            whitepanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)webViewList).BeginInit();
+            panelStep1.SuspendLayout();
+            panelStep2.SuspendLayout();
+            SuspendLayout();
+            tableLayoutPanel1.ColumnCount = 2;
+            tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50f));
+            tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50f));
+            tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 20f));
+            tableLayoutPanel1.Controls.Add(whitepanel2, 1, 1);
+            tableLayoutPanel1.Controls.Add(label2, 1, 0);
+            tableLayoutPanel1.Controls.Add(label1, 0, 0);
+            tableLayoutPanel1.Controls.Add(whitepanel, 0, 1);
+            tableLayoutPanel1.Dock = DockStyle.Top;
+            tableLayoutPanel1.Location = new System.Drawing.Point(0, 0);
+            tableLayoutPanel1.Name = "tableLayoutPanel1";
+            tableLayoutPanel1.RowCount = 2;
+            tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 4.282655f));
+            tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 95.71735f));
+            tableLayoutPanel1.Size = new System.Drawing.Size(787, 467);
+            tableLayoutPanel1.TabIndex = 0;
+            whitepanel2.BackColor = System.Drawing.Color.White;
+            whitepanel2.Controls.Add(webBrowser2);
+            whitepanel2.Controls.Add(webViewDetail);
+            whitepanel2.Location = new System.Drawing.Point(396, 22);
+            whitepanel2.Name = "whitepanel2";
+            whitepanel2.Size = new System.Drawing.Size(387, 442);
+            whitepanel2.TabIndex = 5;
+            webViewDetail.AllowExternalDrop = true;
+            webViewDetail.CreationProperties = null;
+            webViewDetail.DefaultBackgroundColor = System.Drawing.Color.White;
+            webViewDetail.Dock = DockStyle.Fill;
+            webViewDetail.Location = new System.Drawing.Point(0, 0);
+            webViewDetail.Name = "webViewDetail";
+            webViewDetail.Size = new System.Drawing.Size(387, 442);
+            webViewDetail.TabIndex = 1;
+            webViewDetail.ZoomFactor = 1.0;
+            label2.AutoSize = true;
+            label2.Location = new System.Drawing.Point(396, 0);
+            label2.Name = "label2";
+            label2.Size = new System.Drawing.Size(77, 12);
+            label2.TabIndex = 3;
+            label2.Text = "下載詳細資料";
+            label1.AutoSize = true;
+            label1.Location = new System.Drawing.Point(3, 0);
+            label1.Name = "label1";
+            label1.Size = new System.Drawing.Size(77, 12);
+            label1.TabIndex = 2;
+            label1.Text = "下載清單摘要";
+            whitepanel.BackColor = System.Drawing.Color.White;
+            whitepanel.Controls.Add(webBrowser1);
+            whitepanel.Controls.Add(webViewList);
+            whitepanel.Location = new System.Drawing.Point(3, 22);
+            whitepanel.Name = "whitepanel";
+            whitepanel.Size = new System.Drawing.Size(387, 442);
+            whitepanel.TabIndex = 4;
+            webViewList.AllowExternalDrop = true;
+            webViewList.CreationProperties = null;
+            webViewList.DefaultBackgroundColor = System.Drawing.Color.White;
+            webViewList.Dock = DockStyle.Fill;
+            webViewList.Location = new System.Drawing.Point(0, 0);
+            webViewList.Name = "webViewList";
+            webViewList.Size = new System.Drawing.Size(387, 442);
+            webViewList.TabIndex = 0;
+            webViewList.ZoomFactor = 1.0;
+            panelStep1.Controls.Add(label6);
+            panelStep1.Controls.Add(lbprogress);
+            panelStep1.Controls.Add(label4);
+            panelStep1.Controls.Add(btnStop);
+            panelStep1.Controls.Add(label3);
+            panelStep1.Controls.Add(progressBar1);
+            panelStep1.Location = new System.Drawing.Point(170, 470);
+            panelStep1.Name = "panelStep1";
+            panelStep1.Size = new System.Drawing.Size(614, 100);
+            panelStep1.TabIndex = 1;
+            label6.AutoSize = true;
+            label6.Location = new System.Drawing.Point(498, 31);
+            label6.Name = "label6";
+            label6.Size = new System.Drawing.Size(14, 12);
+            label6.TabIndex = 7;
+            label6.Text = "%";
+            lbprogress.AutoSize = true;
+            lbprogress.Location = new System.Drawing.Point(476, 31);
+            lbprogress.Name = "lbprogress";
+            lbprogress.Size = new System.Drawing.Size(11, 12);
+            lbprogress.TabIndex = 6;
+            lbprogress.Text = "0";
+            label4.AutoSize = true;
+            label4.Location = new System.Drawing.Point(397, 31);
+            label4.Name = "label4";
+            label4.Size = new System.Drawing.Size(77, 12);
+            label4.TabIndex = 5;
+            label4.Text = "預估完成比例";
+            btnStop.Image = Resources.Stop;
+            btnStop.Location = new System.Drawing.Point(179, 57);
+            btnStop.Name = "btnStop";
+            btnStop.Size = new System.Drawing.Size(75, 26);
+            btnStop.TabIndex = 4;
+            btnStop.Text = "中斷";
+            btnStop.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            btnStop.TextImageRelation = TextImageRelation.ImageBeforeText;
+            btnStop.UseVisualStyleBackColor = true;
+            btnStop.Click += new EventHandler(btnStop_Click);
+            label3.AutoSize = true;
+            label3.Location = new System.Drawing.Point(3, 5);
+            label3.Name = "label3";
+            label3.Size = new System.Drawing.Size(53, 12);
+            label3.TabIndex = 3;
+            label3.Text = "下載進度";
+            progressBar1.Location = new System.Drawing.Point(3, 20);
+            progressBar1.Name = "progressBar1";
+            progressBar1.Size = new System.Drawing.Size(386, 23);
+            progressBar1.TabIndex = 0;
+            panelStep2.Controls.Add(lbfileCount2);
+            panelStep2.Controls.Add(lbfileCount1);
+            panelStep2.Controls.Add(lbMsg2);
+            panelStep2.Controls.Add(lbMsg1);
+            panelStep2.Controls.Add(lbfileCount);
+            panelStep2.Controls.Add(lbMsg);
+            panelStep2.Controls.Add(btnGetToFail);
+            panelStep2.Controls.Add(btnUCNEC0901_SCN01);
+            panelStep2.Location = new System.Drawing.Point(3, 470);
+            panelStep2.Name = "panelStep2";
+            panelStep2.Size = new System.Drawing.Size(525, 97);
+            panelStep2.TabIndex = 2;
+            lbfileCount2.AutoSize = true;
+            lbfileCount2.Location = new System.Drawing.Point(50, 55);
+            lbfileCount2.Name = "lbfileCount2";
+            lbfileCount2.Size = new System.Drawing.Size(11, 12);
+            lbfileCount2.TabIndex = 12;
+            lbfileCount2.Text = "0";
+            lbfileCount1.AutoSize = true;
+            lbfileCount1.Location = new System.Drawing.Point(50, 35);
+            lbfileCount1.Name = "lbfileCount1";
+            lbfileCount1.Size = new System.Drawing.Size(11, 12);
+            lbfileCount1.TabIndex = 11;
+            lbfileCount1.Text = "0";
+            lbMsg2.AutoSize = true;
+            lbMsg2.Location = new System.Drawing.Point(10, 55);
+            lbMsg2.Name = "lbMsg2";
+            lbMsg2.Size = new System.Drawing.Size(41, 12);
+            lbMsg2.TabIndex = 10;
+            lbMsg2.Text = "失敗：";
+            lbMsg1.AutoSize = true;
+            lbMsg1.Location = new System.Drawing.Point(10, 35);
+            lbMsg1.Name = "lbMsg1";
+            lbMsg1.Size = new System.Drawing.Size(41, 12);
+            lbMsg1.TabIndex = 9;
+            lbMsg1.Text = "成功：";
+            lbfileCount.AutoSize = true;
+            lbfileCount.Location = new System.Drawing.Point(90, 15);
+            lbfileCount.Name = "lbfileCount";
+            lbfileCount.Size = new System.Drawing.Size(11, 12);
+            lbfileCount.TabIndex = 8;
+            lbfileCount.Text = "0";
+            lbMsg.AutoSize = true;
+            lbMsg.Location = new System.Drawing.Point(10, 15);
+            lbMsg.Name = "lbMsg";
+            lbMsg.Size = new System.Drawing.Size(77, 12);
+            lbMsg.TabIndex = 7;
+            lbMsg.Text = "下載公文數：";
+            btnGetToFail.Image = Resources.Error;
+            btnGetToFail.Location = new System.Drawing.Point(257, 36);
+            btnGetToFail.Name = "btnGetToFail";
+            btnGetToFail.Size = new System.Drawing.Size(128, 43);
+            btnGetToFail.TabIndex = 6;
+            btnGetToFail.Text = "移至[下載失敗]";
+            btnGetToFail.TextImageRelation = TextImageRelation.ImageBeforeText;
+            btnGetToFail.UseVisualStyleBackColor = true;
+            btnGetToFail.Visible = false;
+            btnGetToFail.Click += new EventHandler(btnGetToFail_Click);
+            btnUCNEC0901_SCN01.Image = Resources.OK;
+            btnUCNEC0901_SCN01.Location = new System.Drawing.Point(391, 36);
+            btnUCNEC0901_SCN01.Name = "btnUCNEC0901_SCN01";
+            btnUCNEC0901_SCN01.Size = new System.Drawing.Size(128, 43);
+            btnUCNEC0901_SCN01.TabIndex = 5;
+            btnUCNEC0901_SCN01.Text = "完成下載";
+            btnUCNEC0901_SCN01.TextImageRelation = TextImageRelation.ImageBeforeText;
+            btnUCNEC0901_SCN01.UseVisualStyleBackColor = true;
+            btnUCNEC0901_SCN01.Click += new EventHandler(btnUCNEC0901_SCN01_Click);
+            backgroundWorker1.WorkerReportsProgress = true;
+            backgroundWorker1.WorkerSupportsCancellation = true;
+            backgroundWorker1.DoWork += new DoWorkEventHandler(backgroundWorker1_DoWork);
+            backgroundWorker1.ProgressChanged += new ProgressChangedEventHandler(backgroundWorker1_ProgressChanged);
+            backgroundWorker1.RunWorkerCompleted += new RunWorkerCompletedEventHandler(backgroundWorker1_RunWorkerCompleted);
+            saveFileDialog1.Filter = "文字檔 (*.txt)|*.txt";
+            webBrowser1.Dock = DockStyle.Fill;
+            webBrowser1.Location = new System.Drawing.Point(0, 0);
+            webBrowser1.MinimumSize = new System.Drawing.Size(20, 20);
+            webBrowser1.Name = "webBrowser1";
+            webBrowser1.Size = new System.Drawing.Size(387, 442);
+            webBrowser1.TabIndex = 1;
+            webBrowser1.Visible = false;
+            webBrowser2.Dock = DockStyle.Fill;
+            webBrowser2.Location = new System.Drawing.Point(0, 0);
+            webBrowser2.MinimumSize = new System.Drawing.Size(20, 20);
+            webBrowser2.Name = "webBrowser2";
+            webBrowser2.Size = new System.Drawing.Size(387, 442);
+            webBrowser2.TabIndex = 2;
+            webBrowser2.Visible = false;
+            base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
+            base.AutoScaleMode = AutoScaleMode.Font;
+            ClientSize = new System.Drawing.Size(787, 561);
+            base.Controls.Add(tableLayoutPanel1);
+            base.Controls.Add(panelStep2);
+            base.Controls.Add(panelStep1);
+            base.Icon = (System.Drawing.Icon)componentResourceManager.GetObject("$this.Icon");
+            base.MaximumSize = new System.Drawing.Size(1200, 600);
+            base.Name = "UC045_H01_SC03";
+            base.StartPosition = FormStartPosition.CenterScreen;
+            Text = "電子送達公文下載-下載未完成檔案";
+            base.FormClosing += new FormClosingEventHandler(UC045_H01_SC03_FormClosing);
+            base.Load += new EventHandler(UC045_H01_SC03_Load);
+            tableLayoutPanel1.ResumeLayout(false);
+            tableLayoutPanel1.PerformLayout();
+            whitepanel2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)webViewDetail).EndInit();
+            whitepanel.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)webViewList).EndInit();
+            panelStep1.ResumeLayout(false);
+            panelStep1.PerformLayout();
+            panelStep2.ResumeLayout(false);
+            panelStep2.PerformLayout();
+            ResumeLayout(false);
+        }
+    }
+}
