@@ -1,0 +1,16 @@
+#!/usr/bin/env bash
+# Builds every part into bin/ and runs all tests there under Mono (and Xvfb for the windows).
+# Prints the summary as one line "N passed, N failed".
+set -eu
+cd "$(dirname "$0")"
+dotnet build E-SET.sln -nologo -v q
+export MONO_IOMAP=all
+runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
+cd bin
+set +e
+xvfb-run -a mono "$runner" E-SET.Tests.dll -noshadow -xml ../tests-result.xml "$@" | tee ../tests-output.txt
+rc=${PIPESTATUS[0]}
+set -e
+sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' ../tests-output.txt |
+  awk '{p+=$1-$2-$3-$4; f+=$2+$3; s+=$4} END{printf "%d passed, %d failed, %d skipped\n", p, f, s}'
+exit $rc
