@@ -7,5 +7,7 @@ namespace ESET.Tests
     {
         public static readonly string Pfx = Path.GetFullPath(Path.Combine("TestData", "test.pfx"));
         public const string PfxPin = "1234";
+        /// <summary>PIN of the stand-in card (stubs/Card/Card/, in bin/Card/): it decrypts the card's key.</summary>
+        public const string CardPin = "123456";
     }
 }
