@@ -100,11 +100,6 @@ int card_set_pin(const char *oldpin, const char *newpin)
     return rc;
 }
 
-char *dup_str(const char *s)
-{
-    return s ? strdup(s) : NULL;
-}
-
 char *b64_encode(const unsigned char *data, int len)
 {
     char *out = malloc(4 * ((len + 2) / 3) + 1);

@@ -50,7 +50,6 @@ X509 *card_cert(const char *label);                              /* NULL label: 
 int card_key(const char *label, const char *pin, EVP_PKEY **key); /* the PIN decrypts the key */
 int card_set_pin(const char *oldpin, const char *newpin);
 
-char *dup_str(const char *s);
 char *b64_encode(const unsigned char *data, int len);
 unsigned char *b64_decode(const char *text, int *len);
 X509 *cert_parse(const char *text);        /* base64 DER or PEM */

@@ -8,7 +8,6 @@
 
 typedef struct { EVP_PKEY *key; char label[256]; } Session;
 
-static char *driver;
 static int pinErrors;
 
 EXPORT void CGCryptMemFree(void *pMem)
@@ -33,8 +32,7 @@ static int check_pin(const char *label, const char *pin, EVP_PKEY **key)
 
 EXPORT int CGGPKI_SetPKCS11Driver(const char *libPath)
 {
-    free(driver);
-    driver = dup_str(libPath);
+    /* The stand-in is its own PKCS#11 driver: any path is taken. */
     return CG_RTN_SUCCESS;
 }
 
