@@ -6,7 +6,7 @@ using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Text.RegularExpressions;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using System.Security.Cryptography;
 using log4net;
 
@@ -304,7 +304,7 @@ namespace DalvaTec.Service
 
             while ((intSizRead = strmFile.Read(arrbytBuffer, 0, arrbytBuffer.Length)) > 0)
             {
-                objCrc32.Update(arrbytBuffer, 0, intSizRead);
+                objCrc32.Update(new ArraySegment<byte>(arrbytBuffer, 0, intSizRead));
                 strmZipOutputStream.Write(arrbytBuffer, 0, intSizRead);
             }
             strmFile.Close();

@@ -10,7 +10,7 @@ using System.Windows.Forms;
 using DalvaTec.DB;
 using System.Text;
 using DalvaTec.Service;
-using DalvaTec.Validator.Case045;
+using static DalvaTec.Validator.Case045;
 using System.Collections.Specialized;
 using System.Globalization;
 using System.Web;
