@@ -698,5 +698,106 @@ namespace DalvaTec.Validator
                 throw new Exception("轉檔失敗!!!\n填寫錯誤項目:填寫錯誤項目!!!\n【案由】\n請移除或修正!!!");
             }
         }
+
+        /// <summary>
+        /// 【申請聲明代碼】Y/N改為是/否
+        /// </summary>
+        private void ReplaceDeclaration()
+        {
+            ReplaceYesNo("//conform-declaration");
+        }
+
+        /// <summary>
+        /// 【申請聲明代碼(公開類)】Y/N改為是/否
+        /// </summary>
+        private void ReplaceDeclarationPublic()
+        {
+            ReplaceYesNo("//declaration-public");
+        }
+
+        private void ReplaceYesNo(string xPath)
+        {
+            foreach (XmlNode entry in m_Doc.SelectNodes(xPath))
+            {
+                string code = entry.InnerText.Trim().ToUpper();
+                if (code == "Y" || code == "N")
+                {
+                    entry.InnerText = code == "Y" ? "是" : "否";
+                }
+            }
+        }
+
+        /// <summary>
+        /// 【摘要】文字後方空白移除
+        /// </summary>
+        private void ReplaceSummary()
+        {
+            foreach (XmlNode entry in m_Doc.SelectNodes("//tw-abstract-dtext | //en-abstract-dtext"))
+            {
+                entry.InnerText = entry.InnerText.TrimEnd(' ', '\u3000', '\t', '\r', '\n');
+            }
+        }
+
+        /// <summary>
+        /// 【對應之外國申請案】台日專利審查高速公路須有對應之外國申請案
+        /// </summary>
+        private void ValidPPHexamine()
+        {
+            if (m_Doc.SelectNodes("//foreign-applications").Count < 1)
+            {
+                db.Invoke(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040066", "【對應之外國申請案】").getMsgText()));
+            }
+        }
+
+        /// <summary>
+        /// 【實體審查】加速、先行審查等須已申請或一併申請實體審查
+        /// </summary>
+        private void WithApplicationForSubstantiveExam()
+        {
+            if (XMLUtil.GetOptionValue(m_Doc, "//with-substantive-exam", "") == "否")
+            {
+                db.Invoke(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040047", m_File.m_TwName_short).getMsgText()));
+            }
+        }
+
+        /// <summary>
+        /// 【再審查理由】
+        /// </summary>
+        private void WithReExam()
+        {
+            if (m_Doc.SelectNodes("//reason").Count < 1)
+            {
+                db.Invoke(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040066", "【再審查理由】").getMsgText()));
+            }
+        }
+
+        /// <summary>
+        /// 【證書號】發明I、新型M、設計D加6位數字
+        /// </summary>
+        private void ValidCertificateNum()
+        {
+            foreach (XmlNode entry in m_Doc.SelectNodes("//certificate-num"))
+            {
+                if (entry.InnerText != "NA" && entry.InnerText != "後補" && !Regex.IsMatch(entry.InnerText, "^[IMD][0-9]{6}$"))
+                {
+                    db.Invoke(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040041", entry.InnerText).getMsgText()));
+                }
+            }
+        }
+
+        /// <summary>
+        /// 【遲交理由】
+        /// </summary>
+        private void VoildReason()
+        {
+            if (m_Doc.SelectNodes("//reason").Count < 1)
+            {
+                db.Invoke(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040066", "【遲交理由】").getMsgText()));
+            }
+            else if (m_Doc.SelectSingleNode("//reason").InnerText == "NA" || m_Doc.SelectSingleNode("//reason").InnerText == "後補" || m_Doc.SelectSingleNode("//reason").InnerText == "")
+            {
+                db.Invoke(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040067", "【遲交理由】").getMsgText()));
+            }
+        }
     }
 }

@@ -790,5 +790,54 @@ namespace DalvaTec.Validator
 
             }
         }
+
+        /// <summary>
+        /// 條文第40條 優先權之存取碼與IP類別
+        /// </summary>
+        private void VoildAccessCode()
+        {
+            foreach (XmlNode node in m_Doc.SelectNodes("//priority-claim"))
+            {
+                ValidAccessCodeANDIpType(XMLUtil.GetOptionValue(node, "./country", ""), node);
+            }
+        }
+
+        /// <summary>
+        /// 條文第40條 優先權之存取碼與IP類別 設計
+        /// </summary>
+        private void validDesignAccessCode()
+        {
+            foreach (XmlNode node in m_Doc.SelectNodes("//priority-claim"))
+            {
+                ValidAccessCodeANDIpTypebyDesign(XMLUtil.GetOptionValue(node, "./country", ""), node);
+            }
+        }
+
+        /// <summary>
+        /// 國籍代碼去除空白，例如「TW 中華民國」改為「TW中華民國」
+        /// </summary>
+        private void ReplacePcountry()
+        {
+            foreach (XmlNode node in m_Doc.SelectNodes("//pcountry"))
+            {
+                node.InnerText = Regex.Replace(node.InnerText, "[\\s\u3000]", "");
+            }
+        }
+
+        /// <summary>
+        /// 優惠期：公開日期須為有效日期且不晚於今日
+        /// </summary>
+        private void exhibitionEriorityClaim()
+        {
+            DateTime cdate;
+            foreach (XmlNode node in m_Doc.SelectNodes("//cdate"))
+            {
+                if (node.InnerText == "NA" || node.InnerText == "後補") continue;
+                if (!DateTime.TryParseExact(node.InnerText, new[] { "yyyy/MM/dd", "yyyy-MM-dd", "yyyyMMdd" }, null, System.Globalization.DateTimeStyles.None, out cdate) || cdate > DateTime.Today)
+                {
+                    db(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040040", node.InnerText).getMsgText()));
+                }
+            }
+        }
     }
 }

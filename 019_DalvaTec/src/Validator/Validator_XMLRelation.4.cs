@@ -820,5 +820,62 @@ namespace DalvaTec.Validator
 			}
 		}
 		#endregion
+
+		#region 商標分割、變更
+
+		/// <summary>
+		/// 商標分割申請書必填欄位
+		/// </summary>
+		private void ValidT0301Required()
+		{
+			if (m_Doc.SelectNodes("//package-num").Count < 1)
+			{
+				db(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040066", "【分割件數】").getMsgText()));
+			}
+			if (m_Doc.SelectNodes("//goodsandservicelist").Count < 1)
+			{
+				db(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040066", "【分割後之商品或服務】").getMsgText()));
+			}
+		}
+
+		/// <summary>
+		/// 分割之原案號：申請案號為9碼，註冊號為8碼
+		/// </summary>
+		private void ValidSplitNoTNo()
+		{
+			string category = XMLUtil.GetOptionValue(m_Doc, "//application-num-category", "");
+			int length = XMLUtil.GetOptionValue(m_Doc, "//application-num", "").Length;
+			if (category == "申請案號" && length != 9)
+			{
+				db(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040082", new string[] { "申請案號", "9" }).getMsgText()));
+			}
+			else if (category == "註冊號" && length != 8)
+			{
+				db(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040082", new string[] { "註冊號", "8" }).getMsgText()));
+			}
+		}
+
+		/// <summary>
+		/// 變更代理人者須填代理人
+		/// </summary>
+		private void ValidChangeAgent()
+		{
+			if (XMLUtil.GetOptionValue(m_Doc, "//change-agent", "") == "是" && m_Doc.SelectNodes("//simpleagent | //agent").Count < 1)
+			{
+				db(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040066", "【代理人】").getMsgText()));
+			}
+		}
+
+		/// <summary>
+		/// 變更代表人者須填代表人
+		/// </summary>
+		private void VallidChangeRepresentative()
+		{
+			if (XMLUtil.GetOptionValue(m_Doc, "//change-representative", "") == "是" && m_Doc.SelectNodes("//simpleap-tw-representative | //ap-tw-representative").Count < 1)
+			{
+				db(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040066", "【代表人】").getMsgText()));
+			}
+		}
+		#endregion
     }
 }

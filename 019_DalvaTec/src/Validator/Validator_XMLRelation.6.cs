@@ -492,5 +492,109 @@ namespace DalvaTec.Validator
         /// </summary>
         static public string TwComname = string.Empty;
 
+        //類別須為第1至45類且不重複
+        private void ValidClassNumber()
+        {
+            List<string> classes = new List<string>();
+            foreach (XmlNode node in m_Doc.SelectNodes("//classnumber"))
+            {
+                string text = node.InnerText.Trim();
+                int number;
+                if (text == "" || text == "NA" || text == "後補") continue;
+                if (!int.TryParse(text, out number) || number < 1 || number > 45)
+                {
+                    db(this, new Args_ValidEvent(DalvaTec.Service.SyvebexMessageHandler.getSyvebexMessageERROR("ER20040014", text).getMsgText()));
+                }
+                else if (classes.Contains(number.ToString()))
+                {
+                    db(this, new Args_ValidEvent(DalvaTec.Service.SyvebexMessageHandler.getSyvebexMessageERROR("ER20040017", text).getMsgText()));
+                }
+                classes.Add(number.ToString());
+            }
+        }
+
+        //申請標的：各類須有商品或服務名稱且不重複
+        private void ValidGoods()
+        {
+            foreach (XmlNode node in m_Doc.SelectNodes("//goodsandservicelist"))
+            {
+                string classNumber = XMLUtil.GetOptionValue(node, "./classnumber", "");
+                string[] items = XMLUtil.GetOptionValue(node, "./items", "").Split(new[] { ';', '；' }, StringSplitOptions.RemoveEmptyEntries).Select(x => x.Trim()).ToArray();
+                if (items.Length == 0)
+                {
+                    db(this, new Args_ValidEvent(DalvaTec.Service.SyvebexMessageHandler.getSyvebexMessageERROR("ER20040024", classNumber).getMsgText()));
+                }
+                foreach (string item in items.GroupBy(x => x).Where(g => g.Count() > 1).Select(g => g.Key))
+                {
+                    db(this, new Args_ValidEvent(DalvaTec.Service.SyvebexMessageHandler.getSyvebexMessageERROR("ER20040025", classNumber, item).getMsgText()));
+                }
+            }
+        }
+
+        //商標種類須與申請書相符：團體、證明標章申請書不可為商標，商標申請書不可為團體或證明標章
+        private void ValidMark()
+        {
+            string type = XMLUtil.GetOptionValue(m_Doc, "//type-of-mark", "");
+            if (type == "" || type == "NA" || type == "後補") return;
+            string root = m_Doc.DocumentElement.LocalName;
+            bool isGroupType = type != "商標" && !type.StartsWith("商標(");
+            bool isMarkApplication = root == "trademark-application" || root.EndsWith("-mark-application") || root.EndsWith("-marks-application");
+            if ((m_File.m_IsGroup && !isGroupType) || (!m_File.m_IsGroup && isMarkApplication && isGroupType))
+            {
+                db(this, new Args_ValidEvent(DalvaTec.Service.SyvebexMessageHandler.getSyvebexMessageERROR("ER20040028", type, m_File.m_TwName_long).getMsgText()));
+            }
+        }
+
+        //分割件數須為2以上之整數
+        private void Validpacking()
+        {
+            foreach (XmlNode node in m_Doc.SelectNodes("//package-num"))
+            {
+                int count;
+                if (node.InnerText == "NA" || node.InnerText == "後補") continue;
+                if (!int.TryParse(node.InnerText, out count) || count < 2)
+                {
+                    db(this, new Args_ValidEvent(DalvaTec.Service.SyvebexMessageHandler.getSyvebexMessageERROR("ER20040044", node.InnerText).getMsgText()));
+                }
+            }
+        }
+
+        //影音檔、聲音檔格式
+        private void bioDeposit()
+        {
+            ValidMediaFile("//multimedia", "影音", new[] { ".mp4", ".avi", ".mpg", ".mpeg", ".wmv" });
+            ValidMediaFile("//cl-sound-mark", "聲音", new[] { ".wav", ".mp3" });
+        }
+
+        private void ValidMediaFile(string xPath, string kind, string[] extensions)
+        {
+            foreach (XmlNode node in m_Doc.SelectNodes(xPath))
+            {
+                string file = node.InnerText.Trim();
+                if (file == "" || file == "NA" || file == "後補") continue;
+                if (!extensions.Any(x => file.ToLower().EndsWith(x)))
+                {
+                    db(this, new Args_ValidEvent(DalvaTec.Service.SyvebexMessageHandler.getSyvebexMessageERROR("ER20040029", kind, file, string.Join("、", extensions)).getMsgText()));
+                }
+            }
+        }
+
+        //撤回理由
+        private void ValidCallawayReason()
+        {
+            if (m_Doc.SelectNodes("//reason").Count < 1 || m_Doc.SelectSingleNode("//reason").InnerText.Trim() == "")
+            {
+                db(this, new Args_ValidEvent(DalvaTec.Service.SyvebexMessageHandler.getSyvebexMessageERROR("ER20040066", "【撤回理由】").getMsgText()));
+            }
+        }
+
+        //評定、異議、廢止之商品或服務
+        private void ValidCancelItem()
+        {
+            if (m_Doc.SelectNodes("//cancel-item").Count < 1)
+            {
+                db(this, new Args_ValidEvent(DalvaTec.Service.SyvebexMessageHandler.getSyvebexMessageERROR("ER20040066", "【" + m_File.m_TwName_short + "之商品或服務】").getMsgText()));
+            }
+        }
     }
 }

@@ -24,6 +24,9 @@ namespace DalvaTec.Validator
     {
         public event ValidErrorEventHandler validError = null;
         public event ValidWarnEventHandler validWarn = null;
+        // The rule pieces raise validError under these two names.
+        private ValidErrorEventHandler db => validError;
+        private ValidErrorEventHandler dc => validError;
         private File045 m_File;
         private XmlDocument m_Doc;
 
