@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Xml;
 using DalvaTec.CLS;
 using DalvaTec.Service;
@@ -30,6 +31,14 @@ namespace ESET.Tests
             + "<goodsandservicelist><classnumber>25</classnumber><items>"
             + string.Join("；", Enumerable.Range(1, 22).Select(i => "服飾" + i)) + "</items></goodsandservicelist>"
             + "<check-list><contact>基本資料表.pdf</contact></check-list></trademark-application>";
+
+        static ValidationTests()
+        {
+            // xunit gives the test domain a base directory without the trailing separator that a program's
+            // own domain has under Mono; the code appends file names (MessageCode.txt, ...) to it.
+            AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetMethod("get_SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(AppDomain.CurrentDomain, null);
+            if (!setup.ApplicationBase.EndsWith("/")) setup.ApplicationBase += "/";
+        }
 
         static File045 Form(string xml)
         {

@@ -30,8 +30,13 @@ namespace DalvaTec.CLS
             { "質權人", new[] { new[] { "ple" }, new[] { "agple" } } },
             { "出質人", new[] { new[] { "pledo" }, new[] { "agpledo" } } },
             { "繼承人", new[] { new[] { "inh" }, new[] { "ag" } } },
-            { "", new[] { new[] { "ap", "chap", "as", "ass", "inh", "op", "ra", "ca", "sub", "ple" }, new[] { "ag", "agas", "agass", "agple" } } },
         };
+
+        /// <summary>
+        /// 未列出的分類：申請書只有申請人、代理人；基本資料表則列出各關係人
+        /// </summary>
+        private static readonly string[][] FormParties = { new[] { "ap" }, new[] { "ag" } };
+        private static readonly string[][] ContactParties = { new[] { "ap", "chap", "as", "ass", "inh", "op", "ra", "ca", "sub", "ple" }, new[] { "ag", "agas", "agass", "agple" } };
 
         /// <summary>
         /// 專利名稱標籤：申請書名稱中最後出現的專利種類(如「新型改請發明」為發明)
@@ -78,7 +83,7 @@ namespace DalvaTec.CLS
         /// </summary>
         public static string[] FindApplicants(string key)
         {
-            return Tags(Prefixes(key)[0], "simple", "-tw-name", "-tw-comname");
+            return Tags(Prefixes(key, FormParties)[0], "simple", "-tw-name", "-tw-comname");
         }
 
         /// <summary>
@@ -86,7 +91,7 @@ namespace DalvaTec.CLS
         /// </summary>
         public static string[] FindAgents(string key)
         {
-            return Tags(Prefixes(key)[1], "simple", "-tw-name");
+            return Tags(Prefixes(key, FormParties)[1], "simple", "-tw-name");
         }
 
         /// <summary>
@@ -94,7 +99,7 @@ namespace DalvaTec.CLS
         /// </summary>
         public static string[] FindApplicantIDs(string key)
         {
-            return Tags(Prefixes(key)[0], "", "-tw-iid");
+            return Tags(Prefixes(key, ContactParties)[0], "", "-tw-iid");
         }
 
         /// <summary>
@@ -102,7 +107,7 @@ namespace DalvaTec.CLS
         /// </summary>
         public static string[] FindAgentsIDs(string key)
         {
-            return Tags(Prefixes(key)[1], "", "-tw-iid");
+            return Tags(Prefixes(key, ContactParties)[1], "", "-tw-iid");
         }
 
         /// <summary>
@@ -117,12 +122,12 @@ namespace DalvaTec.CLS
             return appRoot;
         }
 
-        private static string[][] Prefixes(string key)
+        private static string[][] Prefixes(string key, string[][] others)
         {
-            // 申請書代碼為前5碼，其後為申請人分類；未列出的分類用一般申請人
+            // 申請書代碼為前5碼，其後為申請人分類
             string repType = key != null && key.Length > 5 ? key.Substring(5) : "";
             string[][] prefixes;
-            return RepTypes.TryGetValue(repType, out prefixes) ? prefixes : RepTypes[""];
+            return RepTypes.TryGetValue(repType, out prefixes) ? prefixes : others;
         }
 
         private static string[] Tags(string[] prefixes, string pre, params string[] suffixes)

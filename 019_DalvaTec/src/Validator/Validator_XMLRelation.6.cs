@@ -492,33 +492,33 @@ namespace DalvaTec.Validator
         /// </summary>
         static public string TwComname = string.Empty;
 
-        //類別須為第1至45類且不重複
+        //同一類別不可重複填寫
         private void ValidClassNumber()
         {
             List<string> classes = new List<string>();
             foreach (XmlNode node in m_Doc.SelectNodes("//classnumber"))
             {
-                string text = node.InnerText.Trim();
-                int number;
-                if (text == "" || text == "NA" || text == "後補") continue;
-                if (!int.TryParse(text, out number) || number < 1 || number > 45)
+                string number = node.InnerText.Trim().TrimStart('0');
+                if (number == "" || number == "NA" || number == "後補") continue;
+                if (classes.Contains(number))
                 {
-                    db(this, new Args_ValidEvent(DalvaTec.Service.SyvebexMessageHandler.getSyvebexMessageERROR("ER20040014", text).getMsgText()));
+                    db(this, new Args_ValidEvent(DalvaTec.Service.SyvebexMessageHandler.getSyvebexMessageERROR("ER20040017", number).getMsgText()));
                 }
-                else if (classes.Contains(number.ToString()))
-                {
-                    db(this, new Args_ValidEvent(DalvaTec.Service.SyvebexMessageHandler.getSyvebexMessageERROR("ER20040017", text).getMsgText()));
-                }
-                classes.Add(number.ToString());
+                classes.Add(number);
             }
         }
 
-        //申請標的：各類須有商品或服務名稱且不重複
+        //申請標的：類別須為第1至45類，各類須有商品或服務名稱且不重複
         private void ValidGoods()
         {
             foreach (XmlNode node in m_Doc.SelectNodes("//goodsandservicelist"))
             {
                 string classNumber = XMLUtil.GetOptionValue(node, "./classnumber", "");
+                int number;
+                if (classNumber != "NA" && classNumber != "後補" && (!int.TryParse(classNumber, out number) || number < 1 || number > 45))
+                {
+                    db(this, new Args_ValidEvent(DalvaTec.Service.SyvebexMessageHandler.getSyvebexMessageERROR("ER20040014", classNumber).getMsgText()));
+                }
                 string[] items = XMLUtil.GetOptionValue(node, "./items", "").Split(new[] { ';', '；' }, StringSplitOptions.RemoveEmptyEntries).Select(x => x.Trim()).ToArray();
                 if (items.Length == 0)
                 {
