@@ -732,9 +732,13 @@ namespace DalvaTec.Validator
         /// </summary>
         private void ReplaceSummary()
         {
+            // Only the closing text is trimmed, so rich-text markup inside the summary stays.
             foreach (XmlNode entry in m_Doc.SelectNodes("//tw-abstract-dtext | //en-abstract-dtext"))
             {
-                entry.InnerText = entry.InnerText.TrimEnd(' ', '\u3000', '\t', '\r', '\n');
+                if (entry.LastChild != null && entry.LastChild.NodeType == XmlNodeType.Text)
+                {
+                    entry.LastChild.Value = entry.LastChild.Value.TrimEnd(' ', '\u3000', '\t', '\r', '\n');
+                }
             }
         }
 

@@ -796,6 +796,8 @@ namespace DalvaTec.Validator
         /// </summary>
         private void VoildAccessCode()
         {
+            // Design forms are checked by validDesignAccessCode, which has no KR rule.
+            if (m_Doc.DocumentElement.LocalName.Contains("design")) return;
             foreach (XmlNode node in m_Doc.SelectNodes("//priority-claim"))
             {
                 ValidAccessCodeANDIpType(XMLUtil.GetOptionValue(node, "./country", ""), node);
