@@ -7,6 +7,11 @@ dotnet build E-SET.sln -nologo -v q
 export MONO_IOMAP=all
 runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 cd bin
+# The e-filing server stand-in (stubs/Server) that the tests' config points at, for the length of the run.
+mono Server.exe 8765 ServerData > ../server-output.txt 2>&1 &
+server=$!
+trap 'kill $server' EXIT
+for i in $(seq 100); do (echo > /dev/tcp/127.0.0.1/8765) 2>/dev/null && break; sleep 0.1; done
 set +e
 xvfb-run -a mono "$runner" E-SET.Tests.dll -noshadow -xml ../tests-result.xml "$@" | tee ../tests-output.txt
 rc=${PIPESTATUS[0]}
