@@ -8,10 +8,14 @@ export MONO_IOMAP=all
 runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 cd bin
 # The e-filing server stand-in (stubs/Server) that the tests' config points at, for the length of the run.
-mono Server.exe 8765 ServerData > ../server-output.txt 2>&1 &
+# Another port (e.g. beside a second worktree's run): STUB_PORT=8766 bash test.sh.
+port=${STUB_PORT:-8765}
+sed -i "s#http://127.0.0.1:[0-9]*/#http://127.0.0.1:$port/#" E-SET.Tests.dll.config
+mono Server.exe $port ServerData > ../server-output.txt 2>&1 &
 server=$!
-trap 'kill $server' EXIT
-for i in $(seq 100); do (echo > /dev/tcp/127.0.0.1/8765) 2>/dev/null && break; sleep 0.1; done
+trap 'kill $server 2>/dev/null' EXIT
+for i in $(seq 100); do grep -q "^Server on" ../server-output.txt && break; kill -0 $server 2>/dev/null || break; sleep 0.1; done
+grep -q "^Server on" ../server-output.txt || { cat ../server-output.txt; exit 1; }
 set +e
 xvfb-run -a mono "$runner" E-SET.Tests.dll -noshadow -xml ../tests-result.xml "$@" | tee ../tests-output.txt
 rc=${PIPESTATUS[0]}

@@ -1,3 +1,4 @@
+using System.Configuration;
 using System.IO;
 
 namespace ESET.Tests
@@ -7,5 +8,15 @@ namespace ESET.Tests
     {
         public static readonly string Pfx = Path.GetFullPath(Path.Combine("TestData", "test.pfx"));
         public const string PfxPin = "1234";
+
+        /// <summary>
+        /// Copies this test config's applicationSettings into a Settings object: under Mono the settings provider
+        /// reads no config file in xunit's test domain (it has no entry assembly), so the defaults would stay.
+        /// </summary>
+        public static void ApplySettings(ApplicationSettingsBase settings)
+        {
+            var section = (ClientSettingsSection)ConfigurationManager.GetSection("applicationSettings/" + settings.GetType().FullName);
+            foreach (SettingElement e in section.Settings) settings[e.Name] = e.Value.ValueXml.InnerText;
+        }
     }
 }

@@ -70,10 +70,10 @@ namespace StubServer
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(up.OuterXml));
         }
 
-        [Op("ClientUpdateService/queryCheck045NewsList")]
+        [Op("ClientUpdateService/queryCheck045NewsList", Ns = "http://tiponet.syvebex.gov.tw/ClientUpdateService/xsd/")]
         static object NewsList(Call c) { return Load("ClientUpdateService", "NewsList.xml")?.DocumentElement.OuterXml; }
 
-        [Op("ClientUpdateService/queryUpdateXMLHtml2Pdf")]
+        [Op("ClientUpdateService/queryUpdateXMLHtml2Pdf", Ns = "http://tiponet.syvebex.gov.tw/ClientUpdateService/xsd/")]
         static object Html2Pdf(Call c) { return Load("ClientUpdateService", "Html2Pdf.xml")?.DocumentElement.OuterXml; }
 
         /// <summary>The case XML (Base64) a check receives: parsed with an application element, or a FAIL reason.</summary>
@@ -201,7 +201,7 @@ namespace StubServer
         [Op("S045FeeService/*")]
         static object FeeQuery(Call c)
         {
-            string op = c.Op.LocalName, list = Regex.Replace(op, "(Amt|RowCount)$", "");
+            string op = c.OpName, list = Regex.Replace(op, "(Amt|RowCount)$", "");
             var doc = Load("S045FeeService", list + ".xml");
             var items = (doc == null ? new List<XmlElement>() : doc.DocumentElement.ChildNodes.OfType<XmlElement>().ToList())
                 .Where(i => c["uid"] == null || i.GetAttribute("uid") == c["uid"])

@@ -3,7 +3,7 @@
 // data folder and answers from that folder.
 // Routing: a method marked [Op("<Service>/<operation>")] answers a SOAP 1.1 document/literal call (the
 // service is the last segment of the URL path, the operation the local name of the Body's first element;
-// "<Service>/*" takes every operation of a service); [Op("<servlet>")] answers a plain GET/POST whose URL
+// or the SOAPAction when the Body is empty; "<Service>/*" takes every operation of a service); [Op("<servlet>")] answers a plain GET/POST whose URL
 // ends in that segment. Any other GET returns the file <datafolder>/<url path>.
 using System;
 using System.Collections;
@@ -21,6 +21,8 @@ namespace StubServer
     public class OpAttribute : Attribute
     {
         public readonly string Key;
+        /// <summary>The response namespace of an operation whose request Body is empty (a Bare call without arguments).</summary>
+        public string Ns;
         public OpAttribute(string key) { Key = key; }
     }
 
@@ -30,19 +32,20 @@ namespace StubServer
         public HttpListenerRequest Req;
         public byte[] Body;
         public XmlElement Op;
+        public string OpName;
 
         /// <summary>A SOAP argument (child element by local name) or a query-string parameter; null when absent.</summary>
         public string this[string name]
         {
             get
             {
-                if (Op == null) return Req.QueryString[name];
-                var e = Op.ChildNodes.OfType<XmlElement>().FirstOrDefault(x => x.LocalName == name);
+                if (OpName == null) return Req.QueryString[name];
+                var e = Args.FirstOrDefault(x => x.LocalName == name);
                 return e == null || e.GetAttribute("nil", Server.Xsi) == "true" ? null : e.InnerText;
             }
         }
 
-        public IEnumerable<XmlElement> Args { get { return Op.ChildNodes.OfType<XmlElement>(); } }
+        public IEnumerable<XmlElement> Args { get { return Op == null ? Enumerable.Empty<XmlElement>() : Op.ChildNodes.OfType<XmlElement>(); } }
 
         /// <summary>http://host:port/ as the client reached this server.</summary>
         public string Root { get { return "http://" + Req.Url.Authority + "/"; } }
@@ -54,6 +57,7 @@ namespace StubServer
         public const string Xsi = "http://www.w3.org/2001/XMLSchema-instance";
         public static string Data;
         static readonly Dictionary<string, MethodInfo> Ops = new Dictionary<string, MethodInfo>();
+        static readonly Dictionary<string, string> OpNs = new Dictionary<string, string>();
 
         static void Main(string[] args)
         {
@@ -62,7 +66,10 @@ namespace StubServer
             Directory.CreateDirectory(Data);
             foreach (var m in typeof(Server).Assembly.GetTypes().SelectMany(t => t.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)))
                 foreach (OpAttribute a in m.GetCustomAttributes(typeof(OpAttribute), false))
+                {
                     Ops[a.Key] = m;
+                    if (a.Ns != null) OpNs[a.Key] = a.Ns;
+                }
             var listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
@@ -86,9 +93,12 @@ namespace StubServer
                 byte[] reply;
                 if (body != null)
                 {
-                    call.Op = body.ChildNodes.OfType<XmlElement>().First();
+                    call.Op = body.ChildNodes.OfType<XmlElement>().FirstOrDefault();
+                    call.OpName = call.Op?.LocalName ?? (ctx.Request.Headers["SOAPAction"] ?? "").Trim('"').Replace("urn:", "");
+                    string key = name + "/" + call.OpName, ns;
+                    if (!OpNs.TryGetValue(key, out ns)) ns = call.Op?.NamespaceURI;
                     res.ContentType = "text/xml; charset=utf-8";
-                    reply = Soap(call, Find(name + "/" + call.Op.LocalName) ?? Find(name + "/*"), res);
+                    reply = Soap(call, Find(key) ?? Find(name + "/*"), ns, res);
                 }
                 else if (Find(name) != null)
                 {
@@ -133,19 +143,18 @@ namespace StubServer
         /// elements: a string or number one, a list one each, an XmlElement one with that element's
         /// children, null one nil. An unknown operation or a handler's exception becomes a SOAP fault.
         /// </summary>
-        static byte[] Soap(Call call, MethodInfo m, HttpListenerResponse res)
+        static byte[] Soap(Call call, MethodInfo m, string ns, HttpListenerResponse res)
         {
             var doc = new XmlDocument();
             var env = doc.AppendChild(doc.CreateElement("soapenv", "Envelope", SoapNs));
             var body = env.AppendChild(doc.CreateElement("soapenv", "Body", SoapNs));
             try
             {
-                if (m == null) throw new Exception("no operation " + call.Op.LocalName);
+                if (m == null) throw new Exception("no operation " + call.OpName);
                 object result;
                 try { result = m.Invoke(null, new object[] { call }); }
                 catch (TargetInvocationException ex) { throw ex.InnerException; }
-                string ns = call.Op.NamespaceURI;
-                var wrapper = body.AppendChild(doc.CreateElement(call.Op.LocalName + "Response", ns));
+                var wrapper = body.AppendChild(doc.CreateElement(call.OpName + "Response", ns));
                 var list = result is string || result is XmlElement || !(result is IEnumerable) ? new[] { result } : ((IEnumerable)result).Cast<object>();
                 foreach (object item in list)
                 {

@@ -92,7 +92,7 @@ namespace DalvaTec.Util
                 logger.Info(string.Format("開始連線：{0}", DateTime.Now.ToString()));
                 using (MyWebClient wc = new MyWebClient())
                 {
-                    sXMLInput = wc.DownloadString("https://portal.example/S045/S045UtilServert");
+                    sXMLInput = wc.DownloadString(Properties.Settings.Default.DalvaTec_Portal + "S045/S045UtilServert");
                     // Splitting on both tags gives [before, timestamp, after] with
                     // RemoveEmptyEntries. If the reply starts with the open tag, the timestamp
                     // moves to index 0, and index 1 is then the trailing text or out of range.
@@ -255,15 +255,15 @@ namespace DalvaTec.Util
                 string sFileUrl = "";
                 if (sType.Equals("product.xml"))
                 {
-                    sFileUrl = "https://portal.example/downloads/module040/product.xml";
+                    sFileUrl = Properties.Settings.Default.DalvaTec_Portal + "downloads/module040/product.xml";
                 }else if (sType.Equals("config.xml"))
                 {
-                    sFileUrl = "https://portal.example/downloads/module045/E-SET/config.xml";
+                    sFileUrl = Properties.Settings.Default.DalvaTec_Portal + "downloads/module045/E-SET/config.xml";
                     sFileNameLocal = Path.Combine(Path.Combine(sS045, "Config"), sFileName);
                 }
                 else if (sType.Equals("TCOT_config.xml"))
                 {
-                    sFileUrl = "https://portal.example/downloads/module045/E-SET/TCOT_config.xml";
+                    sFileUrl = Properties.Settings.Default.DalvaTec_Portal + "downloads/module045/E-SET/TCOT_config.xml";
                     sFileNameLocal = Path.Combine(Path.Combine(sS045, "Config"), sFileName);
                 }
                 else if (sType.Equals("edit.mdb"))
@@ -341,7 +341,7 @@ namespace DalvaTec.Util
                     logger.Info(string.Format("更新product.xml --sLocalVersion={0} {1}", sLocalVersion, DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")));
                     //server-----------------------------
                     XmlDocument oXmlDoc = new XmlDocument();
-                    oXmlDoc.Load("https://portal.example/downloads/module045/product.xml");
+                    oXmlDoc.Load(Properties.Settings.Default.DalvaTec_Portal + "downloads/module045/product.xml");
                     XmlNodeList oNodeList = oXmlDoc.SelectNodes("//goods-book");
                     string sServerVersion = oNodeList[0].Attributes["version"].InnerText;
                     //----------------------------------
@@ -376,7 +376,7 @@ namespace DalvaTec.Util
                             XmlDocument oXmlDoc = new XmlDocument();
                             // The server file is loaded a second time after the user confirms, so
                             // the saved copy is whatever the server holds at this moment.
-                            oXmlDoc.Load("https://portal.example/downloads/module045/product.xml");
+                            oXmlDoc.Load(Properties.Settings.Default.DalvaTec_Portal + "downloads/module045/product.xml");
                             XmlNodeList oNodeList = oXmlDoc.SelectNodes("//goods-book");
                             string sServerVersion = oNodeList[0].Attributes["version"].InnerText;
 
@@ -481,7 +481,7 @@ namespace DalvaTec.Util
         {
             if (File.Exists(GetDTDFile))
             {
-                Uri wipoXML_uri = new Uri("https://portal.example/downloads/module045/ST26SequenceListing.dtd");
+                Uri wipoXML_uri = new Uri(Properties.Settings.Default.DalvaTec_Portal + "downloads/module045/ST26SequenceListing.dtd");
                 File.Delete(GetDTDFile);
                 using (WebClient wc = new WebClient())
                 {
@@ -816,9 +816,9 @@ namespace DalvaTec.Util
                 using (WebClient webClient = new WebClient())
                 {
                     //utf8 encode
-                    string uriEncode = HttpUtility.UrlEncode(sURI.ToString().Replace(@"https://portal.example/", ""));
+                    string uriEncode = HttpUtility.UrlEncode(sURI.ToString().Replace(Properties.Settings.Default.DalvaTec_Portal, ""));
 
-                    serverHashCode = webClient.DownloadString(string.Format(@"https://portal.example/S040/Download045File?func=checkOne&path={0}", uriEncode));
+                    serverHashCode = webClient.DownloadString(string.Format(Properties.Settings.Default.DalvaTec_Portal + @"S040/Download045File?func=checkOne&path={0}", uriEncode));
 
                     if (serverHashCode.IndexOf("ERROR") >= 0)
                     {
