@@ -63,5 +63,17 @@ namespace ESET.Tests
             File.WriteAllText(path, "");
             Assert.Equal("FAIL", ConnectionUtil.ReceiveCaseService(path)[0]);
         }
+
+        [Fact]
+        public void MemberAndSpecChecksPassACaseAndFailAnEmptyOne()
+        {
+            string path = Path.GetFullPath("check-case.xml");
+            File.WriteAllText(path, "<Syvebex><application><case-code>T-002</case-code></application></Syvebex>");
+            Assert.Equal("SUCCESS", ConnectionUtil.CheckMember(path)[0]);
+            Assert.Equal("SUCCESS", ConnectionUtil.ComCheckService(path)[0]);
+
+            File.WriteAllText(path, "");
+            Assert.Equal("FAIL", ConnectionUtil.CheckMember(path)[0]);
+        }
     }
 }

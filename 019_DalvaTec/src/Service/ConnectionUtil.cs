@@ -3,7 +3,6 @@ using System.Net;
 using System.Xml;
 using System.IO;
 using DalvaTec.UpdateService;
-using DalvaTec.MemberCheckService;
 using log4net;
 using DalvaTec.Util;
 using DalvaTec.ReceiveCaseService;
