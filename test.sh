@@ -14,7 +14,7 @@ sed -i "s#http://127.0.0.1:[0-9]*/#http://127.0.0.1:$port/#" E-SET.Tests.dll.con
 mono Server.exe $port ServerData > ../server-output.txt 2>&1 &
 server=$!
 trap 'kill $server 2>/dev/null' EXIT
-for i in $(seq 100); do grep -q "^Server on" ../server-output.txt && break; kill -0 $server 2>/dev/null || break; sleep 0.1; done
+for i in $(seq 300); do grep -q "^Server on" ../server-output.txt && break; kill -0 $server 2>/dev/null || break; sleep 0.1; done
 grep -q "^Server on" ../server-output.txt || { cat ../server-output.txt; exit 1; }
 set +e
 xvfb-run -a mono "$runner" E-SET.Tests.dll -noshadow -xml ../tests-result.xml "$@" | tee ../tests-output.txt
