@@ -46,9 +46,9 @@ namespace Menu
         {
             Process.Start("https://www.ip-office.example/tw/cp-60-574870-4a835-1.html");
         }
-        private string buttonno_Click(object sender, EventArgs e)
+        private void buttonno_Click(object sender, EventArgs e)
         {
-            return "NO";
+            this.DialogResult = DialogResult.No;
         }
         private void updatelink_MouseHover(object sender, EventArgs e)
         {
@@ -61,10 +61,14 @@ namespace Menu
             T1.Show(s, this, l.X + 72,l.Y + 50, 4500);
         }
 
-        private string UpdateForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void UpdateForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            this.Dispose();
-             return "NO";
+            // Closing without an answer counts as "NO". The caller of ShowDialog disposes the form:
+            // a Dispose here ends ShowDialog with ObjectDisposedException.
+            if (this.DialogResult == DialogResult.Cancel)
+            {
+                this.DialogResult = DialogResult.No;
+            }
         }
 
         private void buttonyes_Click(object sender, EventArgs e)
@@ -344,6 +348,7 @@ namespace Menu
             this.buttonno.TabIndex = 7;
             this.buttonno.Text = "取消";
             this.buttonno.UseVisualStyleBackColor = true;           
+            this.buttonno.Click += new System.EventHandler(this.buttonno_Click);
             // 
             // label1
             // 
@@ -368,6 +373,7 @@ namespace Menu
             this.Name = "UpdateForm";
             this.Text = "系統更新";
             this.Load += new System.EventHandler(this.UpdateForm_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.UpdateForm_FormClosing);
             this.ResumeLayout(false);
         }       
         #endregion
