@@ -24,6 +24,7 @@ namespace TreeMenu
 
         private void HelpForm_Load(object sender, EventArgs e)
         {
+            treeMenu.ExpandAll();
             Util_Comm_function.RefreshTreeViewCount(treeMenu, (int)Util_Common.FunctionID.ALL);
         }
 

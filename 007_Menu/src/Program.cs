@@ -30,7 +30,10 @@ namespace Menu
             string updateXml = CheckUpdate();
             if (updateXml != "")
             {
-                new UpdateForm(updateXml).ShowDialog();
+                using (UpdateForm updateForm = new UpdateForm(updateXml))
+                {
+                    updateForm.ShowDialog();
+                }
             }
             foreach (XmlNode news in CheckNews())
             {

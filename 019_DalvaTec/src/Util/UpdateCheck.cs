@@ -20,7 +20,7 @@ namespace DalvaTec.Util
 
             XmlDocument webdoc = new XmlDocument();
 
-            webdoc.Load(Path.Combine(s045Root, "clientupdate.xml"));
+            webdoc.Load(s045Root + "clientupdate.xml");
 
             List<XmlNode> LastestVersion = Util_Common.getEachTypeLastestVersion(webdoc.SelectNodes("//update-item"));
 
