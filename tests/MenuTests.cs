@@ -1,0 +1,63 @@
+using System.IO;
+using System.Windows.Forms;
+using System.Xml;
+using DalvaTec.DB;
+using Menu;
+using TreeMenu;
+using Xunit;
+
+namespace ESET.Tests
+{
+    /// <summary>E-SET.exe's start against the server stand-in, and its main window, on a fresh copy of Config\edit.mdb.</summary>
+    [Collection("edit.mdb")]
+    public class MenuTests
+    {
+        public MenuTests()
+        {
+            File.Copy(Path.Combine("Config", "edit.mdb"), "edit.mdb", true);
+        }
+
+        [Fact]
+        public void StartOffersTheServersUpdateOnlyWhenItsVersionIsNewer()
+        {
+            string serverVersion = Path.Combine("ServerData", "ClientUpdateService", "UpdateByAuto.xml");
+            try
+            {
+                Program.SetUpFolder();
+                File.WriteAllText(serverVersion, "<UPDATE><VERSION_NO>1.0.0</VERSION_NO><MSG>E-SET 1.0.0</MSG></UPDATE>");
+                Assert.Equal("", Program.CheckUpdate());
+
+                File.WriteAllText(serverVersion, "<UPDATE><VERSION_NO>1.0.1</VERSION_NO><MSG>E-SET 1.0.1</MSG><URL>downloads/E-SET_1.0.1.zip</URL></UPDATE>");
+                XmlDocument update = new XmlDocument();
+                update.LoadXml(Program.CheckUpdate());
+                Assert.Equal("1.0.1", update.SelectSingleNode("/UPDATE/VERSION_NO").InnerText);
+                Assert.Equal("1.0.0", update.SelectSingleNode("/UPDATE/OLD_VERSION_NO").InnerText);
+                Assert.Equal("http://127.0.0.1:8765/downloads/E-SET_1.0.1.zip", update.SelectSingleNode("/UPDATE/URL").InnerText);
+                Assert.NotEqual("", update.SelectSingleNode("/UPDATE/QUEUE_NO").InnerText);
+            }
+            finally
+            {
+                File.Delete(serverVersion);
+            }
+        }
+
+        [Fact]
+        public void MainWindowCountsReceiptsOnLoadAndAfterAScreenChangesThem()
+        {
+            DBUtility.execCommand("INSERT INTO ElecReceipt (RECEIPT_NO, ISHISTORY, ISCompleted) VALUES ('R1', false, true)");
+            DBUtility.execCommand("INSERT INTO ElecReceipt (RECEIPT_NO, ISHISTORY, ISCompleted) VALUES ('R2', false, false)");
+            using (HelpForm form = new HelpForm())
+            {
+                form.menuActions["ElecRecDL"] = () => DBUtility.execCommand("UPDATE ElecReceipt SET ISHISTORY=true WHERE RECEIPT_NO='R1'");
+                form.Show();
+                TreeNode fee = form.treeMenu.Nodes["Fee"];
+                Assert.Equal("電子收據(1)", fee.Nodes["ElecRecDL"].Text);
+                Assert.Equal("歷史區(0)", fee.Nodes["Move2Old"].Text);
+
+                form.OpenFunction("ElecRecDL");
+                Assert.Equal("電子收據(0)", fee.Nodes["ElecRecDL"].Text);
+                Assert.Equal("歷史區(1)", fee.Nodes["Move2Old"].Text);
+            }
+        }
+    }
+}
