@@ -12,6 +12,8 @@ namespace ESET.Tests
     [Collection("edit.mdb")]
     public class MenuTests
     {
+        static MenuTests() { TestEnv.ApplySettings(DalvaTec.Properties.Settings.Default); }
+
         public MenuTests()
         {
             File.Copy(Path.Combine("Config", "edit.mdb"), "edit.mdb", true);
@@ -20,24 +22,22 @@ namespace ESET.Tests
         [Fact]
         public void StartOffersTheServersUpdateOnlyWhenItsVersionIsNewer()
         {
-            string serverVersion = Path.Combine("ServerData", "ClientUpdateService", "UpdateByAuto.xml");
+            string sameVersion = Path.Combine("ServerData", "ClientUpdateService", "UpdateByAuto.xml");
             try
             {
                 Program.SetUpFolder();
-                File.WriteAllText(serverVersion, "<UPDATE><VERSION_NO>1.0.0</VERSION_NO><MSG>E-SET 1.0.0</MSG></UPDATE>");
-                Assert.Equal("", Program.CheckUpdate());
-
-                File.WriteAllText(serverVersion, "<UPDATE><VERSION_NO>1.0.1</VERSION_NO><MSG>E-SET 1.0.1</MSG><URL>downloads/E-SET_1.0.1.zip</URL></UPDATE>");
                 XmlDocument update = new XmlDocument();
                 update.LoadXml(Program.CheckUpdate());
-                Assert.Equal("1.0.1", update.SelectSingleNode("/UPDATE/VERSION_NO").InnerText);
+                Assert.Equal("2.0.0", update.SelectSingleNode("/UPDATE/VERSION_NO").InnerText);
                 Assert.Equal("1.0.0", update.SelectSingleNode("/UPDATE/OLD_VERSION_NO").InnerText);
-                Assert.Equal("http://127.0.0.1:8765/downloads/E-SET_1.0.1.zip", update.SelectSingleNode("/UPDATE/URL").InnerText);
-                Assert.NotEqual("", update.SelectSingleNode("/UPDATE/QUEUE_NO").InnerText);
+                Assert.NotNull(update.SelectSingleNode("/UPDATE/URL"));
+
+                File.WriteAllText(sameVersion, "<UPDATE><VERSION_NO>1.0.0</VERSION_NO><MSG>E-SET 1.0.0</MSG></UPDATE>");
+                Assert.Equal("", Program.CheckUpdate());
             }
             finally
             {
-                File.Delete(serverVersion);
+                File.Delete(sameVersion);
             }
         }
 

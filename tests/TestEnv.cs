@@ -15,8 +15,11 @@ namespace ESET.Tests
         /// </summary>
         public static void ApplySettings(ApplicationSettingsBase settings)
         {
-            var section = (ClientSettingsSection)ConfigurationManager.GetSection("applicationSettings/" + settings.GetType().FullName);
-            foreach (SettingElement e in section.Settings) settings[e.Name] = e.Value.ValueXml.InnerText;
+            // Read from the file itself: once other classes have run, ConfigurationManager.GetSection can give null here.
+            var config = new System.Xml.XmlDocument();
+            config.Load(System.AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+            foreach (System.Xml.XmlElement e in config.SelectNodes("/configuration/applicationSettings/" + settings.GetType().FullName + "/setting"))
+                settings[e.GetAttribute("name")] = e.InnerText;
         }
     }
 }
