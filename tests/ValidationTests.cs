@@ -114,8 +114,8 @@ namespace ESET.Tests
         public void TrademarkFeeIsPerClassWithExtraGoodsLessEFilingAndListedGoods()
         {
             XmlDocument result;
-            // 第9類3項 3000 + 第25類22項 3000 + 2 x 200 - 電子申請 300; 參考名稱商品每類減300
-            Assert.Equal("5500", Fee(Trademark, ApplicantType.T0101, out result));
+            // 第9類3項 3000 + 第25類22項 3000 + 2 x 200 - 電子申請 300; 第9類全為 product.xml 之參考名稱商品, 減300
+            Assert.Equal("5800", Fee(Trademark, ApplicantType.T0101, out result));
             Assert.Equal("6100", result.SelectSingleNode("//Case/CaseAmount").InnerText);
         }
     }
