@@ -167,6 +167,7 @@ namespace Updater
             this.btnStop.Size = new System.Drawing.Size(198, 39);
             this.btnStop.TabIndex = 9;
             this.btnStop.UseVisualStyleBackColor = true;
+            this.btnStop.Click += new System.EventHandler(this.btnStop_Click);
             // 
             // dataGridViewTextBoxColumn1
             // 

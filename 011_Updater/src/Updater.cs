@@ -1,4 +1,4 @@
-using Common;
+using MyWebClient = Updater.Common.MyWebClient;
 using log4net.Layout;
 using System;
 using System.Collections.Generic;
@@ -56,9 +56,8 @@ namespace Updater
             logger.Warn("===進行資料庫欄位檢核!!!===");
             using (OleDbConnection conn = new OleDbConnection())
             {
-                // A doubled separator after the root is tolerated by Windows paths, so
-                // "\\edit.mdb" works whether or not the root ends with one.
-                conn.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data source= " + s045Root + "\\edit.mdb";
+                // The root ends with a separator (or is empty, then the working directory).
+                conn.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data source= " + s045Root + "edit.mdb";
                 logger.Warn("===現在抓取路徑:" + s045Root + "===");
                 // A failure in any check skips every later check in this block. The error is
                 // logged and shown, and the constructor still finishes, so the form opens even if
@@ -887,7 +886,7 @@ namespace Updater
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
-            ProcessStartInfo startInfo = new ProcessStartInfo(s045Root + @"\E-SET.exe");
+            ProcessStartInfo startInfo = new ProcessStartInfo(s045Root + "E-SET.exe");
             Process.Start(startInfo);
             this.Close();
         }
@@ -1002,7 +1001,7 @@ namespace Updater
         private string getUpdateItemForWin(XmlDocument UpdateDoc)
         {
             XmlDocument clientupdate = new XmlDocument();
-            clientupdate.Load(Path.Combine(s045Root, "clientupdate.xml"));
+            clientupdate.Load(s045Root + "clientupdate.xml");
             string lastestUpdateItem = getEachTypeLastestVersion(clientupdate.SelectNodes("//update-item"));
             // The update list must contain a FLOW_TYPE node, or this dereferences null.
             string FlowType = UpdateDoc.SelectSingleNode("//FLOW_TYPE").InnerText;
@@ -1104,7 +1103,7 @@ namespace Updater
 
             logger.Warn("================背景執行元件更新================");
             XmlDocument clientupdateXml = new XmlDocument();
-            clientupdateXml.Load(s045Root + @"\clientupdate.xml");
+            clientupdateXml.Load(s045Root + "clientupdate.xml");
 
             XmlNode xmlNroot = clientupdateXml.DocumentElement;
             // The bar is split into two steps per URL. Example: 2 URLs give 100 / 4 = 25, and 3
@@ -1144,7 +1143,7 @@ namespace Updater
                         // not affect lastupdate. If it cannot be fetched, the method returns after
                         // the files are already copied, leaving lastupdate and the download folder
                         // as they are.
-                        xmlStrTime = webClient.DownloadString("https://portal.example/S045/S045UtilServert");
+                        xmlStrTime = webClient.DownloadString(global::Updater.Properties.Settings.Default.S045UtilServert);
                     }
                     catch (Exception ex)
                     {
@@ -1336,7 +1335,7 @@ namespace Updater
                     itemName = getItemName(pathParts[pathParts.Length - 1].ToString());
                     using (OleDbConnection conn = new OleDbConnection())
                     {
-                        conn.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data source= " + s045Root + "\\edit.mdb";
+                        conn.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data source= " + s045Root + "edit.mdb";
                         try
                         {
                             using (BoxUpdateTableAdapter adapter = new BoxUpdateTableAdapter())

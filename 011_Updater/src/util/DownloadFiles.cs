@@ -1,4 +1,4 @@
-using Common;
+using MyWebClient = Updater.Common.MyWebClient;
 using log4net;
 using System;
 using System.IO;
@@ -146,7 +146,7 @@ namespace Updater.util
         ///</summary>
         public static void logUploadVersion(int type, string identifyId, string UpdateWay)
         {
-            string servletRoot = "https://updates.example/S045/UpdateVersionLogServlet";
+            string servletRoot = global::Updater.Properties.Settings.Default.UpdateVersionLogServlet;
             string url = "";
             string log = "";
             String updateWay = "";
