@@ -47,7 +47,8 @@ namespace Updater
             // The user-level environment variable is the install root. The code appends names such
             // as "UpdateZip" and "clientupdate.xml" directly to it, so it is expected to end with
             // a path separator.
-            s045Root = System.Environment.GetEnvironmentVariable("S045", EnvironmentVariableTarget.User);
+            // On Mono the user variable is neither read nor kept: the working directory is the install root.
+            s045Root = System.Environment.GetEnvironmentVariable("S045", EnvironmentVariableTarget.User) ?? Environment.CurrentDirectory + "\\";
             UpdateItemXmlTemp = tempPath + @"\update-items.xml";
             UpdateItemXmlLocal = s045Root + "UpdateZip" + @"\update-items.xml";
             UpdateItemWinXml = tempPath + @"\Win-update-items.xml";
@@ -56,8 +57,9 @@ namespace Updater
             logger.Warn("===進行資料庫欄位檢核!!!===");
             using (OleDbConnection conn = new OleDbConnection())
             {
-                // The root ends with a separator (or is empty, then the working directory).
-                conn.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data source= " + s045Root + "edit.mdb";
+                // A doubled separator after the root is tolerated by Windows paths, so
+                // "\\edit.mdb" works whether or not the root ends with one.
+                conn.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data source= " + s045Root + "\\edit.mdb";
                 logger.Warn("===現在抓取路徑:" + s045Root + "===");
                 // A failure in any check skips every later check in this block. The error is
                 // logged and shown, and the constructor still finishes, so the form opens even if
@@ -886,7 +888,7 @@ namespace Updater
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
-            ProcessStartInfo startInfo = new ProcessStartInfo(s045Root + "E-SET.exe");
+            ProcessStartInfo startInfo = new ProcessStartInfo(s045Root + @"\E-SET.exe");
             Process.Start(startInfo);
             this.Close();
         }
@@ -1001,7 +1003,7 @@ namespace Updater
         private string getUpdateItemForWin(XmlDocument UpdateDoc)
         {
             XmlDocument clientupdate = new XmlDocument();
-            clientupdate.Load(s045Root + "clientupdate.xml");
+            clientupdate.Load(Path.Combine(s045Root, "clientupdate.xml"));
             string lastestUpdateItem = getEachTypeLastestVersion(clientupdate.SelectNodes("//update-item"));
             // The update list must contain a FLOW_TYPE node, or this dereferences null.
             string FlowType = UpdateDoc.SelectSingleNode("//FLOW_TYPE").InnerText;
@@ -1103,7 +1105,7 @@ namespace Updater
 
             logger.Warn("================背景執行元件更新================");
             XmlDocument clientupdateXml = new XmlDocument();
-            clientupdateXml.Load(s045Root + "clientupdate.xml");
+            clientupdateXml.Load(s045Root + @"\clientupdate.xml");
 
             XmlNode xmlNroot = clientupdateXml.DocumentElement;
             // The bar is split into two steps per URL. Example: 2 URLs give 100 / 4 = 25, and 3
@@ -1335,7 +1337,7 @@ namespace Updater
                     itemName = getItemName(pathParts[pathParts.Length - 1].ToString());
                     using (OleDbConnection conn = new OleDbConnection())
                     {
-                        conn.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data source= " + s045Root + "edit.mdb";
+                        conn.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data source= " + s045Root + "\\edit.mdb";
                         try
                         {
                             using (BoxUpdateTableAdapter adapter = new BoxUpdateTableAdapter())
