@@ -44,6 +44,22 @@ namespace System.Data.OleDb
             return sb.ToString();
         }
 
+        // ALTER TABLE t ALTER COLUMN c type, which SQLite lacks: the column's declared type is rewritten in the
+        // table's schema (SQLite keeps any value in any column, so no row changes).
+        public static int AlterColumn(SqliteCommand cmd, string table, string column, string type)
+        {
+            using (cmd)
+            {
+                cmd.CommandText = "SELECT sql FROM sqlite_master WHERE type = 'table' AND name = ?";
+                cmd.Parameters.Add(new SqliteParameter { Value = table });
+                string sql = Regex.Replace((string)cmd.ExecuteScalar(), @"(^|[\s,(])([`""\[]?" + Regex.Escape(column) + @"[`""\]]?\s+)\w+(\s*\(\d+\))?",
+                    m => m.Groups[1].Value + m.Groups[2].Value + type, RegexOptions.IgnoreCase);
+                cmd.CommandText = "PRAGMA writable_schema = 1; UPDATE sqlite_master SET sql = ? WHERE type = 'table' AND name = ?; PRAGMA writable_schema = RESET";
+                cmd.Parameters.Insert(0, new SqliteParameter { Value = sql });
+                return cmd.ExecuteNonQuery();
+            }
+        }
+
         // Jet's Long Integer and COUNT(*) are Int32.
         public static object Value(object v)
         {
@@ -173,7 +189,12 @@ namespace System.Data.OleDb
             return cmd;
         }
 
-        public override int ExecuteNonQuery() { using (SqliteCommand cmd = Build()) return cmd.ExecuteNonQuery(); }
+        public override int ExecuteNonQuery()
+        {
+            Match alter = Regex.Match(CommandText, @"^\s*ALTER\s+TABLE\s+(\w+)\s+ALTER\s+COLUMN\s+`?([\w-]+)`?\s+(.+?)\s*$", RegexOptions.IgnoreCase);
+            if (alter.Success) return Jet.AlterColumn(Build(), alter.Groups[1].Value, alter.Groups[2].Value, alter.Groups[3].Value);
+            using (SqliteCommand cmd = Build()) return cmd.ExecuteNonQuery();
+        }
         public override object ExecuteScalar() { using (SqliteCommand cmd = Build()) return Jet.Value(cmd.ExecuteScalar()); }
         public new OleDbDataReader ExecuteReader() { return ExecuteReader(CommandBehavior.Default); }
         public new OleDbDataReader ExecuteReader(CommandBehavior behavior) { return new OleDbDataReader(Build().ExecuteReader(behavior)); }

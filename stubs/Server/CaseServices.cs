@@ -224,13 +224,14 @@ namespace StubServer
             return "<?xml version=\"1.0\" encoding=\"UTF-8\"?><Server><ServerTimetamp>" + DateTime.Now.ToString("yyyyMMddHHmmss") + "</ServerTimetamp></Server>";
         }
 
-        /// <summary>Download045File?func=checkOne&amp;path=p: lowercase hex SHA-256 of the served file p, or ERROR.</summary>
+        /// <summary>Download045File?func=checkOne&amp;path=p: lowercase hex SHA-256 of the served file p (or the one kept in p.sha256), or ERROR.</summary>
         [Op("Download045File")]
         static object FileHash(Call c)
         {
             if (c["func"] != "checkOne") return "ERROR: func " + c["func"];
             string file = Local(c["path"] ?? "");
             if (!File.Exists(file)) return "ERROR: no file " + c["path"];
+            if (File.Exists(file + ".sha256")) return File.ReadAllText(file + ".sha256").Trim();
             using (var sha = SHA256.Create())
             using (var s = File.OpenRead(file))
                 return string.Concat(sha.ComputeHash(s).Select(b => b.ToString("x2")));
