@@ -48,7 +48,7 @@ namespace Updater
             // as "UpdateZip" and "clientupdate.xml" directly to it, so it is expected to end with
             // a path separator.
             // On Mono the user variable is neither read nor kept: the working directory is the install root.
-            s045Root = System.Environment.GetEnvironmentVariable("S045", EnvironmentVariableTarget.User) ?? Environment.CurrentDirectory + "\\";
+            s045Root = System.Environment.GetEnvironmentVariable("S045", EnvironmentVariableTarget.User) ?? Environment.CurrentDirectory + Path.DirectorySeparatorChar;
             UpdateItemXmlTemp = tempPath + @"\update-items.xml";
             UpdateItemXmlLocal = s045Root + "UpdateZip" + @"\update-items.xml";
             UpdateItemWinXml = tempPath + @"\Win-update-items.xml";

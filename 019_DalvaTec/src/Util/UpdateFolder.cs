@@ -77,7 +77,8 @@ namespace DalvaTec.Util
                 if (oDoc.SelectNodes("//URL").Count > 0)
                 {
                     //執行更新程式
-                    ProcessStartInfo startInfo = new ProcessStartInfo(tempPath + "\\Updater.exe");
+                    // Path.Combine: Mono takes the updater's own folder (where its DLLs are) from the last '/'.
+                    ProcessStartInfo startInfo = new ProcessStartInfo(Path.Combine(tempPath, "Updater.exe"));
                     // The updater is launched before the client processes are killed, because the
                     // kill also ends the current process when it is one of them.
                     Process.Start(startInfo);
