@@ -1,4 +1,4 @@
-using Common;
+using MyWebClient = Updater.Common.MyWebClient;
 using log4net.Layout;
 using System;
 using System.Collections.Generic;
@@ -47,7 +47,8 @@ namespace Updater
             // The user-level environment variable is the install root. The code appends names such
             // as "UpdateZip" and "clientupdate.xml" directly to it, so it is expected to end with
             // a path separator.
-            s045Root = System.Environment.GetEnvironmentVariable("S045", EnvironmentVariableTarget.User);
+            // On Mono the user variable is neither read nor kept: the working directory is the install root.
+            s045Root = System.Environment.GetEnvironmentVariable("S045", EnvironmentVariableTarget.User) ?? Environment.CurrentDirectory + Path.DirectorySeparatorChar;
             UpdateItemXmlTemp = tempPath + @"\update-items.xml";
             UpdateItemXmlLocal = s045Root + "UpdateZip" + @"\update-items.xml";
             UpdateItemWinXml = tempPath + @"\Win-update-items.xml";
@@ -1144,7 +1145,7 @@ namespace Updater
                         // not affect lastupdate. If it cannot be fetched, the method returns after
                         // the files are already copied, leaving lastupdate and the download folder
                         // as they are.
-                        xmlStrTime = webClient.DownloadString("https://portal.example/S045/S045UtilServert");
+                        xmlStrTime = webClient.DownloadString(global::Updater.Properties.Settings.Default.S045UtilServert);
                     }
                     catch (Exception ex)
                     {
