@@ -1,5 +1,6 @@
 using System.IO;
 using SYVEBEX.Security;
+using syvebex.s050.common.vo;
 using Xunit;
 
 namespace ESET.Tests

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Text;
 using SYVEBEX.Security.Properties;
+using syvebex.s050.common.vo;
 
 namespace SYVEBEX.Security
 {
@@ -56,7 +57,7 @@ namespace SYVEBEX.Security
 
             if (strSubj.IndexOf("OU=Taiwan Intellectual Property Office") > -1)
             {
-                signer.CertTypeName = "範例機關專屬憑證";
+                signer.CertTypeName = "智慧局專屬憑證";
             }
 
             /** 取得發卡者的相關資訊 **/
@@ -88,7 +89,7 @@ namespace SYVEBEX.Security
             AsnEncodedData ext = new AsnEncodedData(extKeyUsage.Oid, extKeyUsage.RawData);
             signer.ValidateSign = ext.Format(true).IndexOf("Digital Signature") > -1;
             signer.Name = getCertInfo(SubjectJSON, type, "name", isPerson);
-            signer.CertId = getCertInfo(SubjectJSON, type, "id", isPerson);
+            signer.Id = signer.CertId = getCertInfo(SubjectJSON, type, "id", isPerson);
 
             signer.IssueUnit = getCardUnit(strIssuer);
             signer.IssueDate = notBeforeDate.Substring(0, 4) + "-" + notBeforeDate.Substring(4, 2) + "-" + notBeforeDate.Substring(6, 2);

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using SYVEBEX.Security;
+using syvebex.s050.common.vo;
 
 namespace SYVEBEX.Security
 {

@@ -1,4 +1,8 @@
-namespace SYVEBEX.Security
+using System;
+using System.Collections.Generic;
+using SYVEBEX.Security;
+
+namespace syvebex.s050.common.vo
 {
 	public class Signer
 	{
@@ -14,15 +18,48 @@ namespace SYVEBEX.Security
 		/// <summary>
 		/// Dates are kept as strings exactly as given; nothing here parses or checks their format.
 		/// </summary>
-		private string issueDate;
+		public string issueDate;
         public string validDate;
 		public string issueUnit;
-		private string serialNumber;
-        private string issuerDER;
+		public string serialNumber;
+        public string issuerDER;
         private string cardIssuer;
         private bool validateSign;
         private string pinCode;
         private string certPath;
+        // What the case XML holds for a signer (XMLBox.readSignerInfo / updateSignerInfo); the name parts are
+        // never null, as updateSignerInfo trims them.
+        public string signature, time, status, holderId, cardLevel;
+        public string familyName = "", givenName = "", companyName = "";
+        public bool isReceiver;
+        public Signer attorney;
+
+        /// <summary>登入者之憑證; null when nobody is logged in.</summary>
+        public static Signer LoginSigner;
+        /// <summary>此次登入過之憑證, by Id.</summary>
+        public static Dictionary<string, Signer> SignerSet = new Dictionary<string, Signer>();
+
+        /// <summary>
+        /// 再次驗證登入者: true when a signer is logged in with an ID (the ID the S020 services are
+        /// called with); throws when nobody is logged in.
+        /// </summary>
+        public static bool validate020Id()
+        {
+            if (LoginSigner == null) throw new Exception("憑證未登入!!!");
+            return !String.IsNullOrEmpty(LoginSigner.Id);
+        }
+
+        /// <summary>對文字做簽章 with the signer's certificate (GPKILib).</summary>
+        public static string TextSignature(Signer signer, String txtSignData)
+        {
+            return GPKILib.TextSignature(signer, txtSignData);
+        }
+
+        /// <summary>對檔案做簽章 with the signer's certificate (GPKILib).</summary>
+        public static string FileSignature(Signer signer, String pathFile)
+        {
+            return GPKILib.FileSignature(signer, pathFile);
+        }
         public string Id
         {
             set { id = value; }

@@ -19,7 +19,7 @@ namespace ViewCert
     {
         private static readonly ILog _logger = LogManager.GetLogger("AppLogger");
 
-        public event Validator.ValidErrorEventHandler validError;
+        public event DalvaTec.Validator.ValidErrorEventHandler validError;
 
         private syvebex.s050.common.vo.Signer signer;
 
@@ -32,11 +32,11 @@ namespace ViewCert
             set { signer = value; }
         }
 
-        private string API_POST_ATH_01_Get_sp_ticket = "https://portal.example/S045/ApiAth01";
-        private string API_POST_ATH_01_Get_QRCode = "https://portal.example/S045/CreateQRcode";
-        private string API_POST_ATH_02_SelectValidResults = "https://portal.example/S045/ApiAth02";
-        private string API_POST_ATH_03_PushValid = "https://portal.example/S045/ApiAth03";
-        private string API_GET_S020_SelectName = "https://portal.example/S060INTRA/IntranetCallS020Servlet?userId=";
+        private string API_POST_ATH_01_Get_sp_ticket = Properties.Settings.Default.API_POST_ATH_01_Get_sp_ticket;
+        private string API_POST_ATH_01_Get_QRCode = Properties.Settings.Default.API_POST_ATH_01_Get_QRCode;
+        private string API_POST_ATH_02_SelectValidResults = Properties.Settings.Default.API_POST_ATH_02_SelectValidResults;
+        private string API_POST_ATH_03_PushValid = Properties.Settings.Default.API_POST_ATH_03_PushValid;
+        private string API_GET_S020_SelectName = Properties.Settings.Default.API_GET_S020_SelectName;
         private string _UserId = "";
         private List<string> _sp_ticket = new List<string>();
         private string _SignData = "";

@@ -435,7 +435,7 @@ namespace ViewCert
       this.lbCertName = new Label();
       this.lbSignOut = new Label();
       this.MemberPanel.SuspendLayout();
-      this.pictureBox1.BeginInit();
+      ((ISupportInitialize) this.pictureBox1).BeginInit();
       this.SuspendLayout();
       this.DrawShow.Tick += new EventHandler(this.DrawShow_Tick);
       this.lbCertType.BackColor = System.Drawing.Color.Transparent;
@@ -632,7 +632,7 @@ namespace ViewCert
       this.TopMost = true;
       this.MemberPanel.ResumeLayout(false);
       this.MemberPanel.PerformLayout();
-      this.pictureBox1.EndInit();
+      ((ISupportInitialize) this.pictureBox1).EndInit();
       this.ResumeLayout(false);
       this.PerformLayout();
     }

@@ -1,0 +1,9 @@
+// Stand-in for java.net.URL of the IKVM Java class library, which no package registry serves: only the
+// members that built code calls (the constructor). It refuses a malformed absolute URL, as Java's does.
+namespace java.net
+{
+    public class URL
+    {
+        public URL(string spec) { new System.Uri(spec, System.UriKind.Absolute); }
+    }
+}
