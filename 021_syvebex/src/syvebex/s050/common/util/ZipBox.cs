@@ -592,7 +592,8 @@ namespace syvebex.s050.common.util
                 }
             }
 
-            return result + separatorChar + result + ".xml";
+            // result keeps its separator: "<case>/" + "<case>" + ".xml"
+            return result + (result == null ? null : result.TrimEnd('/', '\\')) + ".xml";
 
         }
 
