@@ -24,6 +24,12 @@ namespace ESET.Tests
     /// <summary>Certificate login (software .pfx, mobile), the signer bar and detail, member lookup, the s050 utilities.</summary>
     public class ViewCertTests
     {
+        static ViewCertTests()
+        {
+            TestEnv.ApplySettings((System.Configuration.ApplicationSettingsBase)typeof(SignBar).Assembly
+                .GetType("ViewCert.Properties.Settings").GetProperty("Default").GetValue(null));
+        }
+
         public ViewCertTests()
         {
             Signer.LoginSigner = null;
@@ -118,20 +124,21 @@ namespace ESET.Tests
             using (var form = new FmUCNEC0401_SCN01())
             {
                 form.Show();
-                string refused = null;
+                var shown = new System.Collections.Generic.List<string>();
                 var closer = new System.Windows.Forms.Timer { Interval = 200 };
-                closer.Tick += (s, e) => { foreach (var w in Application.OpenForms.OfType<ErrorWin2>().ToList()) { refused = w.Controls.OfType<RichTextBox>().First().Text; w.Close(); } };
+                closer.Tick += (s, e) => { foreach (var w in Application.OpenForms.OfType<ErrorWin2>().ToList()) { shown.Add(w.Controls.OfType<RichTextBox>().First().Text); w.Close(); } };
                 closer.Start();
                 Find(form, "tb_IdInput").Text = "A1234";
                 ((Button)Find(form, "btnGetQr")).PerformClick();
-                closer.Stop();
-                Assert.Contains("ER27070003", refused);
+                Assert.Contains("ER27070003", shown.Single());
                 Assert.Null(Signer.LoginSigner);
 
                 Find(form, "tb_IdInput").Text = "A100000001";
                 ((Button)Find(form, "btnGetQr")).PerformClick();
                 Assert.NotNull(((PictureBox)Find(form, "picturebox_QrCode")).Image);
                 for (int i = 0; i < 150 && form.DialogResult != DialogResult.OK; i++) { Application.DoEvents(); Thread.Sleep(100); }
+                closer.Stop();
+                Assert.Single(shown);
                 Assert.Equal(DialogResult.OK, form.DialogResult);
                 Assert.Same(form.Signer, Signer.LoginSigner);
                 Assert.Equal("測試使用者", Signer.LoginSigner.Name);

@@ -14,7 +14,7 @@ namespace syvebex.s050.common.util
         public static readonly string TempFolder = "S050.System.TempFolder";
         public static readonly string AcroPath = "S050.System.AcroPath";
 
-        private static readonly string propertyFile = AppDomain.CurrentDomain.BaseDirectory + "S050.properties";
+        private static readonly string propertyFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "S050.properties");
         private static Dictionary<string, string> properties;
 
         private static Dictionary<string, string> load()

@@ -139,7 +139,8 @@ namespace syvebex.s050.common.util
 
                 while ((entry = zis.GetNextEntry()) != null)
                 {
-                    if (entry.Name.Equals(zipEntryPath, StringComparison.CurrentCultureIgnoreCase))
+                    // SharpZipLib 1.x writes every name with '/', so both separators match.
+                    if (entry.Name.Replace('\\', '/').Equals(zipEntryPath.Replace('\\', '/'), StringComparison.CurrentCultureIgnoreCase))
                         break;
                 }
             }
