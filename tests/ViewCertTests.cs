@@ -15,13 +15,16 @@ using syvebex.s050.common.connector;
 using syvebex.s050.common.exception;
 using syvebex.s050.common.util;
 using syvebex.s050.common.vo;
+using SYVEBEX.Security;
 using ViewCert;
 using ViewCert.s050.common.util;
 using Xunit;
 
 namespace ESET.Tests
 {
-    /// <summary>Certificate login (software .pfx, mobile), the signer bar and detail, member lookup, the s050 utilities.</summary>
+    /// <summary>Certificate login (software .pfx, card, mobile), the signer bar and detail, member lookup, the s050 utilities.
+    /// In the card's collection: the card login uses the stand-in card, and all set Signer.LoginSigner.</summary>
+    [Collection("Card")]
     public class ViewCertTests
     {
         static ViewCertTests()
@@ -73,6 +76,33 @@ namespace ESET.Tests
             cms.CheckSignature(true);
             Assert.Equal("serverHash", Encoding.UTF8.GetString(cms.ContentInfo.Content));
             Assert.Equal(new X509Certificate2(TestEnv.Pfx, TestEnv.PfxPin).Thumbprint, cms.SignerInfos[0].Certificate.Thumbprint);
+        }
+
+        [Fact]
+        public void CardLoginRefusesAWrongPinAndItsSignerSignsAFileOnTheCard()
+        {
+            using (var form = new FmUCNEC0301_SCN01())
+            {
+                form.Show();
+                Find(form, "tbPinCode").Text = "000000";
+                ((Button)Find(form, "btnLogin")).PerformClick();
+                Assert.Equal("憑證登入失敗：密碼不正確", Find(form, "lbError").Text);
+                Assert.Null(Signer.LoginSigner);
+                Find(form, "tbPinCode").Text = TestEnv.CardPin;
+                ((Button)Find(form, "btnLogin")).PerformClick();
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            Signer signer = Signer.LoginSigner;
+            Assert.Equal("A100000002", signer.Id);
+            Assert.Same(signer, Signer.SignerSet["A100000002"]);
+
+            string file = Path.GetFullPath("card-sign-test.txt");
+            File.WriteAllText(file, "E-SET 卡片簽章測試");
+            var cms = new SignedCms();
+            cms.Decode(Convert.FromBase64String(Signer.FileSignature(signer, file)));
+            cms.CheckSignature(true);
+            Assert.Equal(BitConverter.ToString(GPKILib.calDigest(file)).Replace("-", ""), Encoding.ASCII.GetString(cms.ContentInfo.Content));
+            Assert.Equal(new X509Certificate2("Card/sign.crt").Thumbprint, cms.SignerInfos[0].Certificate.Thumbprint);
         }
 
         [Fact]

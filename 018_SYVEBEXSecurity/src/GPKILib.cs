@@ -260,7 +260,7 @@ namespace SYVEBEX.Security
         /// <param name="card_end_day"></param>
         /// <param name="use_type"></param>
         /// <returns></returns>
-        private static bool validateCardDate(string card_end_day, string use_type)
+        internal static bool validateCardDate(string card_end_day, string use_type)
         {
             bool return_value = true;
             if (String.IsNullOrEmpty(card_end_day))
@@ -343,7 +343,7 @@ namespace SYVEBEX.Security
             return fileBytes;
         }
 
-        private static string getCertInfo(string cert_subject, int card_type, String get_type, bool is_person)
+        internal static string getCertInfo(string cert_subject, int card_type, String get_type, bool is_person)
         {
             String value = "";
             StringBuilder builder = new StringBuilder(cert_subject);
@@ -402,7 +402,7 @@ namespace SYVEBEX.Security
             return value;
         }
 
-        private static string getCardUnit(String card_issuer)
+        internal static string getCardUnit(String card_issuer)
         {
             String value = "";
             StringBuilder builder = new StringBuilder(card_issuer);

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Text;
 using SYVEBEX.Security;
+using syvebex.s050.common.util;
 
 namespace syvebex.s050.common.vo
 {
@@ -23,6 +25,7 @@ namespace syvebex.s050.common.vo
 		public string issueUnit;
 		public string serialNumber;
         public string issuerDER;
+        // A card signer (PKCS11Box.login): the card's PKCS#11 library, CertPath its certificate's label on the card.
         private string cardIssuer;
         private bool validateSign;
         private string pinCode;
@@ -49,15 +52,21 @@ namespace syvebex.s050.common.vo
             return !String.IsNullOrEmpty(LoginSigner.Id);
         }
 
-        /// <summary>對文字做簽章 with the signer's certificate (GPKILib).</summary>
+        /// <summary>對文字做簽章 with the signer's certificate: on its card (PKCS11Box) or its .pfx (GPKILib).</summary>
         public static string TextSignature(Signer signer, String txtSignData)
         {
+            if (signer != null && signer.CardIssuer != null)
+                return PKCS11Box.sign(signer, Encoding.UTF8.GetBytes(txtSignData));
             return GPKILib.TextSignature(signer, txtSignData);
         }
 
-        /// <summary>對檔案做簽章 with the signer's certificate (GPKILib).</summary>
+        /// <summary>
+        /// 對檔案做簽章: the file's MD5; a card signs it as hex text (the card takes a zero-terminated string).
+        /// </summary>
         public static string FileSignature(Signer signer, String pathFile)
         {
+            if (signer != null && signer.CardIssuer != null)
+                return PKCS11Box.sign(signer, Encoding.ASCII.GetBytes(BitConverter.ToString(GPKILib.calDigest(pathFile)).Replace("-", "")));
             return GPKILib.FileSignature(signer, pathFile);
         }
         public string Id
