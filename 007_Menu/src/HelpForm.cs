@@ -20,6 +20,7 @@ namespace TreeMenu
         public HelpForm()
         {
             InitializeComponent();
+            panelLogin.Controls.Add(new ViewCert.SignBar { Dock = DockStyle.Fill });
         }
 
         private void HelpForm_Load(object sender, EventArgs e)
