@@ -46,7 +46,7 @@ namespace Fees
             this.webView2.TabIndex = 0;
 
             // 加載新的URL，並附加查詢參數
-            webView2.Source = new Uri($@"https://nccnet-ec.nccc.com.tw/merchant/HPPRequest?KEY={creditcardSuccessKey}");
+            webView2.Source = new Uri($@"{Properties.Settings.Default.HPPRequestURL}?KEY={creditcardSuccessKey}");
 
             this.webView2.NavigationCompleted += WebView2_NavigationCompleted;
 

@@ -52,7 +52,7 @@ namespace Fees
             }
 
             // 已授權
-            if (webView2.Source.ToString() == "https://tiponet.syvebex.gov.tw/S080/actions/actionEATMReceiver.do?id=1%26fromSys%3dNEW045")
+            if (webView2.Source.ToString() == Properties.Settings.Default.EATMReceiverURL + "?id=1%26fromSys%3dNEW045")
             {
                 this.exeCompleted = true;
 
@@ -69,7 +69,7 @@ namespace Fees
             }
 
             // 已取消
-            if (webView2.Source.ToString() == "https://tiponet.syvebex.gov.tw/S080/actions/actionEATMReceiver.do?id=0%26fromSys%3dNEW045")
+            if (webView2.Source.ToString() == Properties.Settings.Default.EATMReceiverURL + "?id=0%26fromSys%3dNEW045")
             {
                 // Reset so that closing from the cancelled page still asks for confirmation unless
                 // the message check closes it.

@@ -4,6 +4,8 @@ using System.Security.Cryptography;
 
 namespace Fees.EATM
 {
+    using TripleDES = System.Security.Cryptography.TripleDES; // DalvaTec.dll has a TripleDES of its own in the global namespace
+
     public class CryptologyUtil
     {
         public string getEAMTMac(string input)

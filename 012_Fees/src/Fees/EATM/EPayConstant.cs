@@ -5,13 +5,13 @@ namespace Fees.EATM
 {
     public class EPayConstant
     {
-        public static readonly string EATMTCBURL = "https://eatm.tcb-bank.com.tw/fShop";
+        public static readonly string EATMTCBURL = Properties.Settings.Default.EATMTCBURL;
         public static readonly string TXTYPE = "2560";
         public static readonly string PAYNO = "YOUR_PAY_NO";
         public static readonly string PAYTYPE = "50078";
         public static readonly string PAYDT = "99991231";
         public static readonly string USERDATA = "SYVEBEX";
-        public static readonly string RSURL = "https://receiver.example/S080/actions/actionEATMReceiver.do";
+        public static readonly string RSURL = Properties.Settings.Default.RSURL;
         public static readonly int MAXAMT = 2000000;
         public static byte[] IV = Encoding.ASCII.GetBytes("00000000");
         public static byte[] KEY = Encoding.ASCII.GetBytes("YOUR_24_BYTE_3DES_KEY___");

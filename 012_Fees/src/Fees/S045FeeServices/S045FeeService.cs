@@ -1,3 +1,5 @@
+using DalvaTec.S045FeeService;
+
 namespace Fees.S045FeeServices {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.3062.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]

@@ -1,0 +1,111 @@
+// Stand-in for Microsoft.Web.WebView2 (the Edge WebView2 control and the CoreWebView2 types the code names).
+// The Edge renderer is not on these machines. This plain control holds the page it is given (NavigateToString)
+// or fetches the page at Source (file or http, following redirects; Source then holds the final address),
+// shows the page's text, and raises NavigationCompleted. It runs no script. Only the members the code calls.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+
+namespace Microsoft.Web.WebView2.Core
+{
+    public class CoreWebView2Environment { }
+
+    public class CoreWebView2NavigationCompletedEventArgs : EventArgs
+    {
+        public CoreWebView2NavigationCompletedEventArgs(bool isSuccess, int httpStatusCode)
+        {
+            IsSuccess = isSuccess;
+            HttpStatusCode = httpStatusCode;
+        }
+        public bool IsSuccess { get; private set; }
+        public int HttpStatusCode { get; private set; }
+    }
+}
+
+namespace Microsoft.Web.WebView2.WinForms
+{
+    using Microsoft.Web.WebView2.Core;
+
+    public class CoreWebView2CreationProperties { }
+
+    public class WebView2 : Control, ISupportInitialize
+    {
+        private readonly TextBox view = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, Dock = DockStyle.Fill, BackColor = Color.White };
+        private Uri source;
+
+        public WebView2() { Controls.Add(view); }
+
+        public bool AllowExternalDrop { get; set; }
+        public CoreWebView2CreationProperties CreationProperties { get; set; }
+        public Color DefaultBackgroundColor { get; set; }
+        public double ZoomFactor { get; set; }
+        public event EventHandler<CoreWebView2NavigationCompletedEventArgs> NavigationCompleted;
+
+        /// <summary>Setting it loads that page once the control has its window.</summary>
+        public Uri Source
+        {
+            get { return source; }
+            set { source = value; if (IsHandleCreated) BeginInvoke((Action)Navigate); }
+        }
+
+        public Task EnsureCoreWebView2Async(CoreWebView2Environment environment = null) { return Task.FromResult(0); }
+
+        public void NavigateToString(string htmlContent)
+        {
+            source = new Uri("about:blank");
+            Show(htmlContent, true, 200);
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (source != null) BeginInvoke((Action)Navigate);
+        }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+
+        private void Navigate()
+        {
+            int status = 200;
+            string html;
+            try
+            {
+                using (WebResponse res = WebRequest.Create(source).GetResponse())
+                using (var reader = new StreamReader(res.GetResponseStream(), Encoding.UTF8))
+                {
+                    source = res.ResponseUri;
+                    html = reader.ReadToEnd();
+                }
+            }
+            catch (WebException ex)
+            {
+                var res = ex.Response as HttpWebResponse;
+                status = res == null ? 0 : (int)res.StatusCode;
+                html = ex.Message;
+            }
+            Show(html, status == 200, status);
+        }
+
+        private void Show(string html, bool isSuccess, int status)
+        {
+            view.Text = PageText(html);
+            if (NavigationCompleted != null) NavigationCompleted(this, new CoreWebView2NavigationCompletedEventArgs(isSuccess, status));
+        }
+
+        /// <summary>The page as plain text: no scripts or styles, tags dropped, line breaks at rows and paragraphs.</summary>
+        internal static string PageText(string html)
+        {
+            string s = Regex.Replace(html ?? "", @"<(script|style)\b.*?</\1>", "", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+            s = Regex.Replace(s, @"<(br|/tr|/p|/table|/div|/h\d)\b[^>]*>", "\r\n", RegexOptions.IgnoreCase);
+            s = Regex.Replace(s, @"<[^>]*>", " ");
+            return WebUtility.HtmlDecode(Regex.Replace(s, @"[ \t]+", " ")).Trim();
+        }
+    }
+}
