@@ -169,7 +169,7 @@ namespace ESET.Tests
 
             new ZipBox().updateZip(zip, caseNo + "/a.pdf", Encoding.ASCII.GetBytes("changed"));
             var e = Assert.Throws<S050Exception>(() => box.checkDigest(applyCase));
-            Assert.Equal(Message.getMsg(Message.Error_Zip_WrongFormat_Digest), e.Message);
+            Assert.Equal(syvebex.s050.common.util.Message.getMsg(syvebex.s050.common.util.Message.Error_Zip_WrongFormat_Digest), e.Message);
             Assert.NotEqual("No Define Message.", e.Message);
         }
 

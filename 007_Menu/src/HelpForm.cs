@@ -20,6 +20,7 @@ namespace TreeMenu
         public HelpForm()
         {
             InitializeComponent();
+            AddFeeFunctions();
         }
 
         private void HelpForm_Load(object sender, EventArgs e)

@@ -28,6 +28,7 @@ namespace StubServer
     public class Call
     {
         public HttpListenerRequest Req;
+        public HttpListenerResponse Res;
         public byte[] Body;
         public XmlElement Op;
 
@@ -79,7 +80,7 @@ namespace StubServer
             var res = ctx.Response;
             try
             {
-                var call = new Call { Req = ctx.Request };
+                var call = new Call { Req = ctx.Request, Res = res };
                 using (var ms = new MemoryStream()) { ctx.Request.InputStream.CopyTo(ms); call.Body = ms.ToArray(); }
                 string name = ctx.Request.Url.Segments.Last().Trim('/');
                 XmlElement body = SoapBody(call.Body);
