@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -26,11 +27,19 @@ namespace ESET.Tests
     [Collection("edit.mdb")]
     public class FeesTests
     {
-        const string Server = "http://127.0.0.1:8765/";
+        static readonly string Server;
+
+        static FeesTests()
+        {
+            var settings = (ApplicationSettingsBase)typeof(EPayConstant).Assembly.GetType("Fees.Properties.Settings").GetProperty("Default").GetValue(null);
+            TestEnv.ApplySettings(settings);
+            Server = new Uri(new Uri((string)settings["EATMTCBURL"]), "/").AbsoluteUri;
+        }
 
         public FeesTests()
         {
             File.Copy(Path.Combine("Config", "edit.mdb"), "edit.mdb", true);
+            Menu.Program.SetUpFolder();
             Signer.LoginSigner = null;
             Signer.SignerSet.Clear();
         }
@@ -86,7 +95,7 @@ namespace ESET.Tests
             string[] receipts = { "1130P0000001", "1130T0000002", "1130P0000009" };
             foreach (string no in receipts)
                 DBUtility.execCommand("INSERT INTO ElecReceipt (RECEIPT_NO, ISHISTORY, ISCompleted) VALUES (?, false, false)", DBUtility.Para("RECEIPT_NO", no));
-            string dir = Path.Combine(Util_Common._s045Path, "elecReceiptDir");
+            string dir = Util_Common._s045Path + "elecReceiptDir"; // as the screen names it
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
 
             string failed = null;
@@ -106,6 +115,7 @@ namespace ESET.Tests
             Assert.Equal("繳一期註冊費", DBUtility.ExecuteScalar("SELECT FEE_TYPE FROM ElecReceipt WHERE RECEIPT_NO='1130T0000002'"));
             Assert.Equal(1, DBUtility.GetSimpleDataCount("ElecReceipt", "where ISCompleted=false"));
             Assert.Equal(2, DBUtility.GetSimpleDataCount("ElecReceiptLog", "where ISCompleted=true and SIGNER_ID='A100000001'"));
+            Directory.Delete(dir, true);
         }
 
         /// <summary>The eATM payment: the page's submit to the bank, the bank's return to the receiver; paid only if the test pays the bill.</summary>

@@ -1,6 +1,10 @@
 using System.Configuration;
 using System.IO;
 
+// Mono's Windows Forms is not thread-safe (its file-dialog and configuration state are shared), and the tests open
+// windows: the test classes run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ESET.Tests
 {
     /// <summary>Where the tests find their data: the install folder bin/ is the working directory.</summary>
