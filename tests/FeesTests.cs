@@ -149,6 +149,7 @@ namespace ESET.Tests
             Signer.LoginSigner = new Signer { id = "A100000001" };
             Assert.NotEqual(DialogResult.OK, PayByEATM(false));
             Assert.Equal(DialogResult.OK, PayByEATM(true));
+            File.Delete(AppDomain.CurrentDomain.BaseDirectory + "eatmPage.htm");
         }
 
         /// <summary>The card payment: the card page for the bill's KEY, its pay step; authorised only if the test pays the bill.</summary>

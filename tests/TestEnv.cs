@@ -1,5 +1,7 @@
+using System;
 using System.Configuration;
 using System.IO;
+using System.Xml;
 
 // Mono's Windows Forms is not thread-safe (its file-dialog and configuration state are shared), and the tests open
 // windows: the test classes run one at a time.
@@ -17,12 +19,15 @@ namespace ESET.Tests
 
         /// <summary>
         /// Copies this test config's applicationSettings into a Settings object: under Mono the settings provider
-        /// reads no config file in xunit's test domain (it has no entry assembly), so the defaults would stay.
+        /// reads no config file in xunit's test domain (it has no entry assembly), so the defaults would stay. The
+        /// file is read as XML: once a settings provider has run, Mono's ConfigurationManager finds no more sections.
         /// </summary>
         public static void ApplySettings(ApplicationSettingsBase settings)
         {
-            var section = (ClientSettingsSection)ConfigurationManager.GetSection("applicationSettings/" + settings.GetType().FullName);
-            foreach (SettingElement e in section.Settings) settings[e.Name] = e.Value.ValueXml.InnerText;
+            var config = new XmlDocument();
+            config.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+            foreach (XmlElement e in config.SelectNodes("/configuration/applicationSettings/" + settings.GetType().FullName + "/setting"))
+                settings[e.GetAttribute("name")] = e["value"].InnerText;
         }
     }
 }
