@@ -1,7 +1,5 @@
-using System;
 using System.Configuration;
 using System.IO;
-using System.Xml;
 
 // Mono's Windows Forms is not thread-safe (its file-dialog and configuration state are shared), and the tests open
 // windows: the test classes run one at a time.
@@ -19,15 +17,15 @@ namespace ESET.Tests
 
         /// <summary>
         /// Copies this test config's applicationSettings into a Settings object: under Mono the settings provider
-        /// reads no config file in xunit's test domain (it has no entry assembly), so the defaults would stay. The
-        /// file is read as XML: once a settings provider has run, Mono's ConfigurationManager finds no more sections.
+        /// reads no config file in xunit's test domain (it has no entry assembly), so the defaults would stay.
         /// </summary>
         public static void ApplySettings(ApplicationSettingsBase settings)
         {
-            var config = new XmlDocument();
-            config.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
-            foreach (XmlElement e in config.SelectNodes("/configuration/applicationSettings/" + settings.GetType().FullName + "/setting"))
-                settings[e.GetAttribute("name")] = e["value"].InnerText;
+            // Read from the file itself: once other classes have run, ConfigurationManager.GetSection can give null here.
+            var config = new System.Xml.XmlDocument();
+            config.Load(System.AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+            foreach (System.Xml.XmlElement e in config.SelectNodes("/configuration/applicationSettings/" + settings.GetType().FullName + "/setting"))
+                settings[e.GetAttribute("name")] = e.InnerText;
         }
     }
 }
