@@ -21,6 +21,7 @@ namespace TreeMenu
         {
             InitializeComponent();
             panelLogin.Controls.Add(new ViewCert.SignBar { Dock = DockStyle.Fill });
+            AddFeeFunctions();
         }
 
         private void HelpForm_Load(object sender, EventArgs e)
