@@ -21,6 +21,7 @@ namespace TreeMenu
         {
             InitializeComponent();
             AddFeeFunctions();
+            AddIssueSignFunctions();
         }
 
         private void HelpForm_Load(object sender, EventArgs e)

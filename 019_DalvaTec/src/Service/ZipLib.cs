@@ -317,6 +317,7 @@ namespace DalvaTec.Service
             ArrayList zippaths = new ArrayList();
 
             GetAllDirectoryFiles(zippath, ref zippaths);
+            zippaths.Sort(StringComparer.Ordinal); // the parts in name order (Windows lists them so; Mono does not)
             MemoryStream allzipStream = new MemoryStream();
             FileStream filestream;
 
