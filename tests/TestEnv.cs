@@ -1,9 +1,12 @@
+using System;
 using System.Configuration;
 using System.IO;
+using System.Reflection;
 
 // Mono's Windows Forms is not thread-safe (its file-dialog and configuration state are shared), and the tests open
 // windows: the test classes run one at a time.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+[assembly: Xunit.TestFramework("ESET.Tests.InstallFolderFramework", "E-SET.Tests")]
 
 namespace ESET.Tests
 {
@@ -26,6 +29,19 @@ namespace ESET.Tests
             config.Load(System.AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
             foreach (System.Xml.XmlElement e in config.SelectNodes("/configuration/applicationSettings/" + settings.GetType().FullName + "/setting"))
                 settings[e.GetAttribute("name")] = e.InnerText;
+        }
+    }
+
+    /// <summary>
+    /// xunit gives the test domain a base directory without the trailing separator that a program's own domain has
+    /// under Mono; the code appends file names (MessageCode.txt, elecIssueDir, ...) to it. Mended before any test runs.
+    /// </summary>
+    public class InstallFolderFramework : Xunit.Sdk.XunitTestFramework
+    {
+        public InstallFolderFramework(Xunit.Abstractions.IMessageSink sink) : base(sink)
+        {
+            AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetMethod("get_SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(AppDomain.CurrentDomain, null);
+            if (!setup.ApplicationBase.EndsWith("/")) setup.ApplicationBase += "/";
         }
     }
 }

@@ -32,14 +32,6 @@ namespace ESET.Tests
             + string.Join("；", Enumerable.Range(1, 22).Select(i => "服飾" + i)) + "</items></goodsandservicelist>"
             + "<check-list><contact>基本資料表.pdf</contact></check-list></trademark-application>";
 
-        static ValidationTests()
-        {
-            // xunit gives the test domain a base directory without the trailing separator that a program's
-            // own domain has under Mono; the code appends file names (MessageCode.txt, ...) to it.
-            AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetMethod("get_SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(AppDomain.CurrentDomain, null);
-            if (!setup.ApplicationBase.EndsWith("/")) setup.ApplicationBase += "/";
-        }
-
         static File045 Form(string xml)
         {
             string mapping = xml.StartsWith("<invention") ? "發明專利申請書.xml" : "商標註冊申請書.xml";

@@ -22,6 +22,7 @@ namespace TreeMenu
             InitializeComponent();
             panelLogin.Controls.Add(new ViewCert.SignBar { Dock = DockStyle.Fill });
             AddFeeFunctions();
+            AddIssueSignFunctions();
         }
 
         private void HelpForm_Load(object sender, EventArgs e)
