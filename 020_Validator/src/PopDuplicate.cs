@@ -12,6 +12,7 @@ using DalvaTec.DB;
 using DalvaTec.DB.editTableAdapters;
 using DalvaTec.Util;
 using DalvaTec.Service;
+using DalvaTec.CLS;
 using DalvaTec.Dictionary;
 using DalvaTec.Validator;
 using syvebex.s050.common.vo;

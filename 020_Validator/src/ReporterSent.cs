@@ -11,7 +11,7 @@ using System.Text;
 using System.Windows.Forms;
 using syvebex.s050.common.vo;
 using DalvaTec;
-using DalvaTec.DB.edit;
+using static DalvaTec.DB.edit;
 using DalvaTec.DB.editTableAdapters;
 using DalvaTec.Dictionary;
 using DalvaTec.Service;

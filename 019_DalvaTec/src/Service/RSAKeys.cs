@@ -7,14 +7,14 @@ namespace DalvaTec.Service
     internal class PriKey
     {
 
-        public static readonly String Modulus = "vwnS7sz6v3uXDr9r9ssnCNh7S2P9vVYl5pq2tkfep1fsI76308s8CtXK/rgK+xMGd6XDvdwAUMoucZiRW0V6IZxe87jgziCnZF2eRaxgGwDy1eRqSLOnw4AVrLS+fjWLmI2Gm7J5bytyrD4Rzo2hBYk9M8s3G4Dxd9v53MMQQ2dYr/U512/tQjXlrP/IT6IkfrctJbbjsuiBijagz/I78lOSISwgYh5n5yV9FFM97HizLLxfSQDozkaQzV68FAUGiujmp2PzcFsso9TCTZG8vBrYAyvAgg1QlKKzfubFRv2KgoMSCSM6gs+NVas2MfaDue8X8baBKeRPAhRLUAmGhQ==";
+        public static readonly String Modulus = "gMCP8Z5i/MICMuHvD9F3U3vNdiyiy/aQR9xMAKvjfZAvwQu0kQ7JFazMZgEZjUXlt+7rewDJ5XZqApB4gQQL+oOJXzuvXxvr6+/AsckE99bNslVEZfoIHfgmHnJ98AsdU8mveBFTHFVynpwgH53WVrBJI2UiRqw89oVlDQduWss1urC2knaul+YiNUP0q6njavt3rYy44un3o+1+nbmSQztn6gJ1xxgfOjgHx63pOPreLFmkDuBuA862B7VSlAGuFIa8RX/5HtihMGqzr03Q8/wthqehWibapPnrlE21NqF/MzkdKPeehM/P6NzhCoCb4BuEGi+N7vQf7tjZYFHwKQ==";
         public static readonly String Exponent = "AQAB";
-        public static readonly String ExponentP = "<RSA_PRIVATE_KEY_P>";
-        public static readonly String ExponentQ = "<RSA_PRIVATE_KEY_Q>";
-        public static readonly String DP = "<RSA_PRIVATE_KEY_DP>";
-        public static readonly String DQ = "<RSA_PRIVATE_KEY_DQ>";
-        public static readonly String InverseQ = "<RSA_PRIVATE_KEY_INVERSEQ>";
-        public static readonly String D = "<RSA_PRIVATE_KEY_D>";
+        public static readonly String ExponentP = "+W0JNlYfISMq+54GPYek9fA36F+ctqBfLv+xn7/uZLLChMddrxiKKv6ViObmoZYfusXPvMH512rLwvJTpGyvw0UTMv13UDKDJM5nDoI/hVxhuZD0KyFKmgdObBxKTs7ipsoSQWEDsSfnV1JkiqvierWS2u0TwXe9Mj5jiTbnbRU=";
+        public static readonly String ExponentQ = "hCVMZYG0aZIJgyuNIK2PDNzo7UM8yRzwRjhpVL1jHvYbaQfF8n9nQShy2vpYBMU98MHaPXpWHJGLcY8GFHWsj03G7+J/gG2A61w0pfUMubTbhaUn0aQXs+Q7FKi4ET+yMYxJ4xLSsV//HwXbwV7bZd6CgyLyRLb3aupPk6iUw8U=";
+        public static readonly String DP = "APOTh2uIrt2tekw+BdoQnQePjwleVawC8PD0woE+7Y9pAoyoJNTZIhTaiS0oUBF8iX/brQKoa1Py9wlpnET13q7Sxe0FmX631VocNof0qhOSI90TsV5tJG1GtU7eUbKkVrKKo0k1dGWMkl60F3tUX9d1efRRkPld9WUbiBh3hYk=";
+        public static readonly String DQ = "bgdAXSRqO5zFHtqcX6EjgupNZ4CclDfsOAuwaEZoydbRa9p1DzzVlINBXuMjdpVkxZojRR0fphnpqVwVC+QPEiMIiaRl1WFX/qB/lc88EURtpBGn3f5rXfWi28i/ulz22hqdStzZYac0nXgbSh7ZPzDOKrJmVqCh0fvW1nN/qqE=";
+        public static readonly String InverseQ = "ObPvZREALO8HEmHIyspQvSmpjDw9g8xDXylEJnnldj0ZoYjPKyAqMftRfUQGkJA4Sj/HwLJhM1ICANxmhU9fuuwvolhJo9sTesRIr3uL27/Wsj48Fu89RKZmE+SkyLbw6XwqarytNbCfumC0mK5dN0UevCexfO4GPxUQqNBw00M=";
+        public static readonly String D = "bIJdjhOfd0gG1F1HvjwZ5fkD6yGpPl6ZsIaAY1x6SHt5U6gK0On2HNdaGGm64C5VcVPhj/PVNBc9NtYNSSZg9gtffixuG6kLhvezneI91qZpC3ADSjKUHrXhYm25p9GmMNRclsN7GPkGtZf9FshOORcvPK5iWc+VPWqlBHsLzWYOV6yYdU1C1C5D/WGBHWsxF7iIMp5jfkaevkJdePxZuk0nuHetueNSrsvKxU1lvCJc6SDG7hgnUB2uws52VJp46WvOiB01TNbXNl8DB2+DROcHMEjQNzUDKNIOoo/pv+wRwThWP0k4Jml/u3nLtVWnxmW0L4Jaz3J3Q4nQOYBrUQ==";
 
         public PriKey() { }
 
@@ -49,7 +49,7 @@ namespace DalvaTec.Service
 
     internal class PubKey
     {
-        public static readonly String Modulus = "vwnS7sz6v3uXDr9r9ssnCNh7S2P9vVYl5pq2tkfep1fsI76308s8CtXK/rgK+xMGd6XDvdwAUMoucZiRW0V6IZxe87jgziCnZF2eRaxgGwDy1eRqSLOnw4AVrLS+fjWLmI2Gm7J5bytyrD4Rzo2hBYk9M8s3G4Dxd9v53MMQQ2dYr/U512/tQjXlrP/IT6IkfrctJbbjsuiBijagz/I78lOSISwgYh5n5yV9FFM97HizLLxfSQDozkaQzV68FAUGiujmp2PzcFsso9TCTZG8vBrYAyvAgg1QlKKzfubFRv2KgoMSCSM6gs+NVas2MfaDue8X8baBKeRPAhRLUAmGhQ==";
+        public static readonly String Modulus = "gMCP8Z5i/MICMuHvD9F3U3vNdiyiy/aQR9xMAKvjfZAvwQu0kQ7JFazMZgEZjUXlt+7rewDJ5XZqApB4gQQL+oOJXzuvXxvr6+/AsckE99bNslVEZfoIHfgmHnJ98AsdU8mveBFTHFVynpwgH53WVrBJI2UiRqw89oVlDQduWss1urC2knaul+YiNUP0q6njavt3rYy44un3o+1+nbmSQztn6gJ1xxgfOjgHx63pOPreLFmkDuBuA862B7VSlAGuFIa8RX/5HtihMGqzr03Q8/wthqehWibapPnrlE21NqF/MzkdKPeehM/P6NzhCoCb4BuEGi+N7vQf7tjZYFHwKQ==";
         public static readonly String Exponent = "AQAB";
 
         public PubKey() { }

@@ -5,6 +5,7 @@ using DalvaTec.Validator;
 using System.IO;
 using System.Text;
 using DalvaTec.Service;
+using DalvaTec.CLS;
 using DalvaTec.Dictionary;
 using Newtonsoft.Json;
 using System.Security.Cryptography;

@@ -14,6 +14,7 @@ namespace Validator.Lib
     using syvebex.s050.common.vo;
     using syvebex.s050.source.vo;
     using Validator.Properties;
+    using JsonConvert = Newtonsoft.Json.JsonConvert;
 
     /// <summary>
     /// Merges a case's saved summary and application form into one submission file, then checks

@@ -14,6 +14,7 @@ using System.Xml.Xsl;
 using DalvaTec;
 using DalvaTec.DB;
 using DalvaTec.DB.editTableAdapters;
+using DalvaTec.CLS;
 using DalvaTec.Dictionary;
 using DalvaTec.Service;
 using DalvaTec.Validator;

@@ -294,7 +294,7 @@ namespace Validator.Lib
                     // reported value is truncated.
                     manager.m_Percentage = (int)nowPercent;
 
-                    ((BackgroundWorker)sender).ReportProgress(manager.m_Percentage, new State_User("Sent", "已傳送:" + sizeKB + " KB"));
+                    ((BackgroundWorker)sender).ReportProgress((int)manager.m_Percentage, new State_User("Sent", "已傳送:" + sizeKB + " KB"));
 
 
                     System.GC.Collect();
