@@ -22,6 +22,8 @@ namespace TreeMenu
             System.Windows.Forms.TreeNode treeNode3 = new System.Windows.Forms.TreeNode("規費", new System.Windows.Forms.TreeNode[] {
             treeNode1,
             treeNode2});
+            System.Windows.Forms.TreeNode treeNode4 = new System.Windows.Forms.TreeNode("檢核");
+            System.Windows.Forms.TreeNode treeNode5 = new System.Windows.Forms.TreeNode("匯入");
             this.panelLogin = new System.Windows.Forms.Panel();
             this.treeMenu = new System.Windows.Forms.TreeView();
             this.SuspendLayout();
@@ -45,7 +47,13 @@ namespace TreeMenu
             treeNode2.Text = "歷史區";
             treeNode3.Name = "Fee";
             treeNode3.Text = "規費";
+            treeNode4.Name = "Valid";
+            treeNode4.Text = "檢核";
+            treeNode5.Name = "BoxIn";
+            treeNode5.Text = "匯入";
             this.treeMenu.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {
+            treeNode4,
+            treeNode5,
             treeNode3});
             this.treeMenu.Size = new System.Drawing.Size(784, 513);
             this.treeMenu.TabIndex = 1;

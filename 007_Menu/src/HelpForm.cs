@@ -20,6 +20,8 @@ namespace TreeMenu
         public HelpForm()
         {
             InitializeComponent();
+            menuActions["Valid"] = () => { using (var form = new Validator.FolderSelecter("檢核")) form.ShowDialog(this); };
+            menuActions["BoxIn"] = () => { using (var form = new Validator.FolderSelecter("匯入")) form.ShowDialog(this); };
         }
 
         private void HelpForm_Load(object sender, EventArgs e)

@@ -259,7 +259,7 @@ namespace DalvaTec.Service
             foreach (string file in files)
             {
                 string strFile = file;
-                string strDecrypt = RSAKeys.Decrypt("");
+                string strDecrypt = RSAKeys.Decrypt(Base.KeyRSA_Pri);
 
                 if (Password == strDecrypt)
                 {

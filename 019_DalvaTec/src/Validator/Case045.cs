@@ -609,7 +609,7 @@ namespace DalvaTec.Validator
                     in_date,
                     this.m_App.m_AppCode,
                     this.m_isPatent,
-                    true,
+                    false,//isShowIn：匯入/檢核完成時由 AfterTransClean 依結果設定；處理中的案件不列入重覆匯入檢查
                     true,
                     this.m_FolderPath,
                     true,

@@ -214,7 +214,7 @@ namespace Validator.Lib
                 #endregion
 
                 //壓縮先取得金鑰
-                string keyPath = RSAKeys.Decrypt("");
+                string keyPath = RSAKeys.Decrypt(Base.KeyRSA_Pri);
 
                 //把新的xml檔和附加檔整合成zip檔
                 DalvaTec.Service.ZipLib.Zip(m_PathZip, "SAVE" + "\\" + manager.m_NowCase.m_DestID + @"\" + fName, 5, keyPath);
