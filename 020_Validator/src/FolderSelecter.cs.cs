@@ -162,6 +162,11 @@ namespace Validator
             {
                 return false;
             }
+            catch (PlatformNotSupportedException)
+            {
+                // No access control lists where the program runs (Mono): the folder is listed as it is.
+                return true;
+            }
         }
 
         /// <summary>
