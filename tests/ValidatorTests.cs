@@ -7,8 +7,6 @@ using DalvaTec.DB;
 using DalvaTec.DB.editTableAdapters;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using SYVEBEX.Security;
-using syvebex.s050.common.vo;
 using Validator;
 using Xunit;
 
@@ -126,20 +124,6 @@ namespace ESET.Tests
 
         [Fact]
         public void ImportBoxesInTheCaseAndASecondImportFindsTheDuplicate()
-        {
-            // The duplicate check names the logged-in signer.
-            Signer.LoginSigner = GPKILib.LoginCheckPFX(TestEnv.Pfx, TestEnv.PfxPin);
-            try
-            {
-                Import();
-            }
-            finally
-            {
-                Signer.LoginSigner = null;
-            }
-        }
-
-        static void Import()
         {
             foreach (var kind in new[] { ("發明專利申請書.pdf", "P0101", true), ("商標註冊申請書.pdf", "T0101", false) })
             {

@@ -107,7 +107,7 @@ namespace Validator
                 //檢查如果是批次件、規費件及交查補件，SignerID要可以檢查：傳送時，申請人要可以檢查
                 repType = GetrepType(m_App, repType);
 
-                string signerID = Signer.LoginSigner.id;    //簽署者Id
+                string signerID = Signer.LoginSigner?.id;    //簽署者Id(送件時用；匯入可未登入)
 
                 //送件狀態待確認串流碼
                 string streamNO = XMLUtil.GetOptionValue(
