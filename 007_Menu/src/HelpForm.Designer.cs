@@ -22,6 +22,12 @@ namespace TreeMenu
             System.Windows.Forms.TreeNode treeNode3 = new System.Windows.Forms.TreeNode("規費", new System.Windows.Forms.TreeNode[] {
             treeNode1,
             treeNode2});
+            System.Windows.Forms.TreeNode treeNode4 = new System.Windows.Forms.TreeNode("公文下載(未完成檔案)");
+            System.Windows.Forms.TreeNode treeNode5 = new System.Windows.Forms.TreeNode("收文");
+            System.Windows.Forms.TreeNode treeNode6 = new System.Windows.Forms.TreeNode("發文");
+            System.Windows.Forms.TreeNode treeNode7 = new System.Windows.Forms.TreeNode("案件收發文", new System.Windows.Forms.TreeNode[] {
+            treeNode5,
+            treeNode6});
             this.panelLogin = new System.Windows.Forms.Panel();
             this.treeMenu = new System.Windows.Forms.TreeView();
             this.SuspendLayout();
@@ -45,8 +51,18 @@ namespace TreeMenu
             treeNode2.Text = "歷史區";
             treeNode3.Name = "Fee";
             treeNode3.Text = "規費";
+            treeNode4.Name = "BoxDoc";
+            treeNode4.Text = "公文下載(未完成檔案)";
+            treeNode5.Name = "RdcDoc";
+            treeNode5.Text = "收文";
+            treeNode6.Name = "IssueDoc";
+            treeNode6.Text = "發文";
+            treeNode7.Name = "CaseReview";
+            treeNode7.Text = "案件收發文";
             this.treeMenu.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {
-            treeNode3});
+            treeNode3,
+            treeNode4,
+            treeNode7});
             this.treeMenu.Size = new System.Drawing.Size(784, 513);
             this.treeMenu.TabIndex = 1;
             this.treeMenu.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treeMenu_NodeMouseClick);
