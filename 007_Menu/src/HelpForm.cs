@@ -25,6 +25,7 @@ namespace TreeMenu
             AddIssueSignFunctions();
             menuActions["Valid"] = () => { using (var form = new Validator.FolderSelecter("檢核")) form.ShowDialog(this); };
             menuActions["BoxIn"] = () => { using (var form = new Validator.FolderSelecter("匯入")) form.ShowDialog(this); };
+            AddDocFunctions();
         }
 
         private void HelpForm_Load(object sender, EventArgs e)
