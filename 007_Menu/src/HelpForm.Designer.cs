@@ -22,6 +22,7 @@ namespace TreeMenu
             System.Windows.Forms.TreeNode treeNode3 = new System.Windows.Forms.TreeNode("規費", new System.Windows.Forms.TreeNode[] {
             treeNode1,
             treeNode2});
+            System.Windows.Forms.TreeNode treeNode6 = new System.Windows.Forms.TreeNode("編輯匣");
             this.panelLogin = new System.Windows.Forms.Panel();
             this.treeMenu = new System.Windows.Forms.TreeView();
             this.SuspendLayout();
@@ -45,7 +46,10 @@ namespace TreeMenu
             treeNode2.Text = "歷史區";
             treeNode3.Name = "Fee";
             treeNode3.Text = "規費";
+            treeNode6.Name = "SendBox";
+            treeNode6.Text = "編輯匣";
             this.treeMenu.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {
+            treeNode6,
             treeNode3});
             this.treeMenu.Size = new System.Drawing.Size(784, 513);
             this.treeMenu.TabIndex = 1;

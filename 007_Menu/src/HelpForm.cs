@@ -21,6 +21,7 @@ namespace TreeMenu
         {
             InitializeComponent();
             panelLogin.Controls.Add(new ViewCert.SignBar { Dock = DockStyle.Fill });
+            menuActions["SendBox"] = () => { using (var form = new BoxInForm()) form.ShowDialog(this); };
         }
 
         private void HelpForm_Load(object sender, EventArgs e)

@@ -164,7 +164,7 @@ namespace Porter
         public void WriteCSV(string path)
         {
             List<string> lines = new List<string>();
-            if (m_ZipType.Equals(ZipType.BoxOut))
+            if (m_ZipType.Equals(ZipType.BoxOut) || m_ZipType.Equals(ZipType.SentCreateSuccess))
             {
                 StringBuilder sb00 = new StringBuilder();
                 sb00.Append("序號,");
@@ -181,7 +181,7 @@ namespace Porter
                 sb00.Append("繳費金額");
                 lines.Add(sb00.ToString());
             }
-            if (m_ZipType.Equals(ZipType.OldBoxExport))
+            if (m_ZipType.Equals(ZipType.OldBoxExport) || m_ZipType.Equals(ZipType.ExpSend))
             {
                 StringBuilder sb00 = new StringBuilder();
                 sb00.Append("序號,");
@@ -204,11 +204,11 @@ namespace Porter
                 {
                     GetBoxInLists(lines, item);
                 }
-                if (m_ZipType.Equals(ZipType.BoxOut))//收執
+                if (m_ZipType.Equals(ZipType.BoxOut) || m_ZipType.Equals(ZipType.SentCreateSuccess))//收執
                 {
                     GetBoxSentLists(lines, item);
                 }
-                if (m_ZipType.Equals(ZipType.OldBoxExport))//收執
+                if (m_ZipType.Equals(ZipType.OldBoxExport) || m_ZipType.Equals(ZipType.ExpSend))//收執
                 {
                     GetBoxExportLists(lines, item);
                 }

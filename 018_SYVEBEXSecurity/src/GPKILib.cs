@@ -59,6 +59,10 @@ namespace SYVEBEX.Security
             {
                 signer.CertTypeName = "智慧局專屬憑證";
             }
+            else
+            {
+                signer.CertTypeName = "軟體憑證";
+            }
 
             /** 取得發卡者的相關資訊 **/
             Debug.WriteLine("Content Type: " + X509Certificate2.GetCertContentType(path));

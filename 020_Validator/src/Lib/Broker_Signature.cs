@@ -347,7 +347,7 @@ Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040117", "æ‰£æ
                     {
                         XmlDocument xml = new XmlDocument();
 
-                        xml.LoadXml(client.DownloadString("https://efiling.example/S045/S045UtilServert"));
+                        xml.LoadXml(client.DownloadString(Settings.Default.Validator_S045UtilServert));
 
                         string serverDateTimeString = 
  xml.SelectSingleNode("//ServerTimetamp").InnerText;

@@ -87,7 +87,7 @@ namespace Validator.Lib
         /// <summary>
         /// 分拆壓縮檔中繼檔路徑
         /// </summary>
-        private String m_StrUri = "https://filing.example:443/S060DMZ/servlet/syvebex.s060.connector.I060_AP01Servlet045";
+        private String m_StrUri = Settings.Default.Validator_I060_AP01Servlet045;
         /// <summary>
         /// 分拆壓縮檔清單
         /// </summary>

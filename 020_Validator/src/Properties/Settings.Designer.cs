@@ -61,5 +61,23 @@ namespace Validator.Properties {
                 return ((string)(this["Validator_UpdateService_ClientUpdateService"]));
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://filing.example:443/S060DMZ/servlet/syvebex.s060.connector.I060_AP01Servlet045")]
+        public string Validator_I060_AP01Servlet045 {
+            get {
+                return ((string)(this["Validator_I060_AP01Servlet045"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://efiling.example/S045/S045UtilServert")]
+        public string Validator_S045UtilServert {
+            get {
+                return ((string)(this["Validator_S045UtilServert"]));
+            }
+        }
     }
 }
