@@ -138,7 +138,7 @@ namespace Validator
 
                     //這是XML案件匯入後的檔案路徑
                     string appXpath = m_App.m_FileSrcPath;
-                    string[] pathList = appXpath.Split('\\');
+                    string[] pathList = appXpath.Split('\\', '/');
                     int len = pathList.Length;
                     // Rebuilds where the imported XML is saved from the file name alone, e.g.
                     // "C:\in\case1.pdf" with DestID "D01" gives

@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using DalvaTec.DB;
+using DalvaTec.DB.editTableAdapters;
+using DalvaTec.Dictionary;
+using DalvaTec.Validator;
+using SYVEBEX.Security;
+using syvebex.s050.common.vo;
+using TreeMenu;
+using Validator;
+using Xunit;
+
+namespace ESET.Tests
+{
+    /// <summary>
+    /// 送件 and 匯出 of a case imported by ValidatorTests' helpers, from the main window's 編輯匣 against the
+    /// stand-in server; Porter's case packages. Each test on a fresh copy of Config\edit.mdb.
+    /// </summary>
+    [Collection("edit.mdb")]
+    public class SendTests
+    {
+        static readonly string Cases = Path.GetFullPath(Path.Combine("ServerData", "cases"));
+
+        public SendTests()
+        {
+            File.Copy(Path.Combine("Config", "edit.mdb"), "edit.mdb", true);
+            // The install folder with its trailing separator, as the program has it (the paths built from S045 append to it).
+            if (!AppDomain.CurrentDomain.BaseDirectory.EndsWith("/"))
+                ((AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .GetValue(AppDomain.CurrentDomain)).ApplicationBase = AppDomain.CurrentDomain.BaseDirectory + "/";
+            TestEnv.ApplySettings(DalvaTec.Properties.Settings.Default);
+            TestEnv.ApplySettings((ApplicationSettingsBase)typeof(Global).Assembly.GetType("Validator.Properties.Settings")
+                .GetProperty("Default", BindingFlags.Static | BindingFlags.Public).GetValue(null));
+        }
+
+        /// <summary>Imports the case folder (a new one by default) with the test .pfx logged in, past a duplicate prompt; returns its InID.</summary>
+        static string Import(string dir = null)
+        {
+            Signer.LoginSigner = GPKILib.LoginCheckPFX(TestEnv.Pfx, TestEnv.PfxPin);
+            var r = ValidatorTests.Run(dir ?? Folder(), "匯入", DialogResult.Yes);
+            Assert.True(r.summary.Contains("成功筆數：1筆"), r.log);
+            return r.inID;
+        }
+
+        /// <summary>
+        /// A patent case folder whose check-list links its attachments (orgName "title href=file:path", as the
+        /// import and the send read them): 送件 reads the application again from SAVE and finds the attachments through the links.
+        /// </summary>
+        static string Folder()
+        {
+            string refId = "S-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string xml = ValidatorTests.Patent(refId, "基本資料表.pdf");
+            string dir = ValidatorTests.Case("案件", "發明專利申請書.pdf", xml);
+            xml = Regex.Replace(xml, "\">([^<>]+\\.pdf)<", m => " href=file:" + Path.Combine(dir, m.Groups[1].Value) + "\">" + m.Groups[1].Value + "<");
+            ValidatorTests.Pdf(Path.Combine(dir, "發明專利申請書.pdf"), xml);
+            return dir;
+        }
+
+        /// <summary>
+        /// Checks the case in 編輯匣 and runs the job (as its buttons do); closes message boxes (kept in
+        /// messages) and answers a duplicate prompt with No. Returns the detail log and summary.
+        /// </summary>
+        static (string log, string summary, DialogResult result) Run(string inID, string functionType, string zipPath, List<string> messages)
+        {
+            string log = "", summary = "";
+            DialogResult result;
+            using (var box = new BoxInForm())
+            using (var timer = new Timer { Interval = 100 })
+            {
+                var list = box.listCases;
+                box.Show();
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.IsHandleCreated && !x.IsDisposed).ToList())
+                    {
+                        // Dialogs may belong to the worker thread: read and answer them on their own thread.
+                        if (f.GetType().Name == "MessageBoxForm")
+                            f.BeginInvoke((Action)(() =>
+                            {
+                                lock (messages) messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                                f.DialogResult = DialogResult.OK;
+                            }));
+                        if (f is PopDuplicate)
+                            f.BeginInvoke((Action)(() =>
+                            {
+                                lock (messages) messages.Add(f.Controls.Find("richTextBox1", true)[0].Text);
+                                f.DialogResult = DialogResult.No;
+                            }));
+                        if (f is ReporterSent && f.Controls.Find("panel1", true)[0].Visible)
+                        {
+                            log = f.Controls.Find("WinDetial", true)[0].Text;
+                            summary = f.Controls.Find("labSummary", true)[0].Text;
+                            ((Button)f.Controls.Find("btnSent", true)[0]).PerformClick();
+                        }
+                    }
+                };
+                timer.Start();
+                var ids = box.GetType().GetField("m_Cases", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box) as System.Data.DataTable;
+                int index = ids.Rows.Cast<System.Data.DataRow>().ToList().FindIndex(r => r["InID"].ToString() == inID);
+                Assert.True(index >= 0, "編輯匣 lists the imported case");
+                list.SetItemChecked(index, true);
+                result = box.RunReporter(functionType, zipPath);
+            }
+            return (log, summary, result);
+        }
+
+        static edit.BoxInRow BoxIn(string inID)
+        {
+            using (var adapter = new BoxInTableAdapter())
+                return adapter.GetData(inID).Rows.Cast<edit.BoxInRow>().Single();
+        }
+
+        [Fact]
+        public void SendUploadsTheCaseAndIsRefusedWithoutALogin()
+        {
+            try
+            {
+                // The test cases' forms are alike: no case received by an earlier run may answer as a duplicate.
+                if (Directory.Exists(Cases)) Directory.Delete(Cases, true);
+                string dir = Folder();
+                string inID = Import(dir);
+                var messages = new List<string>();
+                var r = Run(inID, "送件", "", messages);
+                Assert.True(r.summary.Contains("成功筆數：1筆"), r.log + string.Join("\n", messages));
+
+                string key = Path.GetFileName(Directory.GetDirectories(Cases).Single());
+                string kept = Path.Combine(Cases, key);
+                Assert.True(File.Exists(Path.Combine(kept, "case.xml")) && File.Exists(Path.Combine(kept, "receipt.xml")));
+                using (var sent = new BoxSentViewTableAdapter())
+                {
+                    var row = sent.GetDataByInID(inID).Rows.Cast<edit.BoxSentViewRow>().Single();
+                    Assert.Equal(key, row.RECEIVE_NO);
+                    Assert.Equal("1" + key, row.RDC_DOC_ID);
+                    Assert.True(File.Exists(Path.Combine("SAVE", row.SentID, "HTM", "web1.htm")));
+                    // The stand-in joined the parts into the case zip that was signed and sent.
+                    string zip = Directory.GetFiles(Path.Combine("SAVE", row.SentID), "*.zip").Single();
+                    Assert.Equal(File.ReadAllBytes(zip), File.ReadAllBytes(Path.Combine(kept, Path.GetFileName(zip))));
+                }
+                Assert.Contains("收文文號=1" + key, r.log);
+                Assert.False(BoxIn(inID).isShowIn);
+
+                // With no certificate logged in, 送件 is refused and the case stays in 編輯匣.
+                string other = Import();
+                Signer.LoginSigner = null;
+                messages.Clear();
+                Run(other, "送件", "", messages);
+                Assert.Contains("簽章送件前請先登錄簽章人憑證", messages);
+                Assert.True(BoxIn(other).isShowIn);
+            }
+            finally
+            {
+                Signer.LoginSigner = null;
+            }
+        }
+    }
+}
