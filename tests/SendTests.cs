@@ -158,5 +158,38 @@ namespace ESET.Tests
                 Signer.LoginSigner = null;
             }
         }
+
+        [Fact]
+        public void ExportWritesTheCounterZipListAndLetter()
+        {
+            try
+            {
+                string inID = Import();
+                string target = Path.Combine(Path.GetFullPath("TestData"), "Export", Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(target);
+                // As 編輯匣's 匯出 sets them when the service cannot be reached (below 500 MB an online case is sent instead).
+                Case045.Global.SetisExpSendT();
+                Global.SetisOffLineT();
+                var messages = new List<string>();
+                var r = Run(inID, "匯出", target, messages);
+                Assert.True(r.summary.Contains("成功筆數：1筆"), r.log + string.Join("\n", messages));
+                string zip = Path.GetFileName(Directory.GetFiles(target, "*.zip").Single());
+                using (var sent = new BoxSentViewTableAdapter())
+                {
+                    var row = sent.GetDataByInID(inID).Rows.Cast<edit.BoxSentViewRow>().Single();
+                    Assert.Equal(row.zipName, zip);
+                    Assert.EndsWith(row.SentID.Substring(row.SentID.Length - 5) + ".zip", zip);
+                }
+                string csv = File.ReadAllLines(Directory.GetFiles(target, "P_*.csv").Single(), System.Text.Encoding.Default)[1];
+                Assert.Contains(zip, csv);
+                Assert.True(File.Exists(Path.Combine(target, "電子傳達替代方式申請函範本.docx")));
+            }
+            finally
+            {
+                Signer.LoginSigner = null;
+                Case045.Global.SetisExpSendF();
+                Global.SetisOffLineF();
+            }
+        }
     }
 }
