@@ -16,6 +16,10 @@ using TreeMenu;
 using Validator;
 using Xunit;
 
+// The logged-in signer (Signer.LoginSigner) is one static that these, ViewCert's and the card tests set: no two test
+// collections run at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ESET.Tests
 {
     /// <summary>
