@@ -24,6 +24,7 @@ namespace TreeMenu
             treeNode2});
             System.Windows.Forms.TreeNode treeNode4 = new System.Windows.Forms.TreeNode("檢核");
             System.Windows.Forms.TreeNode treeNode5 = new System.Windows.Forms.TreeNode("匯入");
+            System.Windows.Forms.TreeNode treeNode6 = new System.Windows.Forms.TreeNode("編輯匣");
             this.panelLogin = new System.Windows.Forms.Panel();
             this.treeMenu = new System.Windows.Forms.TreeView();
             this.SuspendLayout();
@@ -51,9 +52,12 @@ namespace TreeMenu
             treeNode4.Text = "檢核";
             treeNode5.Name = "BoxIn";
             treeNode5.Text = "匯入";
+            treeNode6.Name = "SendBox";
+            treeNode6.Text = "編輯匣";
             this.treeMenu.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {
             treeNode4,
             treeNode5,
+            treeNode6,
             treeNode3});
             this.treeMenu.Size = new System.Drawing.Size(784, 513);
             this.treeMenu.TabIndex = 1;

@@ -26,6 +26,7 @@ namespace TreeMenu
             menuActions["Valid"] = () => { using (var form = new Validator.FolderSelecter("檢核")) form.ShowDialog(this); };
             menuActions["BoxIn"] = () => { using (var form = new Validator.FolderSelecter("匯入")) form.ShowDialog(this); };
             AddDocFunctions();
+            menuActions["SendBox"] = () => { using (var form = new BoxInForm()) form.ShowDialog(this); };
         }
 
         private void HelpForm_Load(object sender, EventArgs e)
