@@ -23,6 +23,7 @@ namespace TreeMenu
             panelLogin.Controls.Add(new ViewCert.SignBar { Dock = DockStyle.Fill });
             AddFeeFunctions();
             AddIssueSignFunctions();
+            menuActions["SendBox"] = () => { using (var form = new BoxInForm()) form.ShowDialog(this); };
         }
 
         private void HelpForm_Load(object sender, EventArgs e)
