@@ -23,6 +23,8 @@ namespace TreeMenu
             treeNode1,
             treeNode2});
             System.Windows.Forms.TreeNode treeNode6 = new System.Windows.Forms.TreeNode("編輯匣");
+            System.Windows.Forms.TreeNode treeNode4 = new System.Windows.Forms.TreeNode("檢核");
+            System.Windows.Forms.TreeNode treeNode5 = new System.Windows.Forms.TreeNode("匯入");
             this.panelLogin = new System.Windows.Forms.Panel();
             this.treeMenu = new System.Windows.Forms.TreeView();
             this.SuspendLayout();
@@ -48,7 +50,13 @@ namespace TreeMenu
             treeNode3.Text = "規費";
             treeNode6.Name = "SendBox";
             treeNode6.Text = "編輯匣";
+            treeNode4.Name = "Valid";
+            treeNode4.Text = "檢核";
+            treeNode5.Name = "BoxIn";
+            treeNode5.Text = "匯入";
             this.treeMenu.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {
+            treeNode4,
+            treeNode5,
             treeNode6,
             treeNode3});
             this.treeMenu.Size = new System.Drawing.Size(784, 513);

@@ -24,6 +24,8 @@ namespace TreeMenu
             AddFeeFunctions();
             AddIssueSignFunctions();
             menuActions["SendBox"] = () => { using (var form = new BoxInForm()) form.ShowDialog(this); };
+            menuActions["Valid"] = () => { using (var form = new Validator.FolderSelecter("檢核")) form.ShowDialog(this); };
+            menuActions["BoxIn"] = () => { using (var form = new Validator.FolderSelecter("匯入")) form.ShowDialog(this); };
         }
 
         private void HelpForm_Load(object sender, EventArgs e)
