@@ -10,7 +10,7 @@ cd bin
 # The e-filing server stand-in (stubs/Server) that the tests' config points at, for the length of the run.
 # Another port (e.g. beside a second worktree's run): STUB_PORT=8766 bash test.sh.
 port=${STUB_PORT:-8765}
-sed -i "s#http://127.0.0.1:[0-9]*/#http://127.0.0.1:$port/#" E-SET.Tests.dll.config Updater.exe.config S050.properties
+sed -i "s#http://127.0.0.1:[0-9]*/#http://127.0.0.1:$port/#" E-SET.Tests.dll.config Updater.exe.config BoxCMD.exe.config S050.properties
 mono Server.exe $port ServerData > ../server-output.txt 2>&1 &
 server=$!
 trap 'kill $server 2>/dev/null' EXIT

@@ -94,7 +94,7 @@ namespace DalvaTec.Service
                     reader = null;
                     if (n == 50)
                     {
-                        MessageBox.Show("請重新執行匯入案件!!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        if (!DalvaTec.Validator.Case045.Global.GetisBatch()) MessageBox.Show("請重新執行匯入案件!!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     }
                 }
@@ -134,7 +134,7 @@ namespace DalvaTec.Service
                     }
                     if (n == 50)
                     {
-                        MessageBox.Show("請重新執行匯入案件!!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        if (!DalvaTec.Validator.Case045.Global.GetisBatch()) MessageBox.Show("請重新執行匯入案件!!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
             }
@@ -239,7 +239,7 @@ namespace DalvaTec.Service
                     reader = null;
                     if (n == 50)
                     {
-                        MessageBox.Show("請重新執行匯入案件!!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        if (!DalvaTec.Validator.Case045.Global.GetisBatch()) MessageBox.Show("請重新執行匯入案件!!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
             }

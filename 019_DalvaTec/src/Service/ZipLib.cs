@@ -211,7 +211,7 @@ namespace DalvaTec.Service
                 catch (System.Exception ex)
                 {
                     _logger.Error(string.Format($"發生錯誤。 錯誤訊息：{ex.Message}，壓縮失敗!!\n{ex.StackTrace}"));
-                    MessageBox.Show("發生錯誤。 錯誤訊息：" + ex.Message + "\n壓縮失敗!!");
+                    if (!DalvaTec.Validator.Case045.Global.GetisBatch()) MessageBox.Show("發生錯誤。 錯誤訊息：" + ex.Message + "\n壓縮失敗!!");
                 }
             }
             else
@@ -281,7 +281,7 @@ namespace DalvaTec.Service
                 catch (Exception ex)
                 {
                     _logger.Error(string.Format($"發生錯誤。 錯誤訊息：{ex.Message}，壓縮失敗!!\n{ex.StackTrace}"));
-                    MessageBox.Show("發生錯誤。 錯誤訊息：" + ex.Message + "\n" + strFile + "壓縮失敗!!", "發生錯誤!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    if (!DalvaTec.Validator.Case045.Global.GetisBatch()) MessageBox.Show("發生錯誤。 錯誤訊息：" + ex.Message + "\n" + strFile + "壓縮失敗!!", "發生錯誤!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }

@@ -70,6 +70,16 @@ namespace DalvaTec.Validator
                 isExpSend = true;
                 return isExpSend;
             }
+            //批次執行(BoxCMD)：流程中的詢問不顯示，會中斷流程者視為失敗
+            private static bool isBatch;
+            public static bool GetisBatch()
+            {
+                return isBatch;
+            }
+            public static void SetisBatchT()
+            {
+                isBatch = true;
+            }
         }
 
         private string m_ApplicationNum = "";

@@ -113,7 +113,7 @@ Resources.STATUS_STARTED));
                     else
                     {
                         fm4.Msg = "請登錄扣款帳戶用戶的憑證";
-                        if (fm4.ShowDialog() == DialogResult.OK)
+                        if (!DalvaTec.Validator.Case045.Global.GetisBatch() && fm4.ShowDialog() == DialogResult.OK)
                         {
                             if (fm4.Signer.Id.Equals(m_050.SelectSingleNode("//Syvebex/application/payers/payer/id").InnerText))
                             {
@@ -179,7 +179,7 @@ Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040117", "扣�
                         else
                         {
                             fmSigleton4.Msg = "請登錄申請人(" + xmlNode.SelectSingleNode("./name").InnerText + ")的憑證";
-                            if (fmSigleton4.ShowDialog() == DialogResult.OK)
+                            if (!DalvaTec.Validator.Case045.Global.GetisBatch() && fmSigleton4.ShowDialog() == DialogResult.OK)
                             {
                                 if (fmSigleton4.Signer.Id.Equals(xmlNode.SelectSingleNode("./id").InnerText))
                                 {
@@ -244,7 +244,7 @@ Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040117", "扣�
                 while (true)
                 {
                     fm4.Msg = "請登錄一位代理人(" + displayNames + ")的憑證";
-                    if (fm4.ShowDialog() == DialogResult.OK)
+                    if (!DalvaTec.Validator.Case045.Global.GetisBatch() && fm4.ShowDialog() == DialogResult.OK)
                     {
                         foreach (XmlNode xmlNode in m_050.SelectNodes("//Syvebex/application/attornies/attorney"))
                         {
@@ -435,7 +435,7 @@ bool FailResults(string[] checkResults)
                     {
                         string strMessage = strResult.Replace("_WARN", "");
                         validWarnEvent(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040118", strMessage).getMsgText()));
-                        DialogResult dlgResult = MessageBox.Show(strMessage + " 是否中斷送件?", "是否中斷送件", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
+                        DialogResult dlgResult = DalvaTec.Validator.Case045.Global.GetisBatch() ? DialogResult.Yes : MessageBox.Show(strMessage + " 是否中斷送件?", "是否中斷送件", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
 
                         if (dlgResult == DialogResult.Yes)
                         {

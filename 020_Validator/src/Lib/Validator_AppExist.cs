@@ -453,7 +453,7 @@ namespace Validator.Lib
 
                 valiWarn(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040149", errorMsg, System.Environment.NewLine).getMsgText()));
 
-                DialogResult dialogResult = MessageBox.Show("檢查指定匯入資料夾含有申請書未填寫的檔案，是否要中斷匯入?", "確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                DialogResult dialogResult = DalvaTec.Validator.Case045.Global.GetisBatch() ? DialogResult.Yes : MessageBox.Show("檢查指定匯入資料夾含有申請書未填寫的檔案，是否要中斷匯入?", "確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 // Choosing Yes raises a validation error, which is how the import is stopped; No
                 // lets it go on with only the warning.
                 if (dialogResult == DialogResult.Yes)
@@ -951,6 +951,11 @@ namespace Validator.Lib
             {
                 if (Validator_AppExist.IsFileLocked(PDF))
                 {
+                    if (DalvaTec.Validator.Case045.Global.GetisBatch())
+                    {
+                        validError(this, new Args_ValidEvent("請先關閉，" + PDF + "。"));
+                        return;
+                    }
                     DialogResult dialogResult = MessageBox.Show("請先關閉，" + PDF + "，再按[確定]送件。", "確認",
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Error);

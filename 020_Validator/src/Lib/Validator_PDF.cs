@@ -54,7 +54,7 @@ namespace Validator.Lib
                 {
                     using (PopDuplicate popDuplicate = new PopDuplicate(fileSizeOverList))
                     {
-                        if (popDuplicate.ShowDialog() != DialogResult.Yes)
+                        if (Case045.Global.GetisBatch() || popDuplicate.ShowDialog() != DialogResult.Yes)
                         {
                             validError?.Invoke(this, new Args_ValidEvent("使用者中斷" + m_Manager.m_FunctionType + "流程。"));
                         }
@@ -107,7 +107,7 @@ namespace Validator.Lib
             using (PopDuplicate popDuplicate = new PopDuplicate(m_Manager.m_FunctionType, ref app, destID))
             {
                 // 建構時無重覆即預設為 Yes，不顯示
-                if (popDuplicate.DialogResult != DialogResult.Yes && popDuplicate.ShowDialog() != DialogResult.Yes)
+                if (popDuplicate.DialogResult != DialogResult.Yes && (Case045.Global.GetisBatch() || popDuplicate.ShowDialog() != DialogResult.Yes))
                 {
                     validError?.Invoke(this, new Args_ValidEvent("使用者中斷" + m_Manager.m_FunctionType + "流程。"));
                 }
