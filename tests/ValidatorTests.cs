@@ -27,7 +27,7 @@ namespace ESET.Tests
 
         const string Contact = "<contact><parties><applicant><ap-tw-iid>A100000001</ap-tw-iid><ap-tw-name>王大明</ap-tw-name><ap-tw-address>臺北市中正區</ap-tw-address><ap-tw-phone>02-23456789</ap-tw-phone></applicant></parties></contact>";
 
-        static string Patent(string refId, string contact) => "<invention-application><file-reference-id>" + refId + "</file-reference-id>"
+        internal static string Patent(string refId, string contact) => "<invention-application><file-reference-id>" + refId + "</file-reference-id>"
             + "<invention-title-tw>自動門</invention-title-tw><simpleapplicant><simpleap-tw-comname>台灣公司</simpleap-tw-comname></simpleapplicant>"
             + "<check-list><abstract01 orgName=\"發明摘要\">摘要.pdf</abstract01><description01 orgName=\"發明說明書\">說明書.pdf</description01>"
             + "<claims01 orgName=\"發明申請專利範圍\">申請專利範圍.pdf</claims01><contact orgName=\"基本資料表\">" + contact + "</contact></check-list></invention-application>";
@@ -37,7 +37,7 @@ namespace ESET.Tests
             + "<goodsandservicelist><classnumber>09</classnumber><items>電腦；手機</items></goodsandservicelist>"
             + "<check-list><contact orgName=\"基本資料表\">基本資料表.pdf</contact></check-list></trademark-application>";
 
-        static void Pdf(string path, string xml)
+        internal static void Pdf(string path, string xml)
         {
             var ms = new MemoryStream();
             var doc = new Document(PageSize.A4);
@@ -54,7 +54,7 @@ namespace ESET.Tests
         }
 
         /// <summary>A case folder under a fresh work folder: the application PDF, and the contact PDF if named.</summary>
-        static string Case(string name, string appPdf, string appXml, bool withContact = true)
+        internal static string Case(string name, string appPdf, string appXml, bool withContact = true)
         {
             string dir = Path.Combine(Path.GetFullPath("TestData"), "Cases", Guid.NewGuid().ToString("N"), name);
             Directory.CreateDirectory(dir);
