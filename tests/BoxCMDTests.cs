@@ -1,9 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Xml;
 using BoxCMD;
+using DalvaTec.Validator;
 using syvebex.s050.common.vo;
 using Xunit;
 
@@ -14,11 +16,17 @@ namespace ESET.Tests
     /// helpers; each reads the result.xml of the install folder. Each test on a fresh copy of Config\edit.mdb.
     /// </summary>
     [Collection("edit.mdb")]
-    public class BoxCMDTests
+    public class BoxCMDTests : IDisposable
     {
         public BoxCMDTests()
         {
             File.Copy(Path.Combine("Config", "edit.mdb"), "edit.mdb", true);
+        }
+
+        /// <summary>The command's batch state ends with the process; here the other tests' prompts show again.</summary>
+        public void Dispose()
+        {
+            typeof(Case045.Global).GetField("isBatch", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         }
 
         static XmlDocument Main(params string[] args)
