@@ -84,7 +84,7 @@ namespace Porter
             {
                 ReportStatus(this, m_ReportArgs.Update(0, "解壓縮案件：" + item));
                 //1.解壓縮ZIP
-                string zipName = item.Substring(item.LastIndexOf("\\") + 1).Replace(".zip", "");
+                string zipName = Path.GetFileName(item).Replace(".zip", "");
                 string pwd = RSAKeys.Decrypt(Base.KeyRSA_Pri);
 
                 ////zip中有加密XML
@@ -177,7 +177,7 @@ namespace Porter
             string[] files = Directory.GetFiles(saveCaseFolder, "*.xml");
             foreach (var item in files)
             {
-                string itemx = item.Substring(item.LastIndexOf("\\") + 1).Replace(".xml", "");
+                string itemx = Path.GetFileName(item).Replace(".xml", "");
                 if (itemx.Equals("BoxIn"))
                 {
                     ReadBoxIn_xml(item);
