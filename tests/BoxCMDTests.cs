@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text.RegularExpressions;
 using System.Xml;
 using BoxCMD;
 using DalvaTec.Validator;
@@ -76,12 +75,7 @@ namespace ESET.Tests
             File.Copy(TestEnv.Pfx, "test.pfx", true);
             try
             {
-                // The check-list links the attachments (as SendTests' case folder), which 送件 finds again through them.
-                string refId = "S-" + Guid.NewGuid().ToString("N").Substring(0, 8);
-                string xml = ValidatorTests.Patent(refId, "基本資料表.pdf");
-                string dir = ValidatorTests.Case("案件", "發明專利申請書.pdf", xml);
-                xml = Regex.Replace(xml, "\">([^<>]+\\.pdf)<", m => " href=file:" + Path.Combine(dir, m.Groups[1].Value) + "\">" + m.Groups[1].Value + "<");
-                ValidatorTests.Pdf(Path.Combine(dir, "發明專利申請書.pdf"), xml);
+                string dir = SendTests.Folder();
 
                 var wrong = Main("-s", dir, "0000", server);
                 Assert.Equal("FAIL", Text(wrong, "/result/status"));

@@ -48,7 +48,7 @@ namespace ESET.Tests
         /// A patent case folder whose check-list links its attachments (orgName "title href=file:path", as the
         /// import and the send read them): 送件 reads the application again from SAVE and finds the attachments through the links.
         /// </summary>
-        static string Folder()
+        internal static string Folder()
         {
             string refId = "S-" + Guid.NewGuid().ToString("N").Substring(0, 8);
             string xml = ValidatorTests.Patent(refId, "基本資料表.pdf");
