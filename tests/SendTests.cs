@@ -113,7 +113,7 @@ namespace ESET.Tests
         }
 
         [Fact]
-        public void SendUploadsTheCaseAndIsRefusedWithoutALogin()
+        public void SendUploadsTheCaseAndStopsWithoutALoginOrForADuplicate()
         {
             try
             {
@@ -141,17 +141,29 @@ namespace ESET.Tests
                 Assert.Contains("收文文號=1" + key, r.log);
                 Assert.False(BoxIn(inID).isShowIn);
 
-                // With no certificate logged in, 送件 is refused and the case stays in 編輯匣.
-                string other = Import();
+                // The same folder again. With no certificate logged in, 送件 is refused and the case stays in 編輯匣.
+                string other = Import(dir);
                 Signer.LoginSigner = null;
                 messages.Clear();
                 Run(other, "送件", "", messages);
                 Assert.Contains("簽章送件前請先登錄簽章人憑證", messages);
                 Assert.True(BoxIn(other).isShowIn);
+
+                // Logged in, ReceiveCaseCheckService answers with the case just received, which stops it: nothing is
+                // uploaded, and the case leaves 編輯匣 for a sent-box row with no receipt. The prompt stays hidden as in a
+                // batch run: Mono's forms hang when the worker thread shows it.
+                Signer.LoginSigner = GPKILib.LoginCheckPFX(TestEnv.Pfx, TestEnv.PfxPin);
+                Case045.Global.SetisBatchT();
+                r = Run(other, "送件", "", messages);
+                Assert.True(r.summary.Contains("失敗筆數：1筆") && r.log.Contains("使用者中斷送件流程。"), r.log);
+                Assert.Single(Directory.GetDirectories(Cases));
+                using (var sent = new BoxSentViewTableAdapter())
+                    Assert.Equal("", sent.GetDataByInID(other).Rows.Cast<edit.BoxSentViewRow>().Single().RECEIVE_NO);
             }
             finally
             {
                 Signer.LoginSigner = null;
+                typeof(Case045.Global).GetField("isBatch", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
             }
         }
 
