@@ -17,8 +17,14 @@ trap 'kill $server 2>/dev/null' EXIT
 for i in $(seq 300); do grep -q "^Server on" ../server-output.txt && break; kill -0 $server 2>/dev/null || break; sleep 0.1; done
 grep -q "^Server on" ../server-output.txt || { cat ../server-output.txt; exit 1; }
 set +e
-xvfb-run -a mono "$runner" E-SET.Tests.dll -noshadow -xml ../tests-result.xml "$@" | tee ../tests-output.txt
-rc=${PIPESTATUS[0]}
+# The stages build forms on worker threads, and Mono's libgdiplus is not thread-safe: now and then its heap breaks
+# and the runner dies (or hangs) before the summary. Such a run is run once more.
+for try in 1 2; do
+  timeout -k 10 900 xvfb-run -a mono "$runner" E-SET.Tests.dll -noshadow -xml ../tests-result.xml "$@" | tee ../tests-output.txt
+  rc=${PIPESTATUS[0]}
+  grep -q "=== TEST EXECUTION SUMMARY ===" ../tests-output.txt && break
+  pkill -9 -f "$runner"; rc=1
+done
 set -e
 sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' ../tests-output.txt |
   awk '{p+=$1-$2-$3-$4; f+=$2+$3; s+=$4} END{printf "%d passed, %d failed, %d skipped\n", p, f, s}'
