@@ -9,6 +9,7 @@ using DalvaTec.DB;
 using syvebex.s050.common.vo;
 using TreeMenu;
 using Xunit;
+using static ESET.Tests.TestEnv;
 
 namespace ESET.Tests
 {
@@ -28,35 +29,7 @@ namespace ESET.Tests
             if (Directory.Exists(IssueDir)) Directory.Delete(IssueDir, true);
         }
 
-        static Control Find(Control form, string name) { return form.Controls.Find(name, true)[0]; }
-
         static byte[] Held(params string[] path) { return File.ReadAllBytes(Path.Combine(new[] { "ServerData", "SCNEC0901Service", "113100001" }.Concat(path).ToArray())); }
-
-        /// <summary>Opens the main window's node; step runs on each shown form from a UI timer until it returns true.</summary>
-        static void OpenFunction(string node, Func<Form, bool> step)
-        {
-            Exception error = null;
-            DateTime deadline = DateTime.Now.AddSeconds(60);
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                Form[] shown = Application.OpenForms.Cast<Form>().Where(f => f.Visible && !(f is HelpForm)).ToArray();
-                try
-                {
-                    if (DateTime.Now > deadline) throw new TimeoutException(string.Join(", ", shown.Select(f => f.Text)));
-                    if (shown.Any(step)) timer.Stop();
-                }
-                catch (Exception ex) { error = ex; timer.Stop(); foreach (Form f in shown) f.Close(); }
-            };
-            using (var main = new HelpForm())
-            {
-                main.Show();
-                timer.Start();
-                main.OpenFunction(node);
-                timer.Dispose();
-            }
-            if (error != null) throw error;
-        }
 
         [Fact]
         public void UnfinishedIssueFilesOfTheSignerAreDownloadedAndMarkedDone()

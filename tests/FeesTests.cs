@@ -20,6 +20,7 @@ using syvebex.s050.common.vo;
 using TreeMenu;
 using ViewCert;
 using Xunit;
+using static ESET.Tests.TestEnv;
 
 namespace ESET.Tests
 {
@@ -44,35 +45,13 @@ namespace ESET.Tests
             Signer.SignerSet.Clear();
         }
 
-        static Control Find(Control form, string name) { return form.Controls.Find(name, true)[0]; }
-
         static object Field(object o, string name) { return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o); }
 
-        /// <summary>
-        /// Opens the main window's node and drives the dialog it shows: step runs on it from a UI timer until it
-        /// returns true; the dialog's result.
-        /// </summary>
-        static DialogResult OpenFunction<T>(string node, Func<T, bool> step) where T : Form
+        /// <summary>Opens the main window's node and drives the dialog T it shows (TestEnv.OpenFunction); the dialog's result.</summary>
+        static DialogResult OpenFunction<T>(string node, Func<T, bool> step, Action<HelpForm> then = null) where T : Form
         {
             T dialog = null;
-            Exception error = null;
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                dialog = Application.OpenForms.OfType<T>().FirstOrDefault() ?? dialog;
-                if (dialog == null || !dialog.Visible) return;
-                try { if (step(dialog)) timer.Stop(); }
-                catch (Exception ex) { error = ex; timer.Stop(); dialog.Close(); }
-            };
-            using (var main = new HelpForm())
-            {
-                main.Show();
-                timer.Start();
-                main.OpenFunction(node);
-                timer.Dispose();
-                if (error != null) throw error;
-                if (node == "ElecRecDL") Assert.Equal("電子收據(2)", ((TreeView)Find(main, "treeMenu")).Nodes["Fee"].Nodes["ElecRecDL"].Text);
-            }
+            TestEnv.OpenFunction(node, f => f is T t && step(dialog = t), then);
             return dialog.DialogResult;
         }
 
@@ -105,7 +84,7 @@ namespace ESET.Tests
                 failed = Find(f, "lbfileCount2").Text;
                 f.DialogResult = DialogResult.OK;
                 return true;
-            });
+            }, main => Assert.Equal("電子收據(2)", ((TreeView)Find(main, "treeMenu")).Nodes["Fee"].Nodes["ElecRecDL"].Text));
 
             Assert.Equal("1", failed);
             foreach (string no in receipts.Take(2))

@@ -12,6 +12,7 @@ using syvebex.s050.common.vo;
 using TreeMenu;
 using ViewCert;
 using Xunit;
+using static ESET.Tests.TestEnv;
 
 namespace ESET.Tests
 {
@@ -19,8 +20,6 @@ namespace ESET.Tests
     [Collection("edit.mdb")]
     public class IssueSignTests
     {
-        static Control Find(Control form, string name) { return form.Controls.Find(name, true)[0]; }
-
         static string Column(string column, string issueNo) { return Convert.ToString(DBUtility.ExecuteScalar("SELECT " + column + " FROM ElecIssue WHERE ISSUE_NO='" + issueNo + "'")); }
 
         [Fact]

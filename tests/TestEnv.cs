@@ -1,7 +1,10 @@
 using System;
 using System.Configuration;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
+using TreeMenu;
 
 // Mono's Windows Forms is not thread-safe (its file-dialog and configuration state are shared), and the tests open
 // windows: the test classes run one at a time.
@@ -29,6 +32,38 @@ namespace ESET.Tests
             config.Load(System.AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
             foreach (System.Xml.XmlElement e in config.SelectNodes("/configuration/applicationSettings/" + settings.GetType().FullName + "/setting"))
                 settings[e.GetAttribute("name")] = e.InnerText;
+        }
+
+        public static Control Find(Control form, string name) { return form.Controls.Find(name, true)[0]; }
+
+        /// <summary>
+        /// Opens the main window's node; step runs on each shown form from a UI timer until it returns true (60 s at
+        /// most); then runs on the main window before it closes.
+        /// </summary>
+        public static void OpenFunction(string node, Func<Form, bool> step, Action<HelpForm> then = null)
+        {
+            Exception error = null;
+            DateTime deadline = DateTime.Now.AddSeconds(60);
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form[] shown = Application.OpenForms.Cast<Form>().Where(f => f.Visible && !(f is HelpForm)).ToArray();
+                try
+                {
+                    if (DateTime.Now > deadline) throw new TimeoutException(string.Join(", ", shown.Select(f => f.Text)));
+                    if (shown.Any(step)) timer.Stop();
+                }
+                catch (Exception ex) { error = ex; timer.Stop(); foreach (Form f in shown) f.Close(); }
+            };
+            using (var main = new HelpForm())
+            {
+                main.Show();
+                timer.Start();
+                main.OpenFunction(node);
+                timer.Dispose();
+                if (error == null) then?.Invoke(main);
+            }
+            if (error != null) throw error;
         }
     }
 

@@ -19,6 +19,7 @@ using SYVEBEX.Security;
 using ViewCert;
 using ViewCert.s050.common.util;
 using Xunit;
+using static ESET.Tests.TestEnv;
 
 namespace ESET.Tests
 {
@@ -38,8 +39,6 @@ namespace ESET.Tests
             Signer.LoginSigner = null;
             Signer.SignerSet.Clear();
         }
-
-        static Control Find(Control form, string name) { return form.Controls.Find(name, true)[0]; }
 
         static object Call(object o, string method)
         {
