@@ -119,7 +119,7 @@ namespace ESET.Tests
             string dir = Case("壞案", "發明專利申請書.pdf", Patent("B-1", "基本資料表.pdf"), withContact: false);
             var r = Run(dir, "檢核");
             Assert.Contains("失敗筆數：1筆", r.summary);
-            Assert.True(r.log.Contains("ER20040142"), r.log);
+            Assert.True(r.log.Contains(" »檔案路徑：「" + Path.Combine(dir, "基本資料表.pdf") + "」不存在。[ER20040142]"), r.log);
         }
 
         [Fact]
