@@ -84,12 +84,14 @@ namespace ESET.Tests
         [Fact]
         public void UpdateInstallsTheZipRecordsItAndStampsLastupdate()
         {
+            // The stand-in's seed update of the install's clientupdate.xml (1.0.0), listed as the update prompt's 更新 hands it to DoUpdate.
             string dir = Install("updater-ok");
-            Offer(dir, "E-SET-UP_9.0.1.zip", null);
+            File.Copy("clientupdate.xml", Path.Combine(dir, "clientupdate.xml"), true);
+            File.WriteAllText(Path.Combine(dir, "tmp", "ESET", "update-items.xml"), "<client-update>" + Menu.Program.CheckUpdate() + "</client-update>");
             Run(dir, "70");
 
-            Assert.Equal("9.0.1", File.ReadAllText(Path.Combine(dir, "UpdaterTest", "new.txt")));
-            Assert.Equal(new[] { "UP 9.0.0 9.0.1 修正" }, BoxUpdate(dir));
+            Assert.Contains("<version-num>2.0.0</version-num>", File.ReadAllText(Path.Combine(dir, "clientupdate.xml")));
+            Assert.Equal(new[] { "ALL 1.0.0 2.0.0 E-SET 2.0.0" }, BoxUpdate(dir));
             Assert.Contains("<lastupdate>" + System.DateTime.Now.ToString("yyyyMMdd") + "</lastupdate>", File.ReadAllText(Path.Combine(dir, "clientupdate.xml")));
         }
 
