@@ -888,7 +888,8 @@ namespace Updater
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
-            ProcessStartInfo startInfo = new ProcessStartInfo(s045Root + @"\E-SET.exe");
+            // Path.Combine: Mono names the process after the last '/' of the path (GetProcessesByName finds it).
+            ProcessStartInfo startInfo = new ProcessStartInfo(Path.Combine(s045Root, "E-SET.exe"));
             Process.Start(startInfo);
             this.Close();
         }
