@@ -54,13 +54,13 @@ namespace TreeMenu
             XmlDocument list = new XmlDocument();
             list.LoadXml(Encoding.UTF8.GetString(Convert.FromBase64String(result[1])));
             DataTable docTable = new DataTable();
-            foreach (string column in new[] { "signerId", "serialNumber", "issueNo", "issueDate", "TermEndDate", "rcvSn", "caseType" })
+            foreach (string column in new[] { "signerId", "serialNumber", "issueDate", "issueNo", "TermEndDate", "rcvSn", "caseType" })
             {
                 docTable.Columns.Add(column);
             }
             foreach (XmlNode issue in list.SelectNodes("//ISSUE[DOWNLOAD_TIME='']"))
             {
-                docTable.Rows.Add(signer.Id, signer.serialNumber, issue["ISSUE_NO"].InnerText, issue["ISSUE_DATE"].InnerText,
+                docTable.Rows.Add(signer.Id, signer.serialNumber, issue["ISSUE_DATE"].InnerText, issue["ISSUE_NO"].InnerText,
                     issue["TERM_ENDDATE"].InnerText, issue["RCV_SN"].InnerText, issue["CASE_TYPE"].InnerText);
             }
             if (docTable.Rows.Count == 0)
