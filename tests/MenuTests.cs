@@ -3,7 +3,9 @@ using System.Windows.Forms;
 using System.Xml;
 using DalvaTec.DB;
 using Menu;
+using syvebex.s050.common.vo;
 using TreeMenu;
+using ViewCert;
 using Xunit;
 
 namespace ESET.Tests
@@ -57,6 +59,23 @@ namespace ESET.Tests
                 form.OpenFunction("ElecRecDL");
                 Assert.Equal("電子收據(0)", fee.Nodes["ElecRecDL"].Text);
                 Assert.Equal("歷史區(1)", fee.Nodes["Move2Old"].Text);
+            }
+        }
+
+        [Fact]
+        public void LoggedOutAFeeNodeAndRdcDocAskForTheBarsLoginAndItsCancelOpensNothing()
+        {
+            Signer.LoginSigner = null;
+            foreach (string node in new[] { "EATMPay", "RdcDoc" })
+            {
+                bool asked = false;
+                TestEnv.OpenFunction(node, f =>
+                {
+                    Assert.IsType<FmUCNEC0301_SCN04>(f); // the login first; after its cancel, no other screen
+                    asked = true;
+                    f.Close();
+                    return false;
+                }, main => Assert.True(asked && main.Visible, node));
             }
         }
     }

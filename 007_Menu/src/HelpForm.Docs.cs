@@ -23,6 +23,10 @@ namespace TreeMenu
         /// </summary>
         private void OpenCaseReview(string dataType)
         {
+            if (!CheckLogin())
+            {
+                return;
+            }
             string caseNo = Microsoft.VisualBasic.Interaction.InputBox("申請案號", dataType + "查詢", "").Trim();
             if (caseNo.Length == 0)
             {

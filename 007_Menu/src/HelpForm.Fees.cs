@@ -30,6 +30,10 @@ namespace TreeMenu
         /// </summary>
         private void OpenElecRecDL()
         {
+            if (!CheckLogin())
+            {
+                return;
+            }
             using (UC045_F04_01_SC03 form = new UC045_F04_01_SC03())
             {
                 form.ithisFunction = (int)Util_Common.FunctionID.Fee_ElecRecDL;
@@ -43,6 +47,10 @@ namespace TreeMenu
         /// </summary>
         private void OpenFeesPayment(bool byEATM)
         {
+            if (!CheckLogin())
+            {
+                return;
+            }
             string uid = Signer.LoginSigner.Id;
             using (S080FeeService service = new S080FeeService())
             {

@@ -7,7 +7,6 @@ using DalvaTec.Util;
 using IssueSign;
 using IssueSign.UC045H03Service;
 using syvebex.s050.common.vo;
-using ViewCert;
 
 namespace TreeMenu
 {
@@ -27,16 +26,9 @@ namespace TreeMenu
         /// </summary>
         private void OpenElecIssueSign()
         {
-            if (Signer.LoginSigner == null)
+            if (!CheckLogin())
             {
-                using (FmUCNEC0301_SCN02 login = new FmUCNEC0301_SCN02())
-                {
-                    login.ShowDialog(this);
-                }
-                if (Signer.LoginSigner == null)
-                {
-                    return;
-                }
+                return;
             }
             Signer signer = Signer.LoginSigner;
             string query = "<QUERYROOT><ISSUE_NO></ISSUE_NO><SIGNER_ID>" + signer.Id + "</SIGNER_ID><SERIAL_NO>" + signer.serialNumber +

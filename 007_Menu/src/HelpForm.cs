@@ -4,6 +4,8 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using DalvaTec.Util;
+using syvebex.s050.common.vo;
+using ViewCert;
 
 namespace TreeMenu
 {
@@ -17,10 +19,15 @@ namespace TreeMenu
         /// </summary>
         internal readonly Dictionary<string, Action> menuActions = new Dictionary<string, Action>();
 
+        /// <summary>
+        /// 憑證登入列(登入憑證 / 簽章人)
+        /// </summary>
+        private readonly SignBar signBar = new SignBar { Dock = DockStyle.Fill };
+
         public HelpForm()
         {
             InitializeComponent();
-            panelLogin.Controls.Add(new ViewCert.SignBar { Dock = DockStyle.Fill });
+            panelLogin.Controls.Add(signBar);
             AddFeeFunctions();
             AddIssueSignFunctions();
             menuActions["Valid"] = () => { using (var form = new Validator.FolderSelecter("檢核")) form.ShowDialog(this); };
@@ -51,6 +58,24 @@ namespace TreeMenu
                 openScreen();
                 Util_Comm_function.RefreshTreeViewCount(treeMenu, (int)Util_Common.FunctionID.ALL);
             }
+        }
+
+        /// <summary>
+        /// 需登入者的畫面開啟前：未登入時顯示與登入列相同的憑證登入(FmUCNEC0301_SCN04)，登入後登入列顯示簽章人；回傳是否已登入
+        /// </summary>
+        private bool CheckLogin()
+        {
+            if (Signer.LoginSigner == null)
+            {
+                using (FmUCNEC0301_SCN04 login = new FmUCNEC0301_SCN04())
+                {
+                    if (login.ShowDialog(this) == DialogResult.OK && Signer.LoginSigner != null)
+                    {
+                        signBar.ShowSigner();
+                    }
+                }
+            }
+            return Signer.LoginSigner != null;
         }
 
         /// <summary>
