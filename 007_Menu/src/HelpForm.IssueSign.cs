@@ -7,7 +7,6 @@ using DalvaTec.Util;
 using IssueSign;
 using IssueSign.UC045H03Service;
 using syvebex.s050.common.vo;
-using ViewCert;
 
 namespace TreeMenu
 {
@@ -27,16 +26,9 @@ namespace TreeMenu
         /// </summary>
         private void OpenElecIssueSign()
         {
-            if (Signer.LoginSigner == null)
+            if (!CheckLogin())
             {
-                using (FmUCNEC0301_SCN02 login = new FmUCNEC0301_SCN02())
-                {
-                    login.ShowDialog(this);
-                }
-                if (Signer.LoginSigner == null)
-                {
-                    return;
-                }
+                return;
             }
             Signer signer = Signer.LoginSigner;
             string query = "<QUERYROOT><ISSUE_NO></ISSUE_NO><SIGNER_ID>" + signer.Id + "</SIGNER_ID><SERIAL_NO>" + signer.serialNumber +
@@ -54,13 +46,13 @@ namespace TreeMenu
             XmlDocument list = new XmlDocument();
             list.LoadXml(Encoding.UTF8.GetString(Convert.FromBase64String(result[1])));
             DataTable docTable = new DataTable();
-            foreach (string column in new[] { "signerId", "serialNumber", "issueNo", "issueDate", "TermEndDate", "rcvSn", "caseType" })
+            foreach (string column in new[] { "signerId", "serialNumber", "issueDate", "issueNo", "TermEndDate", "rcvSn", "caseType" })
             {
                 docTable.Columns.Add(column);
             }
             foreach (XmlNode issue in list.SelectNodes("//ISSUE[DOWNLOAD_TIME='']"))
             {
-                docTable.Rows.Add(signer.Id, signer.serialNumber, issue["ISSUE_NO"].InnerText, issue["ISSUE_DATE"].InnerText,
+                docTable.Rows.Add(signer.Id, signer.serialNumber, issue["ISSUE_DATE"].InnerText, issue["ISSUE_NO"].InnerText,
                     issue["TERM_ENDDATE"].InnerText, issue["RCV_SN"].InnerText, issue["CASE_TYPE"].InnerText);
             }
             if (docTable.Rows.Count == 0)
