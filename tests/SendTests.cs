@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using DalvaTec.DB;
 using DalvaTec.DB.editTableAdapters;
 using DalvaTec.Dictionary;
+using DalvaTec.Service;
 using DalvaTec.Validator;
 using SYVEBEX.Security;
 using syvebex.s050.common.vo;
@@ -187,6 +188,17 @@ namespace ESET.Tests
                     var row = sent.GetDataByInID(inID).Rows.Cast<edit.BoxSentViewRow>().Single();
                     Assert.Equal(row.zipName, zip);
                     Assert.EndsWith(row.SentID.Substring(row.SentID.Length - 5) + ".zip", zip);
+                    // It holds the case zip and its XML as saved under SAVE\<id>, under the package's password.
+                    using (var file = new ICSharpCode.SharpZipLib.Zip.ZipFile(Path.Combine(target, zip)) { Password = RSAKeys.Decrypt(Base.KeyRSA_Pri) })
+                    {
+                        Assert.Equal(2, (int)file.Count);
+                        foreach (string name in new[] { "P0101" + row.SentID + ".zip", "P0101" + row.SentID + ".xml" })
+                            using (var entry = new MemoryStream())
+                            {
+                                file.GetInputStream(file.GetEntry(name)).CopyTo(entry);
+                                Assert.Equal(File.ReadAllBytes(Path.Combine("SAVE", row.SentID, name)), entry.ToArray());
+                            }
+                    }
                 }
                 string csv = File.ReadAllLines(Directory.GetFiles(target, "P_*.csv").Single(), System.Text.Encoding.Default)[1];
                 Assert.Contains(zip, csv);

@@ -238,7 +238,7 @@ namespace DalvaTec.Service
         private static void ExportAddToZip(string Password, string ZipPath, string[] astrFileNames, Crc32 objCrc32, ZipOutputStream strmZipOutputStream)
         {
             string zippath;
-            zippath = ZipPath.Replace(@"\", "&#092;");
+            zippath = ZipPath.Replace(@"\", "&#092;").Replace("/", "&#092;");
             string[] tmpStirng = Regex.Split(zippath, "&#092;");
             int t = tmpStirng.Length;
             string s = tmpStirng[t - 1].ToString();
