@@ -60,13 +60,14 @@ namespace ESET.Tests
         }
 
         /// <summary>
-        /// Checks the case in 編輯匣 and runs the job (as its buttons do); closes message boxes (kept in
-        /// messages) and answers a duplicate prompt with No. Returns the detail log and summary.
+        /// Checks the case in 編輯匣 and runs the job: with no zipPath by the form's own button (匯出's folder
+        /// dialog answered OK), else as its buttons do; closes message boxes (kept in messages) and answers a
+        /// duplicate prompt with No. Returns the detail log and summary.
         /// </summary>
         static (string log, string summary, DialogResult result) Run(string inID, string functionType, string zipPath, List<string> messages)
         {
             string log = "", summary = "";
-            DialogResult result;
+            DialogResult result = DialogResult.None;
             using (var box = new BoxInForm())
             using (var timer = new Timer { Interval = 100 })
             {
@@ -83,6 +84,8 @@ namespace ESET.Tests
                                 lock (messages) messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
                                 f.DialogResult = DialogResult.OK;
                             }));
+                        if (f.GetType().Name == "DialogForm")
+                            f.DialogResult = DialogResult.OK;
                         if (f is PopDuplicate)
                             f.BeginInvoke((Action)(() =>
                             {
@@ -102,7 +105,10 @@ namespace ESET.Tests
                 int index = ids.Rows.Cast<System.Data.DataRow>().ToList().FindIndex(r => r["InID"].ToString() == inID);
                 Assert.True(index >= 0, "編輯匣 lists the imported case");
                 list.SetItemChecked(index, true);
-                result = box.RunReporter(functionType, zipPath);
+                if (zipPath == null)
+                    ((Button)box.Controls.Find(functionType == "送件" ? "btnSend" : "btnExport", true)[0]).PerformClick();
+                else
+                    result = box.RunReporter(functionType, zipPath);
             }
             return (log, summary, result);
         }
@@ -123,7 +129,7 @@ namespace ESET.Tests
                 string dir = Folder();
                 string inID = Import(dir);
                 var messages = new List<string>();
-                var r = Run(inID, "送件", "", messages);
+                var r = Run(inID, "送件", null, messages);
                 Assert.True(r.summary.Contains("成功筆數：1筆"), r.log + string.Join("\n", messages));
 
                 string key = Path.GetFileName(Directory.GetDirectories(Cases).Single());
@@ -146,7 +152,7 @@ namespace ESET.Tests
                 string other = Import(dir);
                 Signer.LoginSigner = null;
                 messages.Clear();
-                Run(other, "送件", "", messages);
+                Run(other, "送件", null, messages);
                 Assert.Contains("簽章送件前請先登錄簽章人憑證", messages);
                 Assert.True(BoxIn(other).isShowIn);
 
@@ -155,7 +161,7 @@ namespace ESET.Tests
                 // batch run: Mono's forms hang when the worker thread shows it.
                 Signer.LoginSigner = GPKILib.LoginCheckPFX(TestEnv.Pfx, TestEnv.PfxPin);
                 Case045.Global.SetisBatchT();
-                r = Run(other, "送件", "", messages);
+                r = Run(other, "送件", null, messages);
                 Assert.True(r.summary.Contains("失敗筆數：1筆") && r.log.Contains("使用者中斷送件流程。"), r.log);
                 Assert.Single(Directory.GetDirectories(Cases));
                 using (var sent = new BoxSentViewTableAdapter())
@@ -165,6 +171,34 @@ namespace ESET.Tests
             {
                 Signer.LoginSigner = null;
                 typeof(Case045.Global).GetField("isBatch", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            }
+        }
+
+        [Fact]
+        public void SendAfterARefusedExportIsRecordedAsSent()
+        {
+            try
+            {
+                if (Directory.Exists(Cases)) Directory.Delete(Cases, true);
+                string inID = Import();
+                var messages = new List<string>();
+                // The service answers, so 匯出 of a small case is refused with the advice to send it.
+                Run(inID, "匯出", null, messages);
+                Assert.Contains("檢查「電子申請服務正常」且「您選擇的檔案小於500MB」，請使用「簽章並送件」功能進行送件。", messages);
+                var r = Run(inID, "送件", null, messages);
+                Assert.True(r.summary.Contains("成功筆數：1筆"), r.log + string.Join("\n", messages));
+                using (var view = new BoxSentViewTableAdapter())
+                using (var sent = new BoxSentTableAdapter())
+                {
+                    string sentID = view.GetDataByInID(inID).Rows.Cast<edit.BoxSentViewRow>().Single().SentID;
+                    var row = sent.GetDataBy(sentID).Rows.Cast<edit.BoxSentRow>().Single();
+                    Assert.True(row.isShowSent && !row.isShowExport);
+                }
+            }
+            finally
+            {
+                Signer.LoginSigner = null;
+                Case045.Global.SetisExpSendF();
             }
         }
 

@@ -40,6 +40,7 @@ namespace TreeMenu
 
         private void btnSend_Click(object sender, EventArgs e)
         {
+            Case045.Global.SetisExpSendF();
             RunReporter("送件", "");
         }
 
