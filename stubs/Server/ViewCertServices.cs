@@ -67,20 +67,29 @@ namespace StubServer
             return ticket != null && File.Exists(Local("mobile", ticket)) ? File.ReadAllText(Local("mobile", ticket)) : null;
         }
 
-        /// <summary>ApiAth01 {"idNo"}: a QR-code ticket {"spTicket"} for a member, else {"spTicket":""}.</summary>
+        /// <summary>A national ID: one capital letter and nine digits.</summary>
+        static bool WellFormedId(string id)
+        {
+            return Regex.IsMatch(id ?? "", "^[A-Z][0-9]{9}$");
+        }
+
+        /// <summary>
+        /// ApiAth01 {"idNo"}: a QR-code ticket {"spTicket"} for a well-formed ID, else {"spTicket":""}. The mobile
+        /// certificate service does not know the portal's members: the S020 name lookup tells a non-member.
+        /// </summary>
         [Op("ApiAth01")]
         static object Ath01(Call c)
         {
             string id = Json(c)["idNo"];
-            return "{\"spTicket\":\"" + (Member(id) == null ? "" : Ticket(id)) + "\"}";
+            return "{\"spTicket\":\"" + (WellFormedId(id) ? Ticket(id) : "") + "\"}";
         }
 
-        /// <summary>ApiAth03 {"idNo"}: the push to the member's phone, accepted at once; its ticket {"spTicket"}.</summary>
+        /// <summary>ApiAth03 {"idNo"}: the push to the phone of a well-formed ID, accepted at once; its ticket {"spTicket"}.</summary>
         [Op("ApiAth03")]
         static object Ath03(Call c)
         {
             string id = Json(c)["idNo"];
-            return "{\"spTicket\":\"" + (Member(id) == null ? "" : Ticket(id)) + "\"}";
+            return "{\"spTicket\":\"" + (WellFormedId(id) ? Ticket(id) : "") + "\"}";
         }
 
         /// <summary>CreateQRcode {"spTicket"}: a PNG that shows the ticket.</summary>
