@@ -37,8 +37,9 @@ namespace ESET.Tests
             DBUtility.execCommand("INSERT INTO BoxDoc (ID, UID, ISSUE_NO, APPLY_CASE_NO, ISSUE_TYPE) VALUES (1, 'A100000001', '11320000101', '113100001', '審查意見通知函')");
             DBUtility.execCommand("INSERT INTO BoxDoc (ID, UID, ISSUE_NO, APPLY_CASE_NO, ISSUE_TYPE) VALUES (2, 'A100000001', '11320000199', '113100001', '核駁審定書')");
             DBUtility.execCommand("INSERT INTO BoxDoc (ID, UID, ISSUE_NO, APPLY_CASE_NO, ISSUE_TYPE) VALUES (3, 'B200000002', '11320000102', '113100001', '核准審定書')");
+            DBUtility.execCommand("INSERT INTO BoxDoc (ID, UID, ISSUE_NO, APPLY_CASE_NO, ISSUE_TYPE) VALUES (4, 'A100000001', '11320000103', '113100001', '引證文件')");
             DBUtility.execCommand("INSERT INTO IssueFile (ID, BOX_DOC_ID, FILE_NAME, FILE_TYPE) VALUES (1, 1, '審查意見通知函', '發文')");
-            DBUtility.execCommand("INSERT INTO IssueFile (ID, BOX_DOC_ID, FILE_NAME, FILE_TYPE) VALUES (2, 1, '引證文件.pdf', '附件')");
+            DBUtility.execCommand("INSERT INTO IssueFile (ID, BOX_DOC_ID, FILE_NAME, FILE_TYPE) VALUES (2, 4, '引證文件.pdf', '發文')");
             DBUtility.execCommand("INSERT INTO IssueFile (ID, BOX_DOC_ID, FILE_NAME, FILE_TYPE) VALUES (3, 2, '核駁審定書', '發文')");
             DBUtility.execCommand("INSERT INTO IssueFile (ID, BOX_DOC_ID, FILE_NAME, FILE_TYPE) VALUES (4, 3, '核准審定書', '發文')");
 
@@ -53,7 +54,7 @@ namespace ESET.Tests
 
             Assert.Equal("2", done);
             Assert.Equal(Held("11320000101", "發文.pdf"), File.ReadAllBytes(Path.Combine(IssueDir, "11320000101", "審查意見通知函.pdf")));
-            Assert.Equal(Held("11320000101", "附件.pdf"), File.ReadAllBytes(Path.Combine(IssueDir, "11320000101", "引證文件.pdf")));
+            Assert.Equal(Held("11320000103", "發文.pdf"), File.ReadAllBytes(Path.Combine(IssueDir, "11320000103", "引證文件.pdf")));
             Assert.False(Directory.Exists(Path.Combine(IssueDir, "11320000199")));
             Assert.Equal(2, DBUtility.GetSimpleDataCount("IssueFile", "where SUCCESS=true and ID<3"));
             Assert.Equal(1, DBUtility.GetSimpleDataCount("IssueFile", "where SUCCESS=false and ID=3 and ISSUE_TIME<>''"));
@@ -64,7 +65,7 @@ namespace ESET.Tests
         public void IssuedDocumentListOfACaseAndTheDownloadOfOneFile()
         {
             string[] rows = null;
-            string file = Path.Combine(IssueDir, "11320000102", "核准審定書.pdf");
+            string file = Path.Combine(IssueDir, "11320000103", "引證文件.pdf");
             OpenFunction("IssueDoc", f =>
             {
                 if (f.Text == "發文查詢")
@@ -87,9 +88,8 @@ namespace ESET.Tests
                 return true;
             });
 
-            Assert.Equal("核准審定書.pdf|11320000102", rows[0]);
-            Assert.Equal(new[] { "引證文件.pdf|11320000101", "審查意見通知函.pdf|11320000101" }, rows.Skip(1).OrderBy(r => r.Length));
-            Assert.Equal(Held("11320000102", "發文.pdf"), File.ReadAllBytes(file));
+            Assert.Equal(new[] { "引證文件.pdf|11320000103", "核准審定書.pdf|11320000102", "審查意見通知函.pdf|11320000101" }, rows);
+            Assert.Equal(Held("11320000103", "發文.pdf"), File.ReadAllBytes(file));
         }
     }
 }
