@@ -177,7 +177,7 @@ namespace ESET.Tests
         }
 
         [Fact]
-        public void CaseZipIsReadAndItsAttachmentDigestChecked()
+        public void CaseZipIsReadItsSignerInfoSavedAndReadBackAndItsAttachmentDigestChecked()
         {
             const string caseNo = "P080100000000000001";
             byte[] pdf = Encoding.ASCII.GetBytes("%PDF-1.4 test");
@@ -202,6 +202,12 @@ namespace ESET.Tests
             Assert.Equal("測試使用者", ((Signer)applyCase.ApplicantVOs[0]).Name);
             new ZipBox().checkZipStruct(applyCase);
             box.checkDigest(applyCase);
+
+            ((Signer)applyCase.ApplicantVOs[0]).signature = "signed";
+            box.updateSingerInfo(applyCase);
+            applyCase = box.readApplyCaseFromFile(new FileInfo(zip));
+            Assert.Equal(caseNo, applyCase.ApplyCaseNo);
+            Assert.Equal("signed", ((Signer)applyCase.ApplicantVOs[0]).signature);
 
             new ZipBox().updateZip(zip, caseNo + "/a.pdf", Encoding.ASCII.GetBytes("changed"));
             var e = Assert.Throws<S050Exception>(() => box.checkDigest(applyCase));

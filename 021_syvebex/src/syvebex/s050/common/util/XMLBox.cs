@@ -553,7 +553,7 @@ namespace syvebex.s050.common.util
         public XmlDocument updateApplyCase(ApplyCase applyCase)
         {
             XmlDocument document = new XmlDocument();
-            XmlNode root = document.CreateElement("CASE");
+            XmlNode root = document.CreateElement("application");
             document.AppendChild(root);
                         
             XmlElement row;
@@ -636,7 +636,7 @@ namespace syvebex.s050.common.util
 
         private void updateSignerInfo(XmlDocument doc, String parentPath, String targetPath, ArrayList list)
         {
-            // FirstChild is the CASE root because it is the only node appended to the document.
+            // FirstChild is the application root because it is the only node appended to the document.
             // When parentPath is missing, nothing is written.
             XmlNode signers = doc.FirstChild.SelectSingleNode(parentPath);
             if (signers == null) return;
