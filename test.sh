@@ -18,12 +18,14 @@ for i in $(seq 300); do grep -q "^Server on" ../server-output.txt && break; kill
 grep -q "^Server on" ../server-output.txt || { cat ../server-output.txt; exit 1; }
 set +e
 # The stages build forms on worker threads, and Mono's libgdiplus is not thread-safe: now and then its heap breaks
-# and the runner dies (or hangs) before the summary. Such a run is run once more.
+# and the runner dies (or hangs) before the summary. Such a run is run once more. The runner writes its process id
+# to runner.pid, so that only the runner started here is ended (not another checkout's).
 for try in 1 2; do
-  timeout -k 10 900 xvfb-run -a mono "$runner" E-SET.Tests.dll -noshadow -xml ../tests-result.xml "$@" | tee ../tests-output.txt
+  rm -f runner.pid
+  timeout -k 10 900 xvfb-run -a sh -c 'echo $$ > runner.pid; exec mono "$@"' runner "$runner" E-SET.Tests.dll -noshadow -xml ../tests-result.xml "$@" | tee ../tests-output.txt
   rc=${PIPESTATUS[0]}
   grep -q "=== TEST EXECUTION SUMMARY ===" ../tests-output.txt && break
-  pkill -9 -f "$runner"; rc=1
+  kill -9 "$(cat runner.pid 2>/dev/null)" 2>/dev/null; rc=1
 done
 set -e
 sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' ../tests-output.txt |
