@@ -55,6 +55,9 @@ namespace ESET.Tests
             return dialog.DialogResult;
         }
 
+        /// <summary>The form button that the browser stand-in shows on its page, or null while it shows none.</summary>
+        static Button Shown(Control browser) { return browser.Controls.OfType<Button>().SingleOrDefault(b => b.Visible); }
+
         static void PayBill(string by, string value)
         {
             using (var client = new WebClient())
@@ -97,7 +100,10 @@ namespace ESET.Tests
             Directory.Delete(dir, true);
         }
 
-        /// <summary>The eATM payment: the page's submit to the bank, the bank's return to the receiver; paid only if the test pays the bill.</summary>
+        /// <summary>
+        /// The eATM payment: the page's own submit at load to the bank, the bank page's button back to the receiver;
+        /// paid only if the test pays the bill.
+        /// </summary>
         static DialogResult PayByEATM(bool pay)
         {
             return OpenFunction<EATMReview>("EATMPay", f =>
@@ -106,12 +112,13 @@ namespace ESET.Tests
                 Uri url = browser.Url;
                 string page = browser.DocumentText;
                 if (url == null) return false;
-                if (url.IsFile) browser.Submit();
-                else if (url.AbsolutePath.EndsWith("fShop"))
+                if (url.AbsolutePath.EndsWith("fShop"))
                 {
                     Assert.Contains("金額 9500", page);
                     if (pay) PayBill("billNo", Regex.Match(page, "name=\"BILLNO\" value=\"([^\"]+)\"").Groups[1].Value);
-                    browser.Submit();
+                    Button back = Shown((Control)browser);
+                    Assert.Equal("返回商店", back.Text);
+                    back.PerformClick();
                 }
                 else if ((bool)Field(f, "exeCompleted") && f.DialogResult == DialogResult.None)
                 {
@@ -131,17 +138,18 @@ namespace ESET.Tests
             File.Delete(AppDomain.CurrentDomain.BaseDirectory + "eatmPage.htm");
         }
 
-        /// <summary>The card payment: the card page for the bill's KEY, its pay step; authorised only if the test pays the bill.</summary>
+        /// <summary>The card payment: the card page for the bill's KEY, its 付款 button; authorised only if the test pays the bill.</summary>
         static DialogResult PayByCard(bool pay)
         {
             return OpenFunction<CreditCardReview>("CreditCardPay", f =>
             {
                 var view = (WebView2)Field(f, "webView2");
-                if (view.Source.AbsolutePath.EndsWith("HPPRequest"))
+                Button payButton = Shown(view);
+                if (view.Source.AbsolutePath.EndsWith("HPPRequest") && payButton != null)
                 {
-                    string key = HttpUtility.ParseQueryString(view.Source.Query)["KEY"];
-                    if (pay) PayBill("key", key);
-                    view.Source = new Uri(view.Source, "HPPPay?KEY=" + key);
+                    Assert.Equal("付款", payButton.Text);
+                    if (pay) PayBill("key", HttpUtility.ParseQueryString(view.Source.Query)["KEY"]);
+                    payButton.PerformClick();
                 }
                 else if (view.Source.Query.Contains("id=0") && f.DialogResult == DialogResult.None)
                 {

@@ -2,9 +2,9 @@
 // compiled into each part that uses it (a type in source wins over System.Windows.Forms'; CS0436): Mono's
 // WebBrowser has no engine and its Document stays null. This plain control loads the page at Url / Navigate
 // (file or http; a POST when given data, with the given headers; Navigating may cancel it), holds DocumentText,
-// shows the page's text and raises DocumentCompleted with the page's address once the control has its window.
-// No script engine: Document.InvokeScript answers only a function whose body returns a literal, and Submit does
-// what a click on the page's submit button (or the page's own submit on load) does.
+// shows the page's text and its form's submit button (PageForm.cs), and raises DocumentCompleted with the page's
+// address once the control has its window. No script engine: Document.InvokeScript answers only a function whose
+// body returns a literal; a click on the shown button sends the form, and so does a page that submits it at load.
 using System.IO;
 using System.Net;
 using System.Text;
@@ -15,11 +15,18 @@ namespace System.Windows.Forms
     public class WebBrowser : Control
     {
         private readonly TextBox view = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, Dock = DockStyle.Fill, BackColor = Drawing.Color.White };
+        private readonly Button submitButton = new Button { Dock = DockStyle.Bottom, Visible = false };
         private Uri url;
         private string html = "";
         private bool completedPending;
+        private PageForm form, submitAtLoad;
 
-        public WebBrowser() { Controls.Add(view); }
+        public WebBrowser()
+        {
+            submitButton.Click += (s, e) => Submit();
+            Controls.Add(view);
+            Controls.Add(submitButton);
+        }
 
         public event WebBrowserDocumentCompletedEventHandler DocumentCompleted;
         public event WebBrowserNavigatingEventHandler Navigating;
@@ -49,12 +56,7 @@ namespace System.Windows.Forms
                     if (name.Equals("User-Agent", StringComparison.OrdinalIgnoreCase)) req.UserAgent = value;
                     else req.Headers[name] = value;
                 }
-                if (postData != null)
-                {
-                    req.Method = "POST";
-                    req.ContentType = "application/x-www-form-urlencoded";
-                    using (Stream s = req.GetRequestStream()) s.Write(postData, 0, postData.Length);
-                }
+                if (postData != null) PageForm.Post(req, postData);
                 using (WebResponse res = req.GetResponse())
                 using (var reader = new StreamReader(res.GetResponseStream(), Encoding.UTF8))
                     page = reader.ReadToEnd();
@@ -63,26 +65,7 @@ namespace System.Windows.Forms
         }
 
         /// <summary>Posts (or gets) the page's first form with its fields to the form's action.</summary>
-        public void Submit()
-        {
-            Match form = Regex.Match(html, @"<form\b([^>]*)>(.*?)</form>", RegexOptions.Singleline | RegexOptions.IgnoreCase);
-            string action = Attr(form.Groups[1].Value, "action");
-            var data = new StringBuilder();
-            foreach (Match input in Regex.Matches(form.Groups[2].Value, @"<input\b[^>]*>", RegexOptions.IgnoreCase))
-                if (Attr(input.Value, "name") != "")
-                    data.Append(data.Length == 0 ? "" : "&").Append(WebUtility.UrlEncode(Attr(input.Value, "name"))).Append('=').Append(WebUtility.UrlEncode(Attr(input.Value, "value")));
-            string target = new Uri(url, WebUtility.HtmlDecode(action)).AbsoluteUri;
-            if (Attr(form.Groups[1].Value, "method").Equals("post", StringComparison.OrdinalIgnoreCase))
-                Navigate(target, null, Encoding.ASCII.GetBytes(data.ToString()), null);
-            else
-                Navigate(target + "?" + data);
-        }
-
-        private static string Attr(string tag, string name)
-        {
-            Match m = Regex.Match(tag, @"\b" + name + @"\s*=\s*(""([^""]*)""|'([^']*)')", RegexOptions.IgnoreCase);
-            return WebUtility.HtmlDecode(m.Groups[2].Value + m.Groups[3].Value);
-        }
+        private void Submit() { Navigate(form.Target(url).AbsoluteUri, null, form.PostData, null); }
 
         private void Show(Uri target, string page)
         {
@@ -91,6 +74,10 @@ namespace System.Windows.Forms
             string text = Regex.Replace(html, @"<(script|style)\b.*?</\1>", "", RegexOptions.Singleline | RegexOptions.IgnoreCase);
             text = Regex.Replace(Regex.Replace(text, @"<(br|/tr|/p|/table|/div)\b[^>]*>", "\r\n", RegexOptions.IgnoreCase), @"<[^>]*>", " ");
             view.Text = WebUtility.HtmlDecode(Regex.Replace(text, @"[ \t]+", " ")).Trim();
+            form = PageForm.Of(html);
+            submitButton.Text = form?.Caption;
+            submitButton.Visible = form?.Caption != null;
+            submitAtLoad = form != null && form.SubmitsAtLoad ? form : null;
             if (IsHandleCreated) BeginInvoke((Action)Completed);
             else completedPending = true;
         }
@@ -98,13 +85,18 @@ namespace System.Windows.Forms
         protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);
+            BeginInvoke((Action)PerformLayout); // Mono's TextBox takes back an old height with its window, over the form's button
             if (completedPending) BeginInvoke((Action)Completed);
             completedPending = false;
         }
 
+        /// <summary>The page is loaded: DocumentCompleted, then the page's own submit at load (once, if it is still the page shown).</summary>
         private void Completed()
         {
+            PageForm loaded = submitAtLoad;
+            submitAtLoad = null;
             if (DocumentCompleted != null) DocumentCompleted(this, new WebBrowserDocumentCompletedEventArgs(url));
+            if (loaded != null && loaded == form) Submit();
         }
     }
 
