@@ -7,8 +7,7 @@ namespace BoxCMD
     {
         static void Main(string[] args)
         {
-            System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Ssl3
-                                                                  | System.Net.SecurityProtocolType.Tls
+            System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls
                                                                       | System.Net.SecurityProtocolType.Tls11
                                                                           | System.Net.SecurityProtocolType.Tls12;
 
