@@ -430,10 +430,9 @@ namespace BoxDoc
                 BoxDoc.SCNEC0901Services.DMDoc docResult = service.downloadIssueDoc(uid, applyCaseNo, issueNo, "", fileType);
                 if (docResult != null && docResult.success)
                 {
-                    // The record is written before the content is decoded and saved. SUCCESS is
-                    // true only for non-empty content, and if decoding or writing then throws, the
-                    // record keeps this update.
-                    issueFileTableAdapter.UpdateQueryById(DateTime.Now.ToString("yyyy/MM/dd hh:mm:ss"), (docResult.fileContent.Length > 0), issueFileId, boxDocId);
+                    // The record is written after the content is decoded and saved. SUCCESS is
+                    // true only for non-empty content, and if decoding or writing throws, the
+                    // record is not updated.
                     byte[] rvBytes = Convert.FromBase64String(docResult.fileContent);
                     if (!Directory.Exists(downloadFileName))
                     {
@@ -451,14 +450,18 @@ namespace BoxDoc
                         row["img64"] = imgErrorB64;
                         row["color"] = "red";
                     }
+                    issueFileTableAdapter.UpdateQueryById(DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), (docResult.fileContent.Length > 0), issueFileId, boxDocId);
                     gentDownloadList();
                     // Every successful response is counted, including one whose content was empty.
                     successCount++;
-                    lbfileCount.Text = successCount.ToString();
+                    if (!this.IsDisposed && !backgroundWorker1.CancellationPending)
+                    {
+                        this.Invoke((MethodInvoker)(() => lbfileCount.Text = successCount.ToString()));
+                    }
                 }
                 else
                 {
-                    issueFileTableAdapter.UpdateQueryById(DateTime.Now.ToString("yyyy/MM/dd hh:mm:ss"), false, issueFileId, boxDocId);
+                    issueFileTableAdapter.UpdateQueryById(DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), false, issueFileId, boxDocId);
                     AppendMsg(issueNo + " 文件 [" + fileName + "]無此檔案!!", "red");
                     row["img64"] = imgErrorB64;
                     row["color"] = "red";
