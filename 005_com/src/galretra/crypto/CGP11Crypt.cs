@@ -713,6 +713,14 @@ namespace com.galretra.crypto
 			iLoginRequired = 0;
 			pCTX = cgpc.pCTX;
 			p11lib = cgpc.p11lib;
+			if (pCTX != 0L)
+			{
+				TokenReference tokenReference = getTokenReference(p11lib);
+				lock (tokenReference)
+				{
+					tokenReference.reference++;
+				}
+			}
 		}
 
 		public virtual void Init(string str)
