@@ -267,6 +267,7 @@ namespace App.Asn1.Time
 
 				Calendar calendar = Calendar.getInstance(zone);
 				calendar.set(year, month, day, hour, minute, second);
+				calendar.set(Calendar.MILLISECOND, 0);
 				return CreateValue(calendar.getTime());
 			}
 
