@@ -26,7 +26,10 @@ namespace App.Certificates.Signed
 		{
 			global::java.security.Signature verifier = global::java.security.Signature.getInstance(global::App.Security.Algorithms2.SignatureAlgorithm.FromOid(this.certificateInfo.GetSignatureAlgorithm().GetAlgorithmId()).toString());
 			verifier.initVerify(pk);
-			this.encodedInfo = global::App.Asn1.Time.StreamHelper.ToByteArray(this.certificateInfo);
+			if (this.encodedInfo == null)
+			{
+				this.encodedInfo = global::App.Asn1.Time.StreamHelper.ToByteArray(this.certificateInfo);
+			}
 			verifier.update(this.encodedInfo);
 			if (!verifier.verify(this.signature))
 			{
