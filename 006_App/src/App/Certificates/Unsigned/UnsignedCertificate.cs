@@ -76,9 +76,13 @@ namespace App.Certificates.Unsigned
 				builder.AddDecoder(new global::App.Asn1.Time.ObjectIdentifier.ObjectIdentifierDecoder());
 				builder.AddOptionalDecoder(new global::App.Asn1.Time.CertificateBody.CertificateBodyDecoder());
 				global::App.Asn1.Time.ElementList list = (global::App.Asn1.Time.ElementList)builder.Read(tag, @is);
-				global::App.Common.Checks.Assert(list.Size() == 2);
+				global::App.Common.Checks.Assert(list.Size() == 1 || list.Size() == 2);
 				UnsignedCertificate.InitializeStatics();
 				global::App.Asn1.Time.ObjectIdentifier algorithmId = (global::App.Asn1.Time.ObjectIdentifier)((global::App.Asn1.Time.ElementCollection)list).Get(0);
+				if (list.Size() == 1)
+				{
+					return new UnsignedCertificate(algorithmId);
+				}
 				global::App.Asn1.Time.IEncodable optionalElement = ((global::App.Asn1.Time.ElementCollection)list).Get(1);
 
 				return new UnsignedCertificate(algorithmId, optionalElement);
