@@ -79,7 +79,7 @@ namespace Encoding.Structures {
             // used in the constructor and in the reader's choice, so all three must change
             // together.
             if (content.a().a() == 1L) {
-                return (DistinguishedName) content.g();
+                return (DistinguishedName) ((LabeledValue) content.g()).u();
             } else {
                 return null;
             }
@@ -87,7 +87,7 @@ namespace Encoding.Structures {
 
         public virtual OctetString GetPayload() {
             if (content.a().a() == 2L) {
-                return (OctetString) content.g();
+                return (OctetString) ((LabeledValue) content.g()).u();
             } else {
                 return null;
             }
