@@ -135,9 +135,8 @@ namespace tw.com.zalvatro
 			}
 			else
 			{
-				// For AES the random block is key size divided by eight, so 128 gives 16 bytes,
-				// 192 gives 24 and 256 gives 32.
-				array = new byte[i / 8];
+				// For AES the random block is the 16-byte block size for every key size.
+				array = new byte[16];
 			}
 			random.nextBytes(array);
 			UnsignedCertificate.InitializeStatics();
