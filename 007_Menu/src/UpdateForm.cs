@@ -93,7 +93,7 @@ namespace Menu
                 bool toClose = RoCheckUpdate();
                 if (!toClose)
                 {
-                    buttonyes.DialogResult = DialogResult.Cancel;
+                    this.DialogResult = DialogResult.None;
                 }
             }
         }
