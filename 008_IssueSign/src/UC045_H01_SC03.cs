@@ -415,6 +415,7 @@ namespace IssueSign
                     num = (((int)num <= 100) ? num : 100f);
                     backgroundWorker1.ReportProgress((int)num, row);
                     saveErrorMessage(text3, text7, text5, text8, text6);
+                    return;
                 }
                 if (array[0] == "FAIL")
                 {
@@ -426,6 +427,7 @@ namespace IssueSign
                     num2 = (((int)num2 <= 100) ? num2 : 100f);
                     backgroundWorker1.ReportProgress((int)num2, row);
                     saveErrorMessage(text3, text7, text5, text9, text6);
+                    return;
                 }
                 byte[] bytes = Convert.FromBase64String(array[1]);
                 string text10 = Encoding.UTF8.GetString(bytes);
@@ -444,6 +446,8 @@ namespace IssueSign
                         float num3 = prog / (float)docTable.Rows.Count * 100f;
                         num3 = (((int)num3 <= 100) ? num3 : 100f);
                         backgroundWorker1.ReportProgress((int)num3, row);
+                        saveErrorMessage(text3, text7, text5, text11, text6);
+                        return;
                     }
                     XmlNodeList xmlNodeList = xmlDocument.SelectNodes("//FILE");
                     foreach (XmlNode item in xmlNodeList)
@@ -482,6 +486,7 @@ namespace IssueSign
                     num4 = (((int)num4 <= 100) ? num4 : 100f);
                     backgroundWorker1.ReportProgress((int)num4, row);
                     saveErrorMessage(text3, text7, text5, text12, text6);
+                    return;
                 }
                 if (array[0] == "FAIL")
                 {
@@ -494,6 +499,7 @@ namespace IssueSign
                     row["img64"] = imgErrorB64;
                     backgroundWorker1.ReportProgress((int)num5, row);
                     saveErrorMessage(text3, text7, text5, text13, text6);
+                    return;
                 }
                 AppendMsg("簽章驗證......", "");
                 AppendMsg("電子公文下載......", "");
@@ -1146,7 +1152,7 @@ namespace IssueSign
                             string time_for_return = string.Empty;
                             string text3 = item.SelectSingleNode("ISSUE_NO").InnerText;
                             string text4 = item.SelectSingleNode("RCV_SN").InnerText;
-                            if (item.SelectSingleNode("DOWNLOAD_TIME").InnerText != null)
+                            if (!string.IsNullOrEmpty(item.SelectSingleNode("DOWNLOAD_TIME").InnerText))
                             {
                                 Download_Time_Orig = item.SelectSingleNode("DOWNLOAD_TIME").InnerText;
                                 DateTime result = DateTime.ParseExact(Download_Time_Orig, "yyyyMMddHHmmss", provider);
