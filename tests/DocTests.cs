@@ -80,8 +80,10 @@ namespace ESET.Tests
                 {
                     rows = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["gvFILE_NAME"].Value + "|" + r.Cells["gvRDC_DOC_ID"].Value).ToArray();
                     grid.CurrentCell = grid.Rows[0].Cells["gvFILE_NAME"];
-                    typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                        .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, 0) });
+                    // A second click while the download still runs is ignored.
+                    MethodInfo click = typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                    for (int i = 0; i < 2; i++)
+                        click.Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, 0) });
                 }
                 if (!File.Exists(file)) return false;
                 f.Close();

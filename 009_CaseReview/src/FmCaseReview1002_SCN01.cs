@@ -303,7 +303,7 @@ namespace CaseReview
             catch (Exception exp)
             {
                 _logger.Error(exp.StackTrace);
-                MessageBox.Show(exp.InnerException.Message, "發生錯誤", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show((exp.InnerException ?? exp).Message, "發生錯誤", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         /// <summary>
@@ -387,7 +387,7 @@ namespace CaseReview
             catch (Exception exp)
             {
                 _logger.Error(exp.StackTrace);
-                MessageBox.Show(exp.InnerException.Message, "發生錯誤", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show((exp.InnerException ?? exp).Message, "發生錯誤", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -416,8 +416,10 @@ namespace CaseReview
         /// </summary>
         private void dataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            // The download runs off the UI thread. RunWorkerAsync throws InvalidOperationException
-            // if an earlier download is still running.
+            // The download runs off the UI thread. A click while an earlier download is still
+            // running is ignored.
+            if (backgroundWorker1.IsBusy)
+                return;
             backgroundWorker1.RunWorkerAsync();
         }
         /// <summary>
