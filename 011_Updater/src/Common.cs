@@ -11,7 +11,7 @@ namespace Updater
         {
             public MyWebClient()
             {
-                ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
                 string useProxy = Config.GetConfigInfo("ProxySetting");
                 string id = Config.GetConfigInfo("ProxySettingID");
