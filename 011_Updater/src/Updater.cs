@@ -473,7 +473,7 @@ namespace Updater
                     if (size == 0)
                     {
                         OleDbCommand ALTER_InsertCmd = conn.CreateCommand();
-                        ALTER_InsertCmd.CommandText = "ALTER TABLE RdcDoc ADD COLUMN SUCCESS VARCHAR(50) DEFAULT";
+                        ALTER_InsertCmd.CommandText = "ALTER TABLE RdcDoc ADD COLUMN SUCCESS VARCHAR(50)";
                         ALTER_InsertCmd.ExecuteNonQuery();
                         ALTER_InsertCmd.Dispose();
                     }
@@ -1055,21 +1055,21 @@ namespace Updater
                     UPDATE = updateListXml.CreateElement("UPDATE");
 
                     OLD_VERSION_NO = updateListXml.CreateElement("OLD_VERSION_NO");
-                    // Assigning InnerXml parses the text as markup, so values containing "<" or
-                    // "&" must already be valid XML fragments.
-                    OLD_VERSION_NO.InnerXml = VerLocalNum;
+                    // Assigning InnerText escapes the values, so "<" and "&" are kept as plain
+                    // text.
+                    OLD_VERSION_NO.InnerText = VerLocalNum;
                     UPDATE.AppendChild(OLD_VERSION_NO);
 
                     VERSION_NO = updateListXml.CreateElement("VERSION_NO");
-                    VERSION_NO.InnerXml = VerNum;
+                    VERSION_NO.InnerText = VerNum;
                     UPDATE.AppendChild(VERSION_NO);
 
                     MSG = updateListXml.CreateElement("MSG");
-                    MSG.InnerXml = XmlLog;
+                    MSG.InnerText = XmlLog;
                     UPDATE.AppendChild(MSG);
 
                     file_url = updateListXml.CreateElement("file-url");
-                    file_url.InnerXml = FileUrl;
+                    file_url.InnerText = FileUrl;
                     UPDATE.AppendChild(file_url);
 
                     // Fragments are concatenated and parsed once under the root. Example: two
@@ -1289,9 +1289,7 @@ namespace Updater
         private int toUnzipFiles(List<string> FileZip)
         {
             string expDir = s045Root + "UpdateZip";
-            // "hh" gives a 12-hour clock with no AM/PM marker, so morning and evening times look
-            // the same.
-            string updateTime = DateTime.Now.ToString("yyyy/MM/dd hh:mm:ss");
+            string updateTime = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
             int index = 0;
             string itemName = "";
             List<string> oldVersions = new List<string>();
