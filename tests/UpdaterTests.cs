@@ -2,6 +2,7 @@ using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Threading;
 using Mono.Data.Sqlite;
 using Xunit;
@@ -106,6 +107,20 @@ namespace ESET.Tests
             Assert.False(File.Exists(Path.Combine(dir, "UpdaterTest", "new.txt")));
             Assert.Empty(BoxUpdate(dir));
             Assert.Contains("<lastupdate>20200101</lastupdate>", File.ReadAllText(Path.Combine(dir, "clientupdate.xml")));
+        }
+
+        [Fact]
+        public void ZipWrittenAsAStreamIsInstalled()
+        {
+            // Written through an unseekable stream, the entry's size follows its data: the header says -1.
+            string dir = Install("updater-stream");
+            Offer(dir, "E-SET-UP_9.0.3.zip", null);
+            using (var zip = new CryptoStream(File.Create(Path.Combine("ServerData", "downloads", "module045", "E-SET", "E-SET-UP_9.0.3.zip")), MD5.Create(), CryptoStreamMode.Write))
+            using (var archive = new ZipArchive(zip, ZipArchiveMode.Create))
+                archive.CreateEntryFromFile(Path.Combine(dir, "pkg", "E-SET", "UpdaterTest", "new.txt"), "E-SET/UpdaterTest/new.txt");
+            Run(dir, "70");
+
+            Assert.Equal("9.0.1", File.ReadAllText(Path.Combine(dir, "UpdaterTest", "new.txt")));
         }
 
         [Fact]

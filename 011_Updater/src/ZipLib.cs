@@ -52,8 +52,8 @@ namespace Updater
                         {
                             streamwriter = File.Create(UnzipDirectory + "\\" + ent.Name);
 
-                            byte[] data = new byte[ent.Size];
-                            int size = (int)ent.Size;
+                            byte[] data = new byte[4096];
+                            int size = data.Length;
 
                             while (size > 0)
                             {
