@@ -19,9 +19,9 @@ namespace Fees
 
         public CreditCardReview(string creditcardSuccessKey,string creditcardSuccessMsg )
         {
-            // The static key is taken only while it is empty, so a new dialog reuses a key left by
-            // an earlier one until clearKeyText empties it.
-            if (string.IsNullOrEmpty(_creditcardSuccessKey)&& !string.IsNullOrEmpty(creditcardSuccessKey)) {
+            // A non-empty key passed in replaces the static key; with an empty one, a new dialog
+            // reuses a key left by an earlier one until clearKeyText empties it.
+            if (!string.IsNullOrEmpty(creditcardSuccessKey)) {
                 _creditcardSuccessKey = creditcardSuccessKey;
                 _creditcardSuccessMsg = creditcardSuccessMsg;
             }
