@@ -100,6 +100,44 @@ namespace ESET.Tests
             Directory.Delete(dir, true);
         }
 
+        [Fact]
+        public void ElecRecDLCountsAReceiptWhoseFileComesBackEmptyAsFailedAndDoesNotReportItReceived()
+        {
+            using (var login = new FmUCNEC0301_SCN02())
+            {
+                login.Show();
+                Find(login, "tbPfxPath").Text = TestEnv.Pfx;
+                Find(login, "tbPinCode").Text = TestEnv.PfxPin;
+                ((Button)Find(login, "btnLogin")).PerformClick();
+            }
+            string no = "1130P0000003", served = Path.Combine("ServerData", "ElecReceipt", no), log = Path.Combine("ServerData", "ElecReceipt", "downloads.log");
+            File.WriteAllText(served + ".xml", File.ReadAllText(Path.Combine("ServerData", "ElecReceipt", "1130P0000001.xml")).Replace("1130P0000001", no));
+            File.WriteAllBytes(served + ".pdf", new byte[0]);
+            DBUtility.execCommand("INSERT INTO ElecReceipt (RECEIPT_NO, ISHISTORY, ISCompleted) VALUES (?, false, false)", DBUtility.Para("RECEIPT_NO", no));
+            string logged = File.Exists(log) ? File.ReadAllText(log) : "";
+
+            string failed = null;
+            try
+            {
+                OpenFunction<UC045_F04_01_SC03>("ElecRecDL", f =>
+                {
+                    if (!Find(f, "btnUCNEC0901_SCN01").Visible) return false;
+                    failed = Find(f, "lbfileCount2").Text;
+                    f.DialogResult = DialogResult.OK;
+                    return true;
+                });
+            }
+            finally
+            {
+                File.Delete(served + ".xml");
+                File.Delete(served + ".pdf");
+            }
+
+            Assert.Equal("1", failed);
+            Assert.Equal(1, DBUtility.GetSimpleDataCount("ElecReceipt", "where ISCompleted=false"));
+            Assert.Equal(logged, File.Exists(log) ? File.ReadAllText(log) : "");
+        }
+
         /// <summary>
         /// The eATM payment: the page's own submit at load to the bank, the bank page's button back to the receiver;
         /// paid only if the test pays the bill.

@@ -575,6 +575,15 @@ namespace FeesReview
                         DBUtility.execCommand(del_sql, delParers);
                         DBUtility.execCommand(ins_sql, Parers);
                     }
+                    else
+                    {
+                        return 0;
+                    }
+                }
+                else
+                {
+                    ErrMsg = "伺服器未回傳電子收據檔案位置，該收據無法正常下載.....";
+                    return 0;
                 }
                 GC.Collect();
                 //送XML到Server告知己收到下載的電子收據
