@@ -636,10 +636,10 @@ namespace CGGPKICryptLib
                 // string to ansi codepage을 직접 설정해주지 않으면 한글이 처리되지 않는다.
                 if (!string.IsNullOrEmpty(strPath))
                 {
-                    // The path is passed as NUL-terminated UTF-8 bytes rather than through default
-                    // ANSI marshalling, so non-ASCII (e.g. Korean) paths survive. A 10-byte path
+                    // The path is passed as NUL-terminated bytes in the system ANSI code page, which
+                    // the native side reads, so non-ASCII (e.g. Korean) paths survive. A 10-byte path
                     // gets an 11-byte buffer whose last byte is 0.
-                    byte[] utf8Bytes = Encoding.UTF8.GetBytes(strPath);
+                    byte[] utf8Bytes = Encoding.Default.GetBytes(strPath);
                     ptr = Marshal.AllocHGlobal(utf8Bytes.Length + 1);
                     Marshal.Copy(utf8Bytes, 0, ptr, utf8Bytes.Length);
                     Marshal.WriteByte(ptr, utf8Bytes.Length, 0);
