@@ -90,8 +90,8 @@ namespace SYVEBEX.Security
 
             //憑證的簽章功能
             X509Extension extKeyUsage = signerCert.Extensions["2.5.29.15"];
-            AsnEncodedData ext = new AsnEncodedData(extKeyUsage.Oid, extKeyUsage.RawData);
-            signer.ValidateSign = ext.Format(true).IndexOf("Digital Signature") > -1;
+            AsnEncodedData ext = extKeyUsage == null ? null : new AsnEncodedData(extKeyUsage.Oid, extKeyUsage.RawData);
+            signer.ValidateSign = ext != null && (new X509KeyUsageExtension(ext, false).KeyUsages & X509KeyUsageFlags.DigitalSignature) != 0;
             signer.Name = getCertInfo(SubjectJSON, type, "name", isPerson);
             signer.Id = signer.CertId = getCertInfo(SubjectJSON, type, "id", isPerson);
 
