@@ -210,9 +210,9 @@ namespace SYVEBEX.Security
                 fsOrigin.Read(cipher, 0, cipher.Length);
                 fsOrigin.Close();
 
-                fsDest = new FileStream(filePath, FileMode.Create, FileAccess.Write);
-
                 byte[] plainDes = ctDecryptorDes.TransformFinalBlock(cipher, 0, cipher.Length);
+
+                fsDest = new FileStream(filePath, FileMode.Create, FileAccess.Write);
                 fsDest.Write(plainDes, 0, plainDes.Length);
 
                 fsDest.Flush();
