@@ -236,7 +236,7 @@ namespace DalvaTec.DB
             KeyValuePair<string, object> keyValuePair;
             keyValuePair = new KeyValuePair<string, object>();
             value = keyValuePair;
-            return this.ExecProc(procName, array);
+            return this.ExecProc(procName, array.Where(p => !string.IsNullOrEmpty(p.Key)).ToArray());
         }
 
         public int ExecProc(string ProcName, IEnumerable<KeyValuePair<string, object>> ParaList)
