@@ -40,7 +40,7 @@ namespace DalvaTec.DB
 
         /// <summary>
         /// Restrictions follow the OLE DB Tables schema order of catalog, schema, table; null
-        /// leaves a part unfiltered. The connection opened here is never closed.
+        /// leaves a part unfiltered. The connection opened here is closed before returning.
         /// </summary>
         public static bool CheckTableIsExist(string sTableName)
         {
@@ -54,6 +54,7 @@ namespace DalvaTec.DB
             connection.Open();
             //use for jet 4.0
             System.Data.DataTable tables = connection.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, new object[] { null, null, sTableName });
+            connection.Close();
 
             bResult = (tables.Rows.Count > 0) ? true : false;
 
@@ -79,6 +80,7 @@ namespace DalvaTec.DB
             connection.Open();
             //use for jet 4.0
             System.Data.DataTable tables = connection.GetOleDbSchemaTable(OleDbSchemaGuid.Columns, new object[] { null, null, sTableName, sColumnName });
+            connection.Close();
 
             bResult = (tables.Rows.Count > 0) ? true : false;
 
@@ -96,7 +98,8 @@ namespace DalvaTec.DB
             if (!CheckTableColumnIsExist(sTableName, sColumnName))
                 throw new Exception(string.Format("資料欄位 {0}.{1} 不存在", sTableName, sColumnName));
 
-            using (var context = new DBContext(new OleDbConnection(connectionString)))
+            using (var sizeConnection = new OleDbConnection(connectionString))
+            using (var context = new DBContext(sizeConnection))
             {
                 string sCommandSQL = string.Format("SELECT {0} FROM {1} ", sColumnName, sTableName);
                 // Uses the DBContext overload with a placeholder pair, so no parameters are sent.
