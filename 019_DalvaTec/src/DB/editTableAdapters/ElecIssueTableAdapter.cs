@@ -313,7 +313,7 @@ WHERE          (CASE_TYPE = ?) AND (ISHISTORY = ?)";
                       SELECT ID,ISSUE_NO,RCV_SN,SIGNER_ID,CASE_TYPE,APPLY_CASE_NO
                       FROM ElecIssue
                       WHERE (ISREDOWNLOAD = ?) AND (SIGN_TIME > ?)
-                      AND (DOWNLOAD_TIME is null) OR (DOWNLOAD_TIME = '');
+                      AND ((DOWNLOAD_TIME is null) OR (DOWNLOAD_TIME = ''));
                     ";
             this._commandCollection[28].CommandType = global::System.Data.CommandType.Text;
             this._commandCollection[28].Parameters.Add(new global::System.Data.OleDb.OleDbParameter("ISREDOWNLOAD", global::System.Data.OleDb.OleDbType.Boolean, 2, global::System.Data.ParameterDirection.Input, 0, 0, "ISREDOWNLOAD", global::System.Data.DataRowVersion.Current, false, null));
