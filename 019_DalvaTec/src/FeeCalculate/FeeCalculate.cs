@@ -77,7 +77,7 @@ namespace DalvaTec.FeeCalculate
                 return calculTradeFee(tradeType, caseType, caseNode, caseFee, subTotal);
         }
         /// <summary>
-        /// The loop returns on its first pass, so only the first GoodCategory is priced. With no
+        /// Every GoodCategory is priced and added to subTotal. With no
         /// categories the result is 0, not the incoming subTotal.
         /// </summary>
         private Int32 calculScaleFee(String tradeType, String caseType, XmlNode caseNode, Int32 caseFee, Int32 subTotal)
@@ -97,7 +97,7 @@ namespace DalvaTec.FeeCalculate
                 Int32 goodFee = Int32.Parse(ds.Tables["Record"].Select(where)[0]["AMOUNT"].ToString());
 
                 subTotal = subTotal + goodFee * goodCount;
-                return subTotal;
+                total = subTotal;
             }
             return total;
         }
@@ -311,12 +311,13 @@ namespace DalvaTec.FeeCalculate
             where += " and PATENT_MAINTAIN_START<= " + year + " and PATENT_MAINTAIN_END>= " + year + ")";
             caseFee += Int32.Parse(ds.Tables["Record"].Select(where)[0]["AMOUNT"].ToString());
             subTotal += Int32.Parse(ds.Tables["Record"].Select(where)[0]["AMOUNT"].ToString());
-            // "//" searches the whole document, not just this case. The first IdentityExemption in
-            // the file applies to every case.
-            if (caseNode.SelectSingleNode("//IdentityExemption").InnerText == "1" && year <= 3)
+            // ".//" searches only within this case. A case without IdentityExemption gets no
+            // exemption.
+            XmlNode identityExemption = caseNode.SelectSingleNode(".//IdentityExemption");
+            if (identityExemption != null && identityExemption.InnerText == "1" && year <= 3)
             { 
                  #region Maintain_A
-                        XmlNode nodeExemption = caseNode.SelectSingleNode("//IdentityExemption");
+                        XmlNode nodeExemption = identityExemption;
                       // Years 1 to 3 use the first Identity row of EXEMPTION, and years 4 to 6 use
                       // the second. The table's row order must match this.
                       subTotal -= Int32.Parse(ds.Tables["EXEMPTION"].Select("ExemptionItem='Identity'")[0]["ExemptionAmount"].ToString());
@@ -331,10 +332,10 @@ namespace DalvaTec.FeeCalculate
                       nodeExemption["ExemptionFee"].InnerText = ds.Tables["EXEMPTION"].Select("ExemptionItem='Identity'")[0]["ExemptionAmount"].ToString();
                     #endregion            
             }
-            else if (caseNode.SelectSingleNode("//IdentityExemption").InnerText == "1" && year > 3 && year <= 6)
+            else if (identityExemption != null && identityExemption.InnerText == "1" && year > 3 && year <= 6)
             { 
                 #region Maintain_B
-                        XmlNode nodeExemption = caseNode.SelectSingleNode("//IdentityExemption");
+                        XmlNode nodeExemption = identityExemption;
                     
                     subTotal -= Int32.Parse(ds.Tables["EXEMPTION"].Select("ExemptionItem='Identity'")[1]["ExemptionAmount"].ToString());
                     if (!nodeExemption.HasChildNodes || (nodeExemption.LastChild.Name != "ExemptionFee"))
