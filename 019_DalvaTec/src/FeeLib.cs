@@ -69,8 +69,8 @@ public class FeeLib : XmlTagAndAttributeSaveLib
         }
 
         /// <summary>
-        /// Instance field that is set to true and never reset here, so once a class 35 list was
-        /// user defined, later class 35 lists in the same or later calls are also flagged.
+        /// Instance field that is set from each class 35 list's own isUserDefine, so it holds the
+        /// flag of the class 35 list read last.
         /// </summary>
         private Boolean _35IsUserDefine; //是否第35類 使用者自訂
         /// <summary>
@@ -483,10 +483,7 @@ public class FeeLib : XmlTagAndAttributeSaveLib
                             _35NonItemCount = _35ItemCount_array[1];
 
                             //35類的商品服務項目都為自訂類，沒有3519項目及非3519項目
-                            if (isUserDefine)
-                            {
-                                _35IsUserDefine = true;
-                            }
+                            _35IsUserDefine = isUserDefine;
 
                             //沒有3519項目 有非3519項目
                             if (_35ItemCount > 0)
@@ -1090,7 +1087,7 @@ public class FeeLib : XmlTagAndAttributeSaveLib
         }
         XmlNode xmlNode = inputLoadDoc.DocumentElement;
         // A missing type-of-mark node throws here, not at the null check. The mapping gives 團體標章
-        // "7" and 證明標章 "8", the reverse of GetTradeType.
+        // "8" and 證明標章 "7", as in GetTradeType.
         if (xmlNode.SelectSingleNode("//type-of-mark").InnerText != null)
         {
             switch (xmlNode.SelectSingleNode("//type-of-mark").InnerText)
@@ -1100,9 +1097,9 @@ public class FeeLib : XmlTagAndAttributeSaveLib
                 case "團體商標":
                     return "G";
                 case "團體標章":
-                    return "7";
-                case "證明標章":
                     return "8";
+                case "證明標章":
+                    return "7";
             }
             return "";
         }
