@@ -114,6 +114,18 @@ namespace ESET.Tests
         }
 
         [Fact]
+        public void SoundMarkPdfWithTwoLinkedFilesListsEachFile()
+        {
+            string pdf = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + "聲音商標註冊申請書.pdf");
+            Pdf(pdf, "<sound-mark-application><cl-sound-mark orgName=\"一\" href=\"一.wav\">一.wav</cl-sound-mark>"
+                + "<cl-sound-mark orgName=\"二\" href=\"二.wav\">二.wav</cl-sound-mark></sound-mark-application>");
+            var links = new System.Collections.ArrayList();
+            DalvaTec.Service.PdfUtil.GetPdfXml(pdf, links);
+            Assert.Equal(new object[] { "一.wav", "二.wav" }, new[] { links[0], links[2] });
+            Assert.NotEqual(links[1], links[3]);
+        }
+
+        [Fact]
         public void CheckOfBrokenFolderReportsTheMissingAttachment()
         {
             string dir = Case("壞案", "發明專利申請書.pdf", Patent("B-1", "基本資料表.pdf"), withContact: false);

@@ -178,13 +178,13 @@ namespace DalvaTec.Service
                     for (int i = 0; i < soundlinkpdf.Length - 1; i++)
                     {
                         title = soundlinkpdf[i].ToString().Split(new string[] { "cl-sound-mark orgName=\"" }, StringSplitOptions.RemoveEmptyEntries);
-                        string soundtitle = title[i + 1].ToString();
+                        string soundtitle = title[1].ToString();
                         string[] soundname = soundlinkpdf[i + 1].ToString().Split(new string[] { "</cl-sound-mark>" }, StringSplitOptions.RemoveEmptyEntries);
-                        pdfname1 = soundlinkpdf[1].ToString().Split(new string[] { ".pdf\"", ".doc\"", ".docx\"", ".mpg\"", ".avi\"", ".wav\"" }, StringSplitOptions.RemoveEmptyEntries);
-                        pdfname2 = soundname[i].ToString().Split(new string[] { pdfname1[0].ToString() }, StringSplitOptions.RemoveEmptyEntries);
-                        pdfname = pdfname2[i].ToString().Split(new string[] { ">" }, StringSplitOptions.RemoveEmptyEntries);
+                        pdfname1 = soundlinkpdf[i + 1].ToString().Split(new string[] { ".pdf\"", ".doc\"", ".docx\"", ".mpg\"", ".avi\"", ".wav\"" }, StringSplitOptions.RemoveEmptyEntries);
+                        pdfname2 = soundname[0].ToString().Split(new string[] { pdfname1[0].ToString() }, StringSplitOptions.RemoveEmptyEntries);
+                        pdfname = pdfname2[0].ToString().Split(new string[] { ">" }, StringSplitOptions.RemoveEmptyEntries);
                         new_pdfname = pdfname1[0].ToString() + ".wav";//暫存新聲音名稱
-                        Linkpdf.Add(pdfname[i + 1].Trim());
+                        Linkpdf.Add(pdfname[1].Trim());
                         Linkpdf.Add( new_pdfname);
                     }
                 }
@@ -199,11 +199,11 @@ namespace DalvaTec.Service
                     for (int i = 0; i < soundlinkpdf.Length - 1; i++)
                     {
                         title = soundlinkpdf[i].ToString().Split(new string[] { "multimedia orgName=\"" }, StringSplitOptions.RemoveEmptyEntries);
-                        string soundtitle = title[i + 1].ToString();
+                        string soundtitle = title[1].ToString();
                         string[] soundname = soundlinkpdf[i + 1].ToString().Split(new string[] { "</multimedia>" }, StringSplitOptions.RemoveEmptyEntries);
-                        pdfname1 = soundlinkpdf[1].ToString().Split(new string[] { ".pdf\"", ".doc\"", ".docx\"", ".mpg\"", ".avi\"", ".wav\"", ".mpeg\"" }, StringSplitOptions.RemoveEmptyEntries);
-                        pdfname2 = soundname[i].ToString().Split(new string[] { pdfname1[0].ToString() }, StringSplitOptions.RemoveEmptyEntries);
-                        pdfname = pdfname2[i].ToString().Split(new string[] { ">" }, StringSplitOptions.RemoveEmptyEntries);
+                        pdfname1 = soundlinkpdf[i + 1].ToString().Split(new string[] { ".pdf\"", ".doc\"", ".docx\"", ".mpg\"", ".avi\"", ".wav\"", ".mpeg\"" }, StringSplitOptions.RemoveEmptyEntries);
+                        pdfname2 = soundname[0].ToString().Split(new string[] { pdfname1[0].ToString() }, StringSplitOptions.RemoveEmptyEntries);
+                        pdfname = pdfname2[0].ToString().Split(new string[] { ">" }, StringSplitOptions.RemoveEmptyEntries);
                         if (pdfname[0].ToString().Equals(".avi\""))
                         {
                             new_pdfname = pdfname1[0].ToString() + ".avi";//暫存新聲音名稱
@@ -211,7 +211,7 @@ namespace DalvaTec.Service
                         {
                             new_pdfname = pdfname1[0].ToString() + ".mpeg";//暫存新聲音名稱
                         }                    
-                        Linkpdf.Add(pdfname[i + 1].Trim());
+                        Linkpdf.Add(pdfname[1].Trim());
                         Linkpdf.Add(new_pdfname);
                     }
                 }
