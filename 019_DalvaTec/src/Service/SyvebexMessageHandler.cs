@@ -227,7 +227,7 @@ namespace DalvaTec.Service
 
         public void showMsgInBox(RichTextBox textBox, LinkLabel SettingLink)
         {
-            for (int i = 0; i < this.msgText.Length; i++)
+            for (int i = 0; this.msgText != null && i < this.msgText.Length; i++)
             {
                 if (color != null)
                 {
