@@ -231,7 +231,7 @@ namespace DalvaTec.Service
             else
             {
                 System.Text.RegularExpressions.Regex reg =
-                    new System.Text.RegularExpressions.Regex(@"[0-9]{8}");
+                    new System.Text.RegularExpressions.Regex(@"^[0-9]{8}$");
 
                 if (!reg.IsMatch(aID))
                 {
