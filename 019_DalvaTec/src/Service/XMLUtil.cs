@@ -481,9 +481,9 @@ namespace DalvaTec.Service
             {
                 if (replaceFlag)
                 {
-                    replaceString = "<![CDATA[" + ((XmlText)root).Value + "]]>";
+                    replaceString = ((XmlText)root).Value;
 
-                    ((XmlText)root).Value = replaceString;
+                    root.ParentNode.ReplaceChild(root.OwnerDocument.CreateCDataSection(replaceString), root);
                 }
 
                 // The flag is cleared after any text node, so it applies to one text node at most.
