@@ -39,7 +39,7 @@ public class TripleDES : IDisposable
         keyString = rtnKeyString();
         objSHA256_File.TripleDES_CreateSecurityCode(keyString);
         //--TripleDES 加密檔檔名為 SecurityKey.zip, 方便後續識別.
-        FileEncoding(sourseFilePath, AppDomain.CurrentDomain.BaseDirectory + "SecurityKey.zip", objSHA256_File.GetSecurityKey(), objSHA256_File.GetSecurityIV());
+        if (!FileEncoding(sourseFilePath, AppDomain.CurrentDomain.BaseDirectory + "SecurityKey.zip", objSHA256_File.GetSecurityKey(), objSHA256_File.GetSecurityIV())) return;
         File.Delete(sourseFilePath);//刪除原始壓縮檔
         File.Move(AppDomain.CurrentDomain.BaseDirectory + "SecurityKey.zip", sourseFilePath);//將加密後的壓縮檔取代原始壓縮檔
     }
@@ -112,6 +112,7 @@ public class TripleDES : IDisposable
                         lLength = oFi.Read(Buffer, 0, Buffer.Length);
                     }
                 }
+                objOutCo.FlushFinalBlock();
             }
             boolResult = true;
         }
@@ -142,6 +143,7 @@ public class TripleDES : IDisposable
                         lLength = oFi.Read(Buffer, 0, Buffer.Length);
                     }
                 }
+                objOutCo.FlushFinalBlock();
             }
             boolResult = true;
         }
