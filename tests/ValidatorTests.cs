@@ -135,6 +135,16 @@ namespace ESET.Tests
         }
 
         [Fact]
+        public void CheckOfAVanishedFolderFailsAndKeepsTheSavedCases()
+        {
+            string saved = Path.Combine("SAVE", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(saved);
+            var r = Run(Path.Combine(Path.GetFullPath("TestData"), "Cases", Guid.NewGuid().ToString("N"), "已移走"), "檢核");
+            Assert.Contains("失敗筆數：1筆", r.summary);
+            Assert.True(Directory.Exists(saved));
+        }
+
+        [Fact]
         public void ImportBoxesInTheCaseAndASecondImportFindsTheDuplicate()
         {
             foreach (var kind in new[] { ("發明專利申請書.pdf", "P0101", true), ("商標註冊申請書.pdf", "T0101", false) })

@@ -249,6 +249,7 @@ namespace DalvaTec.Validator
         /// </summary>
         public void TransFailedClean()
         {
+            if (string.IsNullOrEmpty(m_DestID)) { return; }
             string destPath;
             destPath= Path.Combine(
                 AppDomain.CurrentDomain.BaseDirectory, @"SAVE\" + m_DestID);            
