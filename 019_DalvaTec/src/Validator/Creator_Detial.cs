@@ -680,9 +680,13 @@ namespace DalvaTec.Validator
 
                     if (cont)
                     {
-                        // FileName must contain a dot with at least three characters after it, or
-                        // Substring throws. Example: "seq.PDF" gives ".pdf", and "a.xlsx" gives
-                        // ".xls".
+                        // A FileName with no dot, such as a placeholder, produces no link. Otherwise
+                        // it needs at least three characters after the dot, or Substring throws.
+                        // Example: "seq.PDF" gives ".pdf", and "a.xlsx" gives ".xls".
+                        if (rowIn.FileName.LastIndexOf(".") < 0)
+                        {
+                            continue;
+                        }
                         string FilenameExt = rowIn.FileName.Substring(rowIn.FileName.LastIndexOf("."), 4).ToLower();
                         string sPNG = "pdf.png";
                         if (FilenameExt.Equals(".txt") || FilenameExt.Equals(".xml"))
