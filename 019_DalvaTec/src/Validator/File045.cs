@@ -135,7 +135,8 @@ namespace DalvaTec.Validator
 
             iTextSharp.text.pdf.PdfReader reader = null;
             reader = new iTextSharp.text.pdf.PdfReader(FilePath);
-
+            try
+            {
             string CreationInfo = reader.Info["CreationDate"];
             string ModInfo = reader.Info["ModDate"];
 
@@ -147,6 +148,11 @@ namespace DalvaTec.Validator
             {
                 string[] FilePathAry = FilePath.Split('\\');
                 throw new MyException(FilePathAry[FilePathAry.Length - 1].ToString());
+            }
+            }
+            finally
+            {
+                reader.Close();
             }
         }
 
@@ -165,7 +171,7 @@ namespace DalvaTec.Validator
                 m_AppCode = existsNode.Attributes["code"].Value;
             }
 
-            if (m_AppCode.Equals("A9801") && isPatent == false)
+            if ("A9801".Equals(m_AppCode) && isPatent == false)
             {
                 m_AppCode = "B9801";
             }    
