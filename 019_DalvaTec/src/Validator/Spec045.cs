@@ -76,9 +76,9 @@ namespace DalvaTec.Validator
                 {
                     return "<" + m_XslName + "></" + m_XslName + ">";
                 }
-                // Indexing m_getSpecXml throws KeyNotFoundException when appCode was never
-                // registered.
-                if (file045.m_AppCode.Equals(appCode) && m_getSpecXml[appCode])
+                // An appCode that was never registered in m_getSpecXml counts as not
+                // flagged.
+                if (file045.m_AppCode.Equals(appCode) && m_getSpecXml.ContainsKey(appCode) && m_getSpecXml[appCode])
                 {
                     return file045.m_Doc.OuterXml;
                 }
