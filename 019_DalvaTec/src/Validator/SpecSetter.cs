@@ -197,8 +197,7 @@ namespace DalvaTec.Validator
 
         private void SetFileInfo(File045 file045, System.Xml.XmlNode existsNode, string fileName, ArrayList Linkpdf)
         {
-            // Errors in mapping, path or hyperlink lookup are only logged; processing continues
-            // with whatever fields were already set.
+            // Errors in mapping, path or hyperlink lookup are logged and then rethrown.
             try
             {
                 file045.SetMappingFileInfo(existsNode, m_Case.m_isPatent);
@@ -225,6 +224,7 @@ namespace DalvaTec.Validator
             catch (Exception ex)
             {
                 logger.Error(ex.StackTrace);
+                throw;
             }
 
 
