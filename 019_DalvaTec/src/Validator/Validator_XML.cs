@@ -3,6 +3,7 @@ using System.Xml.Schema;
 using log4net;
 using log4net.Config;
 using System.IO;
+using System.Text.RegularExpressions;
 using DalvaTec.Service;
 using DalvaTec.Util;
 using System;
@@ -90,7 +91,7 @@ namespace DalvaTec.Validator
         {
             string transMsg= Translator.Translate(args.Message, this.m_MappingPath);
 
-            if (transMsg.IndexOf("後補", 0) < 1 && transMsg.IndexOf("NA", 0) < 1 && transMsg.IndexOf("na", 0) < 1)
+            if (transMsg.IndexOf("後補", 0) < 0 && !Regex.IsMatch(args.Message, @"(?<![A-Za-z])(?:NA|na)(?![A-Za-z])"))
             {
                 Args_ValidEvent e = new Args_ValidEvent(Translator.Translate(args.Message, this.m_MappingPath));
                 if (this.validError != null)
