@@ -152,10 +152,10 @@ namespace DalvaTec.Validator
                     {
                         db.Invoke(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040032", "迄年").getMsgText()));
                     }
-                    // Compares the years only when both texts are non-empty. The finish year minus
+                    // Compares the years only when both texts are whole numbers. The finish year minus
                     // the start year must not be negative. For example, start 3 and finish 5 gives
                     // 2 and passes, while start 5 and finish 2 gives -3 and reports ER20040016.
-                    if (m_Doc.SelectSingleNode("//start-year").InnerText != "" && m_Doc.SelectSingleNode("//finish-year").InnerText != "" && Convert.ToInt32(m_Doc.SelectSingleNode("//finish-year").InnerText) - Convert.ToInt32(m_Doc.SelectSingleNode("//start-year").InnerText) < 0)
+                    if (m_Doc.SelectSingleNode("//start-year").InnerText != "" && m_Doc.SelectSingleNode("//finish-year").InnerText != "" && int.TryParse(m_Doc.SelectSingleNode("//finish-year").InnerText, out int finishYear) && int.TryParse(m_Doc.SelectSingleNode("//start-year").InnerText, out int startYear) && finishYear - startYear < 0)
                     {
                         db.Invoke(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040016").getMsgText()));
                     }
@@ -250,7 +250,7 @@ namespace DalvaTec.Validator
                 }
                 // This is the same range rule as in ValidCaseCode. Start 3 and finish 5 passes,
                 // while start 5 and finish 2 gives -3 and reports ER20040016.
-                if (m_Doc.SelectSingleNode("//start-year").InnerText != "" && m_Doc.SelectSingleNode("//finish-year").InnerText != "" && Convert.ToInt32(m_Doc.SelectSingleNode("//finish-year").InnerText) - Convert.ToInt32(m_Doc.SelectSingleNode("//start-year").InnerText) < 0)
+                if (m_Doc.SelectSingleNode("//start-year").InnerText != "" && m_Doc.SelectSingleNode("//finish-year").InnerText != "" && int.TryParse(m_Doc.SelectSingleNode("//finish-year").InnerText, out int finishYear) && int.TryParse(m_Doc.SelectSingleNode("//start-year").InnerText, out int startYear) && finishYear - startYear < 0)
                 {
                     db.Invoke(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040016").getMsgText()));
                     // Ends the method after the reversed-range message, so nothing else runs in
@@ -585,7 +585,7 @@ namespace DalvaTec.Validator
                 {
                     for (int i = 0; i < 9; i++)
                     {
-                        if (app_num_list[i] != entry.InnerText[i])
+                        if (i >= entry.InnerText.Length || app_num_list[i] != entry.InnerText[i])
                         {
                             db.Invoke(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040018", entry.InnerText, app_num_list).getMsgText()));
                             break;
@@ -596,7 +596,7 @@ namespace DalvaTec.Validator
                 {
                     for (int i = 0; i < 12; i++)
                     {
-                        if (app_num_list[i] != entry.InnerText[i])
+                        if (i >= entry.InnerText.Length || app_num_list[i] != entry.InnerText[i])
                         {
                             db.Invoke(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040019", entry.InnerText, app_num_list).getMsgText()));
                             break;
