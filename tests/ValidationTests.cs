@@ -66,6 +66,13 @@ namespace ESET.Tests
         }
 
         [Fact]
+        public void NonNaturalApplicantWithoutACompanyNameRaisesItsMessage()
+        {
+            Assert.Contains("第1位申請人：非自然人應填寫法人名稱。[ER20040007]", Check("<contact><parties><applicant><ap-tw-iid>12345678</ap-tw-iid>"
+                + "<ap-name-type>法人公司機關學校</ap-name-type><ap-tw-representative>王大明</ap-tw-representative></applicant></parties></contact>"));
+        }
+
+        [Fact]
         public void CommTablesGiveTheTagsOfPatentAndTrademarkForms()
         {
             Assert.Equal("invention-title-tw", Comm.FindAppName("P0101", "發明專利"));

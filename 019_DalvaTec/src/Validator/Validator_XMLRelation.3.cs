@@ -144,9 +144,10 @@ namespace DalvaTec.Validator
                             }
                         }
                     }
-                    // country is updated even when the entry holds a placeholder. Each entry is
-                    // therefore compared with the one just before it, whatever that entry held.
-                    country = tmpCountry;
+                    // country is updated only when the entry holds a real value. Each entry is
+                    // therefore compared with the last entry that was not a placeholder.
+                    if (tmpCountry.Equals("NA") == false && tmpCountry.Equals("後補") == false && tmpCountry.Equals("na") == false)
+                        country = tmpCountry;
                 }
             }
             catch (System.Exception ex)
@@ -611,14 +612,10 @@ namespace DalvaTec.Validator
 
                                 if (node.SelectSingleNode("./" + pre + "-tw-comname").InnerText.Equals("NA") || node.SelectSingleNode("./" + pre + "-tw-comname").InnerText.Equals("NA,NA"))
                                 {
-                                    // GetElementsByTagName searches the whole document, not just
-                                    // this node. Each removal shrinks that list, so k counts the
-                                    // removals made so far to find this node's element. For
-                                    // example, if entries 1 and 2 both hold NA, the first removal
-                                    // uses index 1-1=0. The second uses 2-2=0, because the first
-                                    // element is already gone.
+                                    // k counts the removals made so far. The element to remove is
+                                    // looked up within this node itself.
                                     j = i - k;
-                                    XmlNode temp = node.OwnerDocument.DocumentElement.GetElementsByTagName(pre + "-tw-comname")[j];
+                                    XmlNode temp = node.SelectSingleNode("./" + pre + "-tw-comname");
                                     // This removal changes m_Doc itself, so every later validation
                                     // sees the entry without this element.
                                     node.RemoveChild(temp);
@@ -632,10 +629,10 @@ namespace DalvaTec.Validator
 
                                 if (node.SelectSingleNode("./" + pre + "-en-comname").InnerText.Equals("NA") || node.SelectSingleNode("./" + pre + "-en-comname").InnerText.Equals("NA,NA"))
                                 {
-                                    // This uses the same document-wide index offset as the Chinese
-                                    // company name, with kk as its own removal count.
+                                    // This works as for the Chinese company name, with kk as its
+                                    // own removal count.
                                     j = i - kk;
-                                    XmlNode temp = node.OwnerDocument.DocumentElement.GetElementsByTagName(pre + "-en-comname")[j];
+                                    XmlNode temp = node.SelectSingleNode("./" + pre + "-en-comname");
                                     node.RemoveChild(temp);
                                     kk++;
                                 }
@@ -664,17 +661,16 @@ namespace DalvaTec.Validator
 
                                 if (node.SelectSingleNode("./" + pre + "-tw-name").InnerText.Equals("NA") || node.SelectSingleNode("./" + pre + "-tw-name").InnerText.Equals("NA,NA"))
                                 {
-                                    // The name removals use their own counters, m and n, because
-                                    // each tag name has its own document-wide list.
+                                    // The name removals use their own counters, m and n.
                                     j = i - m;
-                                    XmlNode temp = node.OwnerDocument.DocumentElement.GetElementsByTagName(pre + "-tw-name")[j];
+                                    XmlNode temp = node.SelectSingleNode("./" + pre + "-tw-name");
                                     node.RemoveChild(temp);
                                     m++;
                                 }
                                 if (node.SelectSingleNode("./" + pre + "-en-name").InnerText.Equals("NA") || node.SelectSingleNode("./" + pre + "-en-name").InnerText.Equals("NA,NA"))
                                 {
                                     j = i - n;
-                                    XmlNode temp = node.OwnerDocument.DocumentElement.GetElementsByTagName(pre + "-en-name")[j];
+                                    XmlNode temp = node.SelectSingleNode("./" + pre + "-en-name");
                                     node.RemoveChild(temp);
                                     n++;
                                 }
@@ -687,8 +683,7 @@ namespace DalvaTec.Validator
                             // This branch is reached only when neither company name tag exists.
                             if (node.SelectNodes("./" + pre + "-tw-comname").Count + node.SelectNodes("./" + pre + "-en-comname").Count < 1)
                             {
-                                if (node.SelectSingleNode("./" + pre + "-tw-comname").InnerText.Equals("NA") || node.SelectSingleNode("./" + pre + "-en-comname").InnerText.Equals("NA"))
-                                    db(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040007", i.ToString(), type).getMsgText()));
+                                db(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040007", i.ToString(), type).getMsgText()));
                             }
 
                             // 驗證代表人
