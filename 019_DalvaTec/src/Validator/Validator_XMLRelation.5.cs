@@ -111,6 +111,7 @@ namespace DalvaTec.Validator
                 if (m_Doc.SelectSingleNode("//simpleatoauthorized") != null) { db.Invoke(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040073", new string[] { "【再被授權人】" }).getMsgText())); }
                 if (m_Doc.SelectSingleNode("//simpletrustee") != null) { db.Invoke(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040073", new string[] { "【受託人】" }).getMsgText())); }
                 if (m_Doc.SelectSingleNode("//simpleappointor") != null) { db.Invoke(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040073", new string[] { "【委託人】" }).getMsgText())); }
+                if (m_Doc.SelectSingleNode("//simpleagent") != null) { db.Invoke(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040073", new string[] { "【代理人】" }).getMsgText())); }
                 if (m_Doc.SelectSingleNode("//simpleagent-assignee") != null) { db.Invoke(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040073", new string[] { "【受讓人之代理人】" }).getMsgText())); }
                 if (m_Doc.SelectSingleNode("//simpleagent-assignor") != null) { db.Invoke(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040073", new string[] { "【讓與人之代理人】" }).getMsgText())); }
                 if (m_Doc.SelectSingleNode("//simpleagent-authorized") != null) { db.Invoke(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040073", new string[] { "【授權人之代理人】" }).getMsgText())); }
