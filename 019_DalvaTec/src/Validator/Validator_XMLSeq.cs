@@ -256,7 +256,7 @@ namespace DalvaTec.Validator
         {
             if (choice.Attributes["maxOccurs"] != null)
             {
-                return Convert.ToInt32(choice.Attributes["maxOccurs"].Value);
+                return ConvertMaxOccurs(choice.Attributes["maxOccurs"].Value);
             }
             else
             {
@@ -310,13 +310,13 @@ namespace DalvaTec.Validator
                 if (!CheckMin(parentNodes, elementNode.Attributes["name"].Value, min))
                 {
                     ss = m_Doc.SelectSingleNode(eleName) != null ? m_Doc.SelectSingleNode(eleName).InnerText : string.Empty;
-                    if (ss.IndexOf("後補") < 1 && ss.IndexOf("NA") < 1 && ss.IndexOf("na") < 1)
+                    if (ss.IndexOf("後補") == -1 && ss.IndexOf("NA") == -1 && ss.IndexOf("na") == -1)
                         validErrorHandler(this, new Args_ValidEvent(Translator.Translate(eleName, m_MappingPath) + "為必填項目。"));
                 }
                 if (!CheckMax(parentNodes, elementNode.Attributes["name"].Value, max))
                 {
                     ss = m_Doc.SelectSingleNode(eleName).InnerText;
-                    if (ss.IndexOf("後補") < 1 && ss.IndexOf("NA") < 1 && ss.IndexOf("na") < 1)
+                    if (ss.IndexOf("後補") == -1 && ss.IndexOf("NA") == -1 && ss.IndexOf("na") == -1)
                         validErrorHandler(this, new Args_ValidEvent(Translator.Translate(eleName, m_MappingPath) + "最多只能有" + max + "個項目。"));
                 }
             }
