@@ -175,6 +175,31 @@ namespace ESET.Tests
         }
 
         [Fact]
+        public void SendFailsOnceWhenTheSigningTimeCannotBeFetched()
+        {
+            var settings = (ApplicationSettingsBase)typeof(Global).Assembly.GetType("Validator.Properties.Settings")
+                .GetProperty("Default", BindingFlags.Static | BindingFlags.Public).GetValue(null);
+            try
+            {
+                string inID = Import();
+                // The server's time is out of reach: the logged-in applicant's signature fails, once, and the case with it.
+                settings["Validator_S045UtilServert"] = "http://127.0.0.1:1/S045/S045UtilServert";
+                // Back within reach after 30 s, so that a signing tried again and again ends (and fails the count below).
+                using (new System.Threading.Timer(_ => TestEnv.ApplySettings(settings), null, 30000, System.Threading.Timeout.Infinite))
+                {
+                    var r = Run(inID, "送件", null, new List<string>());
+                    Assert.True(r.summary.Contains("失敗筆數：1筆"), r.log);
+                    Assert.Single(Regex.Matches(r.log, "無法取得現在時間"));
+                }
+            }
+            finally
+            {
+                Signer.LoginSigner = null;
+                TestEnv.ApplySettings(settings);
+            }
+        }
+
+        [Fact]
         public void SendAfterARefusedExportIsRecordedAsSent()
         {
             try

@@ -109,6 +109,7 @@ Resources.STATUS_STARTED));
                     if (Signer.LoginSigner.Id.Equals(m_050.SelectSingleNode("//Syvebex/application/payers/payer/id").InnerText))
                     {
                         this.FillXML(m_050.SelectSingleNode("//Syvebex/application/payers/payer"), Signer.LoginSigner, false);
+                        if (!m_050.SelectSingleNode("//Syvebex/application/payers/payer/signature/status").InnerText.Equals("success")) break;
                     }
                     else
                     {
@@ -153,6 +154,7 @@ Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040117", "扣�
                             }
 
                             FillXML(xmlNode, Signer.LoginSigner, false);
+                            if (!xmlNode.SelectSingleNode("./signature/status").InnerText.Equals("success")) break;
                             fmSigleton4.Msg = "申請人ID：" + xmlNode.SelectSingleNode("./id").InnerText;
                         }
                         else if (Signer.LoginSigner.name.Equals(xmlNode.SelectSingleNode("./name").InnerText))
@@ -163,6 +165,7 @@ Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040117", "扣�
                                 break;
                             }
                             FillXML(xmlNode, Signer.LoginSigner, false);
+                            if (!xmlNode.SelectSingleNode("./signature/status").InnerText.Equals("success")) break;
 
                             fmSigleton4.Msg = "申請人姓名：" + xmlNode.SelectSingleNode("./name").InnerText;
                         }
@@ -174,6 +177,7 @@ Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040117", "扣�
                                 break;
                             }
                             FillXML(xmlNode, Signer.LoginSigner, false);
+                            if (!xmlNode.SelectSingleNode("./signature/status").InnerText.Equals("success")) break;
                             fmSigleton4.Msg = "申請人姓名：" + xmlNode.SelectSingleNode("./name").InnerText;
                         }
                         else
@@ -253,9 +257,10 @@ Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040117", "扣�
                                 FillXML(xmlNode, fm4.Signer, false);
                                 return;
                             }
-                            else if (Signer.LoginSigner.certTypeName.Equals("智慧局專屬憑證") && xmlNode.SelectSingleNode("./name").InnerText.StartsWith(Signer.LoginSigner.name.Substring(0, 1)))
+                            else if (fm4.Signer.certTypeName.Equals("智慧局專屬憑證") && xmlNode.SelectSingleNode("./name").InnerText.StartsWith(fm4.Signer.name.Substring(0, 1))
+                                && (xmlNode.SelectSingleNode("./customerNumber").InnerText == "" || xmlNode.SelectSingleNode("./customerNumber").InnerText == new AgentIDs().rtnMsg))
                             {
-                                FillXML(xmlNode, Signer.LoginSigner, false);
+                                FillXML(xmlNode, fm4.Signer, false);
                                 return;
                             }
                             else
@@ -425,6 +430,7 @@ Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040117", "扣�
 bool FailResults(string[] checkResults)
         {
             int i = 0;
+            bool hardFail = false;
             foreach (string strResult in checkResults)
             {
                 if (i == 0)
@@ -443,10 +449,11 @@ bool FailResults(string[] checkResults)
                             validErrorEvent(this, new Args_ValidEvent("使用者中斷送件!"));
                             return false;
                         }
-                        else checkResults[0] = "Success";
+                        else checkResults[0] = hardFail ? "FAIL" : "Success";
                     }
                     else
                     {
+                        hardFail = true;
                         checkResults[0] = "FAIL";
                         validErrorEvent(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040118", strResult).getMsgText()));
                     }
