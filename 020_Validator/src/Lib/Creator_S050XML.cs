@@ -217,7 +217,7 @@ namespace Validator.Lib
                         xp_apid = new string[] { "//parties/applicant", "//parties/changeapplicant", "//parties/assignee", "//parties/assignor", "//parties/inheritor", "//parties/opposer", "//parties/raters", "//parties/canceler", "//parties/submitter", "//parties/pledgee" };
                         tag_apid = new string[] { "ap-", "chap-", "as-", "ass-", "inh-", "op-", "ra-", "ca-", "sub-", "ple-" };
                         xp_agid = new string[] { "//parties/agent", "//parties/agent-assignee", "//parties/agent-assignor", "//parties/agent-pledgee" };
-                        tag_agid = new string[] { "ag-", "agas-", "agass-", "agpledo-" };
+                        tag_agid = new string[] { "ag-", "agas-", "agass-", "agple-" };
                         break;
                 }
                 // Without a contact file, the simple applicant and agent lists from the
