@@ -162,7 +162,7 @@ namespace Validator.Lib
                 {
                     for (int i = 0; i < specFile045.m_Files.Count; i++)
                     {
-                        if (m_Specs[0].m_Files[i].m_Doc.InnerText != "")
+                        if (specFile045.m_Files[i].m_Doc.InnerText != "")
                         {
                             #region 說明書xml
                             string[] xmlSepSpecIndex = specFile045.m_Files[i].m_MappingPath.Split('\\');
@@ -172,16 +172,16 @@ namespace Validator.Lib
 
                             #region 說明書xsd
 
-                            SpecXsd.Add("045_" + specFile045.m_Files[i].m_Doc.FirstChild.Name + ".xsd");
-                            string SpecXSDPath = Path.Combine(s045 + @"XSD\", "045_" + specFile045.m_Files[i].m_Doc.LastChild.Name + ".xsd");
+                            SpecXsd.Add("045_" + specFile045.m_Files[i].m_Doc.DocumentElement.Name + ".xsd");
+                            string SpecXSDPath = Path.Combine(s045 + @"XSD\", "045_" + specFile045.m_Files[i].m_Doc.DocumentElement.Name + ".xsd");
 
                             SpecXsd.Add(getSHA512(SpecXSDPath));
                             #endregion
 
                             #region 說明書xsd-seq
 
-                            SpecXsdSeq.Add("045_" + specFile045.m_Files[i].m_Doc.FirstChild.Name + "-seq.xsd");
-                            string SpecXSDSeqPath = Path.Combine(s045 + @"XSD\", "045_" + specFile045.m_Files[i].m_Doc.LastChild.Name + "-seq.xsd");
+                            SpecXsdSeq.Add("045_" + specFile045.m_Files[i].m_Doc.DocumentElement.Name + "-seq.xsd");
+                            string SpecXSDSeqPath = Path.Combine(s045 + @"XSD\", "045_" + specFile045.m_Files[i].m_Doc.DocumentElement.Name + "-seq.xsd");
 
                             SpecXsdSeq.Add(getSHA512(SpecXSDSeqPath));
                             #endregion
@@ -925,7 +925,6 @@ namespace Validator.Lib
                         validError(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040130", new string[] { datRow.FileName }).getMsgText()));
                     }
 
-                    File.Copy(src, fileDestPath, true);
                     if (!datRow.FileName.Trim().Equals("NA") && !datRow.FileName.Trim().Equals("後補"))//新申請
                     {
                         if (m_isImport)
