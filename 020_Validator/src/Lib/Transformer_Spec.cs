@@ -69,7 +69,7 @@ namespace Validator.Lib
 						claimsXml = claimsXml.Replace("<table><![CDATA[<TABLE", "<table><TABLE");
 						claimsXml = claimsXml.Replace("]]></table>", "</table>");
 						bool validSpec = true;
-						foreach (File045 file in m_Case.m_Specs[0].m_Files)
+						foreach (File045 file in spec.m_Files)
 						{
 							drawingsXml = getAllXml(spec, file, drawingsXml, ref validSpec);
 						}
