@@ -186,6 +186,7 @@ namespace Validator.Lib
                     try
                     {
                         PdfReader reader = new PdfReader(PDF);
+                        reader.Close();
                     }
                     catch (Exception)
                     {
