@@ -29,7 +29,7 @@ namespace Validator
         //功能類別
         private string m_FunType;
         private File045 m_App = new File045();
-        private XmlDocument m_TactDoc = new XmlDocument();
+        private XmlDocument m_TactDoc = null;
 
         public PopDuplicate(string funcType, ref File045 app, string DestID)
         {
@@ -199,9 +199,8 @@ namespace Validator
 
         string getAppIDs(string appIDs, string repType, string SignerID)
         {
-            // The first constructor keeps the empty document from the field initializer, so this
-            // branch is taken there as well. Only a null passed to the second constructor reaches
-            // the other branches.
+            // The first constructor leaves the field null, so it reaches the other branches, as
+            // does a null passed to the second constructor.
             if (m_TactDoc != null)
             {
                 logger.Info("檢查是否重複送件：取得基本資料表申請人資料。");
