@@ -514,8 +514,8 @@ namespace Validator
 
 		/// <summary>
 		/// Export only. Success is judged by the exact message "匯出成功！". The CSV is named &lt;first
-		/// char of ExportZipName&gt;_yyyyMMddHHmmss.csv, so ExportZipName must already be non-empty
-		/// or Substring throws.
+		/// char of ExportZipName&gt;_yyyyMMddHHmmss.csv; without an ExportZipName (no export zip made)
+		/// neither the CSV nor the templates are written.
 		/// </summary>
 		private void CopyTemplateAndList()
 		{
@@ -523,7 +523,7 @@ namespace Validator
 			List<string> list2 = new List<string>();
 			if (m_Manager.m_FunctionType.Equals("匯出"))
 			{
-				string exportType = ExportZipName.Substring(0, 1);
+				string exportType = string.IsNullOrEmpty(ExportZipName) ? "" : ExportZipName.Substring(0, 1);
 				foreach (Case045 @case in m_Manager.m_Cases)
 				{
 					if (@case.m_ResultMessage.Equals("匯出成功！"))
@@ -537,7 +537,7 @@ namespace Validator
 				}
 				_logger.Info($"案件匯出完成。匯出成功檔案：{list.Count}件，匯出失敗檔案：{list2.Count}件");
 				_logger.Info($"匯出臨櫃送件清單開始...匯出檔案類型：{exportType}");
-				if (m_Manager.m_NowCase.m_Result.ToString() != "falied")
+				if (m_Manager.m_NowCase.m_Result.ToString() != "falied" && exportType != "")
 				{
 					Exporter exporter = new Exporter(ZipType.ExpSend, list);
 					exporter.WriteCSV(ExpZipPath + "\\" + exportType + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".csv");
@@ -568,7 +568,7 @@ namespace Validator
 					string code = "ER20040196";
 					string[] parameters = new string[1]
 					{
-						hashtable["failReason"].ToString()
+						Convert.ToString(hashtable["failReason"])
 					};
 					onValidError(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR(code, parameters).getMsgText()));
 				}
