@@ -50,9 +50,11 @@ namespace ViewCert
 
             timer_5sec.Elapsed += new System.Timers.ElapsedEventHandler(POST_ATH_02);
             timer_5sec.AutoReset = true;
+            timer_5sec.SynchronizingObject = this;
 
             timer_120sec.Elapsed += new System.Timers.ElapsedEventHandler(UseTimer_120sec_ElapsedEventArgs);
             timer_120sec.AutoReset = true;
+            timer_120sec.SynchronizingObject = this;
 
             ResetValidState();
         }
