@@ -242,6 +242,17 @@ namespace ESET.Tests
         }
 
         [Fact]
+        public void SendCaseClientAgentKeepsTheServersMailWhenItsDownloadIsEmpty()
+        {
+            string mail = Path.GetFullPath(Path.Combine("ServerData", "S050", "mail", "A100000001.zip"));
+            Directory.CreateDirectory(Path.GetDirectoryName(mail));
+            File.WriteAllBytes(mail, new byte[0]);
+            Assert.False(new SendCaseClientAgent().downloadZipMail("A100000001", "id=A100000001"));
+            Assert.True(File.Exists(mail));
+            File.Delete(mail);
+        }
+
+        [Fact]
         public void FSErrCodeGivesTheTextOfACodeInEitherLanguage()
         {
             Assert.Equal("試用版函式庫已過期", FSErrCode.getErrMsg(5007, 0));

@@ -152,12 +152,12 @@ namespace syvebex.s050.common.connector
                 fileName = fileName + "/" + id + ".zip";
 
                 byte[] bytes = ConnectionUtil.DownloadZipMail(server_url);
-                // An empty body returns false and writes no file. Whether the download succeeded
-                // or failed, finally still asks the server to delete its copy.
+                // An empty body returns false and writes no file. finally asks the server to
+                // delete its copy only once the file has been saved.
                 if (bytes.Length > 0)
                 {
-                    downLoadOk = true;
                     System.IO.File.WriteAllBytes(fileName, bytes);
+                    downLoadOk = true;
                 }
             }
             catch (Exception e)
@@ -167,13 +167,15 @@ namespace syvebex.s050.common.connector
             }
             finally
             {
-                // Errors from the delete are swallowed so they cannot replace the download result
-                // or the download exception.
-                try
+                // Errors from the delete are swallowed so they cannot replace the download result.
+                if (downLoadOk)
                 {
-                    delServerZip(id);
+                    try
+                    {
+                        delServerZip(id);
+                    }
+                    catch { }
                 }
-                catch { }
             }
             return downLoadOk;
         }
