@@ -226,6 +226,14 @@ namespace ESET.Tests
         }
 
         [Fact]
+        public void Pkcs7SignatureOfAnotherCertificateDoesNotVerify()
+        {
+            var other = new X509Certificate2(Path.Combine("TestData", "other.pfx"), TestEnv.PfxPin);
+            byte[] signed = PKCS7Signatures.Sign(Encoding.UTF8.GetBytes("data"), other);
+            Assert.False(PKCS7Signatures.Verify(signed, new X509Certificate2(TestEnv.Pfx, TestEnv.PfxPin)));
+        }
+
+        [Fact]
         public void SendCaseClientAgentCountsDownloadsAndDeletesTheMail()
         {
             string mail = Path.GetFullPath(Path.Combine("ServerData", "S050", "mail", "A100000001.zip"));

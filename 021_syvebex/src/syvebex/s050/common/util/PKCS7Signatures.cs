@@ -53,6 +53,14 @@ namespace syvebex.s050.common.util
 		// With true, only the signature is checked against this certificate. Its chain and
 		// validity are not verified.
 		signedCms.CheckSignature(new X509Certificate2Collection(certificate), true);
+		foreach (SignerInfo signerInfo in signedCms.SignerInfos)
+		{
+		if (signerInfo.Certificate != null
+			&& !string.Equals(signerInfo.Certificate.Thumbprint, certificate.Thumbprint, StringComparison.OrdinalIgnoreCase))
+		{
+			return false;
+		}
+		}
 		return true;
 		}
 		catch (CryptographicException e)
