@@ -91,7 +91,7 @@ namespace syvebex.s050.common.util {
                 using (var myProcess = new Process()) {
                     var myProcessStartInfo = new ProcessStartInfo();
                     myProcessStartInfo.FileName = searchResult;
-                    myProcessStartInfo.Verb = filePath;
+                    myProcessStartInfo.Arguments = filePath;
                     myProcess.StartInfo = myProcessStartInfo;
                     myProcess.Start();
                 }
