@@ -703,7 +703,6 @@ namespace syvebex.s050.common.util
             if (signer.attorney != null)
             {
                 XmlElement _attorney = node.OwnerDocument.CreateElement("attorney");
-                _attorney.InnerText = signer.attorney.ToString();
                 updateSignerInfo(signer.attorney, _attorney);
                 node.AppendChild(_attorney);
             }
