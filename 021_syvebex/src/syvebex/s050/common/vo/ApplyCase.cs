@@ -230,7 +230,7 @@ namespace syvebex.s050.common.vo
 
                     if (ind)
                     {
-                        if (vo.status.Equals("success", StringComparison.CurrentCultureIgnoreCase))
+                        if (vo.status != null && vo.status.Equals("success", StringComparison.CurrentCultureIgnoreCase))
                             text.Append("ν ");
                         else
                             text.Append("- ");
