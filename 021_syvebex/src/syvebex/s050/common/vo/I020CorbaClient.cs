@@ -41,7 +41,7 @@ namespace syvebex.s050.corba.client
         {
         }
 
-        protected static readonly int I020_P01_TASK_ID = 102001;
+        protected static readonly int I020_P01_TASK_ID = 102000;
         protected static readonly int I020_P02_TASK_ID = 102001;
         protected static readonly int I020_P03_TASK_ID = 102002;
         protected static readonly int I020_P04_TASK_ID = 102003;
