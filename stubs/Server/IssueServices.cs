@@ -114,7 +114,7 @@ namespace StubServer
             return Success(issue.DocumentElement.OuterXml);
         }
 
-        /// <summary>One stored entry with its size and CRC in the header (the client's ZipLib.UnZipFile reads that size), encrypted with the password.</summary>
+        /// <summary>One stored entry with its size and CRC in the header, encrypted with the password.</summary>
         static byte[] Zip(string name, byte[] data, string password)
         {
             using (var ms = new MemoryStream())

@@ -442,13 +442,12 @@ namespace DalvaTec.Service
                     if (fileName != String.Empty)
                     {
                         ObjFileStream = File.Create(UnzipPath);
-                        byte[] data = new byte[ZipEnt.Size];
-                        int size = (int)ZipEnt.Size;
-                        do
+                        byte[] data = new byte[3072];
+                        int size;
+                        while ((size = ObjZipStream.Read(data, 0, data.Length)) > 0)
                         {
-                            size = ObjZipStream.Read(data, 0, data.Length);
-                        } while (size <= 0 && data.Length > 0);
-                        ObjFileStream.Write(data, 0, size);
+                            ObjFileStream.Write(data, 0, size);
+                        }
                         ObjFileStream.Close();
                     }
                 }
