@@ -277,7 +277,7 @@ namespace Validator.Lib
                     {
                         if (null != validError)
                         {
-                            validError(this, new Args_ValidEvent(m_result_ht["failReason"].ToString()));
+                            validError(this, new Args_ValidEvent(Convert.ToString(m_result_ht["failReason"])));
                         }
                     }
 
