@@ -226,6 +226,14 @@ namespace ESET.Tests
         }
 
         [Fact]
+        public void Pkcs7SignatureOfAnotherCertificateDoesNotVerify()
+        {
+            var other = new X509Certificate2(Path.Combine("TestData", "other.pfx"), TestEnv.PfxPin);
+            byte[] signed = PKCS7Signatures.Sign(Encoding.UTF8.GetBytes("data"), other);
+            Assert.False(PKCS7Signatures.Verify(signed, new X509Certificate2(TestEnv.Pfx, TestEnv.PfxPin)));
+        }
+
+        [Fact]
         public void SendCaseClientAgentCountsDownloadsAndDeletesTheMail()
         {
             string mail = Path.GetFullPath(Path.Combine("ServerData", "S050", "mail", "A100000001.zip"));
@@ -239,6 +247,17 @@ namespace ESET.Tests
             Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine("MailZip", "A100000001.zip")));
             Assert.False(File.Exists(mail));
             Assert.Equal("0", agent.getMailCount("A100000001", "10"));
+        }
+
+        [Fact]
+        public void SendCaseClientAgentKeepsTheServersMailWhenItsDownloadIsEmpty()
+        {
+            string mail = Path.GetFullPath(Path.Combine("ServerData", "S050", "mail", "A100000001.zip"));
+            Directory.CreateDirectory(Path.GetDirectoryName(mail));
+            File.WriteAllBytes(mail, new byte[0]);
+            Assert.False(new SendCaseClientAgent().downloadZipMail("A100000001", "id=A100000001"));
+            Assert.True(File.Exists(mail));
+            File.Delete(mail);
         }
 
         [Fact]
