@@ -2,7 +2,7 @@ namespace Fees.S045FeeServices {
     using DalvaTec.S045FeeService;
     
     // The data types, delegates and EventArgs of this client's other 32 operations are those of
-    // 019's DalvaTec.S045FeeService (Reference.cs, Reference.2.cs, Reference.3.cs); these are the ones
+    // 019's DalvaTec.S045FeeService (Reference.cs, Reference.Types.cs, Reference.Events.cs); these are the ones
     // of the operations only this client has.
     
     /// <remarks/>
