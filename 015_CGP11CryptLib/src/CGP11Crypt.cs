@@ -237,7 +237,7 @@ namespace CGP11CryptLib
 
         public CGP11Crypt(bool internalP11Structs=true)
         {
-            rtn = 0;
+            rtn = CG_RTN_SUCCESS;
             this.internalP11Structs = internalP11Structs;
             Ctx = new NativeMethods.CGP11Context();
             gSession = new NativeMethods.CGP11Session();
@@ -271,7 +271,7 @@ namespace CGP11CryptLib
                 // method reports status through the same int codes.
                 rtn = (int)(internalP11Structs? (uint)NativeMethods.CGP11_Init(LibraryName) : NativeMethods.CGXP11_Init(ref Ctx, LibraryName));
             }
-            if (rtn == 0)
+            if (rtn == CG_RTN_SUCCESS)
                 bInitial = true;
             return rtn;
         }
@@ -297,7 +297,7 @@ namespace CGP11CryptLib
         {
             // Calling this when the library was never initialized returns success without calling
             // into native code.
-            rtn = 0;
+            rtn = CG_RTN_SUCCESS;
             if (bInitial)
             {
                 unsafe
@@ -328,14 +328,14 @@ namespace CGP11CryptLib
             {
                 rtn = (int)(internalP11Structs ? (uint)NativeMethods.CGP11_SessionOpen() : NativeMethods.CGXP11_SessionOpen(ref Ctx, ref gSession));
             }
-            if (rtn == 0)
+            if (rtn == CG_RTN_SUCCESS)
                 bOpen = true;
             return rtn;
         }
 
         public int P11SessionClose()
         {
-            rtn = 0;
+            rtn = CG_RTN_SUCCESS;
             if (bOpen)
             {
                 unsafe
@@ -442,7 +442,7 @@ namespace CGP11CryptLib
                     // CGCryptMemFree in the finally block, even when decoding fails.
                     rtn = (int)NativeMethods.CGP11_ReadDataObject(ref gSession,sLabel, iPrivate, iFlags,ref pVal, ref ulValLen);
                 }
-                if ((rtn == 0)&&(ulValLen>0))
+                if ((rtn == CG_RTN_SUCCESS)&&(ulValLen>0))
                 {
                     byte[] byData = new byte[ulValLen];
                     Marshal.Copy(pVal, byData, 0, (int)ulValLen);
@@ -589,7 +589,7 @@ namespace CGP11CryptLib
 
                        // When the object type is rejected, rtn already holds unsupported, so this
                        // check only repeats that result.
-                       if (rtn != 0)
+                       if (rtn != CG_RTN_SUCCESS)
                             error = true;
                     if (error == false)
                         objectCount = (int)objectcount;
@@ -636,13 +636,13 @@ namespace CGP11CryptLib
                 }
                 // The internal style returns a pointer to the label inside the native module. It
                 // is copied but not freed here.
-                if (rtn == 0)
+                if (rtn == CG_RTN_SUCCESS)
                     wLabel = Marshal.PtrToStringAnsi(ptr_RetLabel);
             }
             else
             {
                 bool error = false;
-                rtn = 0;
+                rtn = CG_RTN_SUCCESS;
                 if (P11ObjectArray == IntPtr.Zero)
                 {
                     rtn = CGP11_RTN_OBJECT_NOT_EXIST;
@@ -684,7 +684,7 @@ namespace CGP11CryptLib
             }
 
             bool error = false;
-            rtn = 0;
+            rtn = CG_RTN_SUCCESS;
             // The upper bound is checked only when a list exists. Without a list, a nonnegative
             // index falls through to the object-not-exist result below.
             if ((count < 0) || ((P11ObjectArray != IntPtr.Zero) && (count >= objectcount)))
@@ -772,7 +772,7 @@ namespace CGP11CryptLib
                 {
                    rtn = NativeMethods.P11Sign(strLabel,hStore, pData, iFlags, iHashFlag, ref  pSigature);
                 }
-                if (rtn == 0)
+                if (rtn == CG_RTN_SUCCESS)
                     signature = Marshal.PtrToStringAnsi(pSigature);
             }
             catch (ArgumentException)
@@ -822,7 +822,7 @@ namespace CGP11CryptLib
                 {
                     rtn = NativeMethods.P11ReadCertificate(strLabel,iFlags, ref pstrCert);
                 }
-                if (rtn == 0)
+                if (rtn == CG_RTN_SUCCESS)
                     strCert = Marshal.PtrToStringAnsi(pstrCert);
 
             }
@@ -859,7 +859,7 @@ namespace CGP11CryptLib
                 {
                     rtn = NativeMethods.CGCrypt_CertGetSubject(strCert, iFlags, ref pstr);
                 }
-                if (rtn == 0)
+                if (rtn == CG_RTN_SUCCESS)
                 {
                     int length = 0;
                     // Counts bytes up to the first zero to find the string length. The native
@@ -920,7 +920,7 @@ namespace CGP11CryptLib
                 {
                     rtn = NativeMethods.CGCrypt_CertGetIssuer(strCert, iFlags, ref pstr);
                 }
-                if (rtn == 0)
+                if (rtn == CG_RTN_SUCCESS)
                 {
                     // Finds the length by scanning for the terminating zero byte, as in
                     // CryptCertGetSubject.
@@ -978,7 +978,7 @@ namespace CGP11CryptLib
                 {
                     rtn = NativeMethods.CGCrypt_CertGetNotAfter(strCert, iFlags, sNotAfter);
                 }
-                if (rtn == 0)
+                if (rtn == CG_RTN_SUCCESS)
                 {
                     str = sNotAfter.ToString();
                 }
@@ -1005,7 +1005,7 @@ namespace CGP11CryptLib
                 {
                     rtn = NativeMethods.CGCrypt_CertGetNotBefore(strCert, iFlags, sNotBefore);
                 }
-                if (rtn == 0)
+                if (rtn == CG_RTN_SUCCESS)
                 {
                     str = sNotBefore.ToString();
                 }
@@ -1033,7 +1033,7 @@ namespace CGP11CryptLib
                 }
                 // The serial number comes back as a native ANSI string, which is copied and then
                 // freed with CGCryptMemFree.
-                if (rtn == 0)
+                if (rtn == CG_RTN_SUCCESS)
                     serial = Marshal.PtrToStringAnsi(pserial);
 
             }
@@ -1065,7 +1065,7 @@ namespace CGP11CryptLib
                     // CGCryptMemFree in the finally block.
                     rtn = NativeMethods.GetDLLVersion(iFlags, ref pVer);
                 }
-                if (rtn == 0)
+                if (rtn == CG_RTN_SUCCESS)
                     strVersion = Marshal.PtrToStringAnsi(pVer);
 
             }

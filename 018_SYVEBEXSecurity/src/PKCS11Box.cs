@@ -30,9 +30,9 @@ namespace syvebex.s050.common.util
         public bool open(string library)
         {
             this.library = library;
-            if ((rtn = p11.P11Init(library)) == 0 && (rtn = p11.P11SetCurrentSlot(0)) == 0)
+            if ((rtn = p11.P11Init(library)) == CGP11Crypt.CG_RTN_SUCCESS && (rtn = p11.P11SetCurrentSlot(0)) == CGP11Crypt.CG_RTN_SUCCESS)
                 rtn = p11.P11SessionOpen();
-            return rtn == 0;
+            return rtn == CGP11Crypt.CG_RTN_SUCCESS;
         }
 
         public void close()
@@ -63,7 +63,7 @@ namespace syvebex.s050.common.util
         /// </summary>
         public Signer login(string label, string pin)
         {
-            if ((rtn = p11.P11Login(pin)) != 0)
+            if ((rtn = p11.P11Login(pin)) != CGP11Crypt.CG_RTN_SUCCESS)
                 return null;
             p11.P11Logout();
             string cert = p11.P11ReadCertificate(label, 0);
@@ -96,7 +96,7 @@ namespace syvebex.s050.common.util
         {
             PKCS11Box box = new PKCS11Box();
             string signature = "";
-            if (box.open(signer.CardIssuer) && (box.rtn = box.p11.P11Login(signer.PinCode)) == 0)
+            if (box.open(signer.CardIssuer) && (box.rtn = box.p11.P11Login(signer.PinCode)) == CGP11Crypt.CG_RTN_SUCCESS)
             {
                 signature = box.p11.P11Sign(signer.CertPath, 0, data, 0, CGP11Crypt.CG_ALGOR_SHA256);
                 box.rtn = box.p11.GetErrorCode();
