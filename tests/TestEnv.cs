@@ -69,7 +69,8 @@ namespace ESET.Tests
 
     /// <summary>
     /// xunit gives the test domain a base directory without the trailing separator that a program's own domain has
-    /// under Mono; the code appends file names (MessageCode.txt, elecIssueDir, ...) to it. Mended before any test runs.
+    /// under Mono; the code appends file names (MessageCode.txt, elecIssueDir, ...) to it. The separator is added before
+    /// any test runs.
     /// </summary>
     public class InstallFolderFramework : Xunit.Sdk.XunitTestFramework
     {
