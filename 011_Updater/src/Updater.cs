@@ -1075,12 +1075,12 @@ namespace Updater
                     // Fragments are concatenated and parsed once under the root. Example: two
                     // qualifying items give
                     // "<UPDATE-ITEMS><UPDATE>…</UPDATE><UPDATE>…</UPDATE></UPDATE-ITEMS>".
-                    updateXml += UPDATE.OuterXml.ToString();
+                    updateXml += UPDATE.OuterXml;
                 }
             }
             XmlNode rootNode = updateListXml.CreateElement("UPDATE-ITEMS");
             rootNode.InnerXml = updateXml;
-            return rootNode.OuterXml.ToString();
+            return rootNode.OuterXml;
         }
 
         /// <summary>
