@@ -63,8 +63,7 @@ namespace Menu
 
         private void UpdateForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Closing without an answer counts as "NO". The caller of ShowDialog disposes the form:
-            // a Dispose here ends ShowDialog with ObjectDisposedException.
+            // Closing without an answer counts as "NO". The caller of ShowDialog disposes the form.
             if (this.DialogResult == DialogResult.Cancel)
             {
                 this.DialogResult = DialogResult.No;
