@@ -639,10 +639,10 @@ namespace CGGPKICryptLib
                     // The path is passed as NUL-terminated bytes in the system ANSI code page, which
                     // the native side reads, so non-ASCII (e.g. Korean) paths survive. A 10-byte path
                     // gets an 11-byte buffer whose last byte is 0.
-                    byte[] utf8Bytes = Encoding.Default.GetBytes(strPath);
-                    ptr = Marshal.AllocHGlobal(utf8Bytes.Length + 1);
-                    Marshal.Copy(utf8Bytes, 0, ptr, utf8Bytes.Length);
-                    Marshal.WriteByte(ptr, utf8Bytes.Length, 0);
+                    byte[] pathBytes = Encoding.Default.GetBytes(strPath);
+                    ptr = Marshal.AllocHGlobal(pathBytes.Length + 1);
+                    Marshal.Copy(pathBytes, 0, ptr, pathBytes.Length);
+                    Marshal.WriteByte(ptr, pathBytes.Length, 0);
                 }
                 // A null or empty path is passed as a null pointer and still sent to the native
                 // call. The caller does not return early in that case.
