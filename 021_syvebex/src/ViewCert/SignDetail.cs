@@ -244,12 +244,12 @@ namespace ViewCert
 
     public void clearSignData()
     {
-      SignDetail.logger.Info((object) "卡片憑證登出。");
-      ((Control) this.mParent.Controls.Find("SignInformationPanel", true)[0]).Visible = false;
-      ((Control) this.mParent.Controls.Find("SignInTypePanel", true)[0]).Visible = true;
+      SignDetail.logger.Info("卡片憑證登出。");
+      this.mParent.Controls.Find("SignInformationPanel", true)[0].Visible = false;
+      this.mParent.Controls.Find("SignInTypePanel", true)[0].Visible = true;
       // This reads LoginSigner.Id, so it must run before LoginSigner is set to null.
       Signer.SignerSet.Remove(Signer.LoginSigner.Id);
-      Signer.LoginSigner = (Signer) null;
+      Signer.LoginSigner = null;
     }
 
     private void DrawShow_Tick(object sender, EventArgs e)
@@ -296,14 +296,14 @@ namespace ViewCert
       base.OnVisibleChanged(e);
       if (this.Visible)
       {
-        ((Control) this.mParent.Controls.Find("lbSignName", true)[0]).Text = "憑證資訊";
+        this.mParent.Controls.Find("lbSignName", true)[0].Text = "憑證資訊";
         // This resets on every show so the fade replays from its start value.
         this.Opacity = 0.15000000596046448;
         this.DrawShow.Enabled = true;
       }
       else
       {
-        ((Control) this.mParent.Controls.Find("lbSignName", true)[0]).Text = "簽章人:" + this.certName;
+        this.mParent.Controls.Find("lbSignName", true)[0].Text = "簽章人:" + this.certName;
         this.DrawShow.Enabled = false;
       }
     }
@@ -313,7 +313,7 @@ namespace ViewCert
       base.OnDeactivate(e);
       if (this == null && this.IsDisposed)
         return;
-      ((Control) this.mParent.Controls.Find("lbSignName", true)[0]).Text = "簽章人:" + this.certName;
+      this.mParent.Controls.Find("lbSignName", true)[0].Text = "簽章人:" + this.certName;
       // Losing focus closes and disposes the pop-up, so each showing needs a new instance.
       this.Close();
       this.Dispose();
@@ -344,14 +344,14 @@ namespace ViewCert
     private void lbSignOut_MouseEnter(object sender, EventArgs e)
     {
       this.Cursor = Cursors.Hand;
-      this.lbSignOut.Image = (Image) Resources.ButtonBackground_MouseEnter;
+      this.lbSignOut.Image = Resources.ButtonBackground_MouseEnter;
       this.lbSignOut.ForeColor = System.Drawing.Color.Sienna;
     }
 
     private void lbSignOut_MouseLeave(object sender, EventArgs e)
     {
       this.Cursor = Cursors.Arrow;
-      this.lbSignOut.Image = (Image) Resources.ButtonBackground_MouseLeave;
+      this.lbSignOut.Image = Resources.ButtonBackground_MouseLeave;
       this.lbSignOut.ForeColor = System.Drawing.Color.FromArgb(byte.MaxValue, 66, 66, 66);
     }
 
@@ -368,18 +368,18 @@ namespace ViewCert
       {
         case "ERROR":
           this.Close();
-          int num1 = (int) MessageBox.Show("server端程式執行有誤");
+          MessageBox.Show("server端程式執行有誤");
           break;
         case "0":
           this.showMemberDialog(loadMember);
           break;
         case "1":
           this.Close();
-          int num2 = (int) MessageBox.Show("無對應的會員資料");
+          MessageBox.Show("無對應的會員資料");
           break;
         default:
           this.Close();
-          int num3 = (int) MessageBox.Show(str);
+          MessageBox.Show(str);
           break;
       }
     }
