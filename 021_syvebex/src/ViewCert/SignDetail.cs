@@ -192,11 +192,8 @@ namespace ViewCert
 
     private void SetWindowRegion()
     {
-      new GraphicsPath();
-      new GraphicsPath();
       Rectangle rect = new Rectangle(0, 0, this.Width - 2, this.Height - 2);
-      GraphicsPath graphicsPath;
-      graphicsPath = this.CreateRoundedRectanglePath(rect, 8);
+      GraphicsPath graphicsPath = this.CreateRoundedRectanglePath(rect, 8);
       this.Region = new Region(graphicsPath);
     }
 
