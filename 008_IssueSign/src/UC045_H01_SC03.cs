@@ -354,14 +354,14 @@ namespace IssueSign
                         break;
                     }
                     checkStop = false;
-                    _logger.Info((object)("==== 開始下載,文號: " + item.ItemArray[3] + " ===="));
+                    _logger.Info("==== 開始下載,文號: " + item.ItemArray[3] + " ====");
                     try
                     {
                         GetElecIssueDoc(uC045H01ServiceImplService, item, ref num, e);
                     }
                     catch (Exception ex)
                     {
-                        _logger.Error((object)("開始下載：" + ex.StackTrace));
+                        _logger.Error("開始下載：" + ex.StackTrace);
                         string text2 = "執行發生錯誤......" + ex.Message;
                         AppendMsg(text2, "red");
                         AppendMsg("發文文號：[" + item["issueNo"].ToString() + "]公文下載失敗，請於[電子公文][簽收下載]再下載一次即可。", "red");
@@ -381,7 +381,7 @@ namespace IssueSign
             errorCount = docTable.Rows.Count - successCount;
             if (errorCount > 0 && errorFailNo != "")
             {
-                _logger.Info((object)string.Format("簽收下載失敗公文：{0}，共計{1}筆。", errorFailNo, errorCount));
+                _logger.Info(string.Format("簽收下載失敗公文：{0}，共計{1}筆。", errorFailNo, errorCount));
                 MessageBox.Show(string.Format("簽收下載失敗公文：{0}，共計{1}筆。", errorFailNo, errorCount), "電子公文簽收下載失敗", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
@@ -398,7 +398,7 @@ namespace IssueSign
             try
             {
                 string xml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n<ELEC_ISSUE>\r\n<ISSUE_NO>" + text3 + "</ISSUE_NO>\r\n<RCV_SN>" + text6 + "</RCV_SN>\r\n<SIGNER_ID>" + text + "</SIGNER_ID>\r\n<SERIAL_NO>" + text2 + "</SERIAL_NO>\r\n<CASE_TYPE>" + text7 + "</CASE_TYPE>\r\n</ELEC_ISSUE>\r\n";
-                _logger.Info((object)("Client勾選下載的 Xml: " + xml));
+                _logger.Info("Client勾選下載的 Xml: " + xml);
                 string inArg = Convert.ToBase64String(Encoding.Default.GetBytes(xml));
                 AppendMsg("正在與伺服器連接......", "");
                 service.Timeout = 60000;
@@ -435,8 +435,8 @@ namespace IssueSign
                 if (!string.IsNullOrEmpty(text10))
                 {
                     xmlDocument.LoadXml(text10);
-                    _logger.Info((object)("Server回傳勾選下載 caseType : " + text7));
-                    _logger.Info((object)("Server回傳勾選下載 Xml: " + text10));
+                    _logger.Info("Server回傳勾選下載 caseType : " + text7);
+                    _logger.Info("Server回傳勾選下載 Xml: " + text10);
                     if (checkError(xmlDocument, out errMsg))
                     {
                         string text11 = "公文檔案下載失敗，該公文無法正常送達，請重新嘗試..." + errMsg + "...";
@@ -472,7 +472,7 @@ namespace IssueSign
                 text10 = xmlDocument.OuterXml;
                 string newValue = "</FILE_COUNT><SPLIT_SIZE>" + configInfo + "</SPLIT_SIZE>";
                 text10 = text10.Replace("</FILE_COUNT>", newValue);
-                _logger.Info((object)("Client下載檔案 Xml: " + text10));
+                _logger.Info("Client下載檔案 Xml: " + text10);
                 text10 = Convert.ToBase64String(Encoding.Default.GetBytes(text10));
                 array = service.SignElecIssue(text10);
                 service.Timeout = 300000;
@@ -512,7 +512,7 @@ namespace IssueSign
                 }
                 else if (downloadIssueDoc(service, row, array, out ErrMsg) == 0)
                 {
-                    _logger.Error((object)ErrMsg);
+                    _logger.Error(ErrMsg);
                     string text14 = "電子公文文號 :[" + text3 + "]下載電子公文發生問題，" + ErrMsg;
                     AppendMsg(text14, "red");
                     AppendMsg("發文文號：[" + row["issueNo"].ToString() + "]公文下載失敗，請於[電子公文][簽收下載]再下載一次即可。", "red");
@@ -527,7 +527,7 @@ namespace IssueSign
                 else
                 {
                     AppendMsg("電子公文下載完成......", "");
-                    _logger.Info((object)("==== 電子公文下載成功,文號: " + text3 + " ===="));
+                    _logger.Info("==== 電子公文下載成功,文號: " + text3 + " ====");
                     row["img64"] = imgOKB64;
                     prog += 1f;
                     float num7 = prog / (float)docTable.Rows.Count * 100f;
@@ -551,7 +551,7 @@ namespace IssueSign
             catch (Exception ex)
             {
                 Err2Server(service, row, 0, "", ex.Message);
-                _logger.Error((object)"下載公文發生問題。", ex);
+                _logger.Error("下載公文發生問題。", ex);
                 saveErrorMessage(text3, text7, text5, ex.Message, text6);
                 if (ex.Message.IndexOf("CLSID") > 0)
                 {
@@ -564,7 +564,7 @@ namespace IssueSign
             }
             finally
             {
-                _logger.Info((object)("計算成功筆數(getElecIssue)：" + successCount));
+                _logger.Info("計算成功筆數(getElecIssue)：" + successCount);
             }
         }
 
@@ -573,13 +573,13 @@ namespace IssueSign
             int num = 0;
             string issueNoDir = null;
             ErrMsg = null;
-            _logger.Info((object)("檢查下載的文號: " + row.ItemArray[3]));
+            _logger.Info("檢查下載的文號: " + row.ItemArray[3]);
             try
             {
                 if (getXML == null || getXML[0] == "FAIL")
                 {
                     AppendMsg(getXML[1], "red");
-                    _logger.Info((object)("檢查下載的文號: " + getXML[1]));
+                    _logger.Info("檢查下載的文號: " + getXML[1]);
                     AppendMsg("發文文號：[" + row["issueNo"].ToString() + "]公文下載失敗，請於[電子公文][簽收下載]再下載一次即可。", "red");
                     ErrMsg = getXML[1];
                     num = 0;
@@ -605,11 +605,11 @@ namespace IssueSign
                                 stringBuilder.Append("<" + text3);
                             }
                         }
-                        _logger.Info((object)("Server回傳下載檔案 Xml: " + stringBuilder));
+                        _logger.Info("Server回傳下載檔案 Xml: " + stringBuilder);
                     }
                     catch
                     {
-                        _logger.Error((object)"Server回傳下載檔案 Xml..  ");
+                        _logger.Error("Server回傳下載檔案 Xml..  ");
                     }
                     if (checkError(xmlDocument, out ErrMsg))
                     {
@@ -769,7 +769,7 @@ namespace IssueSign
                         if (!IsInsideDirectory(elecIssueDir, path) || !IsInsideDirectory(path, issueNoDir))
                         {
                             ErrMsg = "公文檔案下載失敗，該公文無法正常送達，請重新嘗試.....";
-                            _logger.Error((object)("公文存放目錄不正確--->" + issueNoDir));
+                            _logger.Error("公文存放目錄不正確--->" + issueNoDir);
                             Err2Server(service, row, 0, "", ErrMsg);
                             return 0;
                         }
@@ -807,7 +807,7 @@ namespace IssueSign
                                     if (pT_CASE_NO != "")
                                     {
                                         DalvaTec.DB.edit.ElecIssueApplRelDataTable dataByIssueNo = elecIssueApplRelTableAdapter.GetDataByIssueNo(text5);
-                                        if (((DataTable)dataByIssueNo).Rows.Count == 0)
+                                        if (dataByIssueNo.Rows.Count == 0)
                                         {
                                             string[] array7 = pT_CASE_NO.Split(';');
                                             if (array7.Length > 2)
@@ -826,7 +826,7 @@ namespace IssueSign
                                     if (tM_CASE_NO != "")
                                     {
                                         DalvaTec.DB.edit.ElecIssueApplRelDataTable dataByIssueNo2 = elecIssueApplRelTableAdapter.GetDataByIssueNo(text5);
-                                        if (((DataTable)dataByIssueNo2).Rows.Count == 0)
+                                        if (dataByIssueNo2.Rows.Count == 0)
                                         {
                                             string[] array9 = tM_CASE_NO.Split(';');
                                             if (array9.Length > 2)
@@ -847,7 +847,7 @@ namespace IssueSign
                                         num = elecIssueTableAdapter.MaxIDScalarQuery().Value;
                                     }
                                     XmlNodeList xmlNodeList = xmlDocument.SelectNodes("//FILE");
-                                    _logger.Info((object)"下載檔案...start");
+                                    _logger.Info("下載檔案...start");
                                     int num3 = 0;
                                     string text29 = "";
                                     List<string> list = new List<string>();
@@ -864,7 +864,7 @@ namespace IssueSign
                                         string innerText3 = item.SelectSingleNode("FILE_DIGEST_ADV").InnerText;
                                         XmlNode xmlNode8 = item.SelectSingleNode("FILE_BASE64");
                                         XmlNode file_URL = item.SelectSingleNode("FILE_URL");
-                                        _logger.Info((object)("下載檔案名稱：" + innerText));
+                                        _logger.Info("下載檔案名稱：" + innerText);
                                         GC.GetTotalMemory(forceFullCollection: true);
                                         string text30 = "";
                                         if (innerText2.Equals("正本"))
@@ -886,7 +886,7 @@ namespace IssueSign
                                         if (!IsInsideDirectory(issueNoDir, path3))
                                         {
                                             ErrMsg = "公文檔案下載失敗，該公文無法正常送達，請重新嘗試.....";
-                                            _logger.Error((object)("檔案名稱不正確--->" + innerText));
+                                            _logger.Error("檔案名稱不正確--->" + innerText);
                                             Err2Server(service, row, num, issueNoDir, ErrMsg);
                                             return 0;
                                         }
@@ -894,7 +894,7 @@ namespace IssueSign
                                         {
                                             byte[] bytes2 = Convert.FromBase64String(xmlNode8.InnerText);
                                             File.WriteAllBytes(path3, bytes2);
-                                            _logger.Info((object)(path3 + "---->使用base64下載檔案"));
+                                            _logger.Info(path3 + "---->使用base64下載檔案");
                                         }
                                         DwnIssue(list, list2, issueNoDir, path3, file_URL, row, out ErrMsg);
                                         GC.Collect();
@@ -905,7 +905,7 @@ namespace IssueSign
                                             if (!text31.Equals(innerText3.ToUpper()))
                                             {
                                                 ErrMsg = "公文檔案下載失敗，該公文無法正常送達，請重新嘗試.....";
-                                                _logger.Error((object)("hexString：" + text31));
+                                                _logger.Error("hexString：" + text31);
                                                 Err2Server(service, row, num, issueNoDir, ErrMsg);
                                                 return 0;
                                             }
@@ -914,7 +914,7 @@ namespace IssueSign
                                         else
                                         {
                                             ErrMsg = "公文檔案下載失敗，該公文無法正常送達，請重新嘗試.....";
-                                            _logger.Error((object)("File(issueNoFile)不存在--->" + path3));
+                                            _logger.Error("File(issueNoFile)不存在--->" + path3);
                                             Err2Server(service, row, num, issueNoDir, ErrMsg);
                                             return 0;
                                         }
@@ -923,7 +923,7 @@ namespace IssueSign
                                     text29 = "開啟(" + num3 + ")";
                                     elecIssueTableAdapter.UpdateATTACH_COUNT(text29, num);
                                     string inArg = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n<ELEC_ISSUE>\r\n<RESULT>SUCCESS</RESULT>\r\n<ISSUE_NO>" + text5 + "</ISSUE_NO>\r\n<RCV_SN>" + text13 + "</RCV_SN>\r\n<SIGNER_ID>" + text6 + "</SIGNER_ID>\r\n<CASE_TYPE>" + text10 + "</CASE_TYPE>\r\n</ELEC_ISSUE>\r\n";
-                                    _logger.Info((object)("Client回覆下載成功 Xml: " + inArg));
+                                    _logger.Info("Client回覆下載成功 Xml: " + inArg);
                                     inArg = Convert.ToBase64String(Encoding.Default.GetBytes(inArg));
                                     string value = "";
                                     XmlDocument xmlDocument2 = new XmlDocument();
@@ -932,7 +932,7 @@ namespace IssueSign
                                         getDownloadTime(service, inArg, xmlDocument2, out ErrMsg);
                                         if (checkError(xmlDocument, out ErrMsg))
                                         {
-                                            _logger.Error((object)(string.Format("Server回傳xml解析出現錯誤:{0}" + ErrMsg)));
+                                            _logger.Error(string.Format("Server回傳xml解析出現錯誤:{0}" + ErrMsg));
                                             return 0;
                                         }
                                         DateTime result2 = DateTime.ParseExact(xmlDocument2.SelectSingleNode("//DOWNLOAD_TIME").InnerText, "yyyyMMddHHmmss", format);
@@ -945,10 +945,10 @@ namespace IssueSign
                                         catch (Exception ex)
                                         {
                                             ErrMsg = "更新本機資料庫發生錯誤.....";
-                                            _logger.Error((object)string.Format("更新資料庫發生錯誤:{0}\r\n{1} ", ex.Message, ex.StackTrace));
+                                            _logger.Error(string.Format("更新資料庫發生錯誤:{0}\r\n{1} ", ex.Message, ex.StackTrace));
                                             return 0;
                                         }
-                                        _logger.Info((object)("Server回傳送達成功時間 Xml: " + value));
+                                        _logger.Info("Server回傳送達成功時間 Xml: " + value);
                                     }
                                     catch
                                     {
@@ -973,7 +973,7 @@ namespace IssueSign
                                         xmlElement7.InnerText = text10;
                                         xmlElement.AppendChild(xmlElement7);
                                         inArg = xmlDocument3.InnerXml;
-                                        _logger.Info((object)("伺服器連線發生異常....:開始查詢此筆公文Server下載狀況:" + inArg));
+                                        _logger.Info("伺服器連線發生異常....:開始查詢此筆公文Server下載狀況:" + inArg);
                                         connWS(inArg);
                                     }
                                     GC.GetTotalMemory(forceFullCollection: true);
@@ -1009,7 +1009,7 @@ namespace IssueSign
             }
             catch (Exception ex)
             {
-                _logger.Error((object)string.Format("下載公文發生錯誤：[{0}]{1}", ex.Message, ex.StackTrace));
+                _logger.Error(string.Format("下載公文發生錯誤：[{0}]{1}", ex.Message, ex.StackTrace));
                 if ((ErrMsg == null || ErrMsg == "") && procStop)
                 {
                     Err2Server(service, row, num, issueNoDir, "使用者自行中斷下載流程...");
@@ -1100,7 +1100,7 @@ namespace IssueSign
             {
                 if (e.Error != null)
                 {
-                    _logger.Error((object)e.Error.StackTrace);
+                    _logger.Error(e.Error.StackTrace);
                 }
                 if (base.IsDisposed)
                 {
@@ -1129,7 +1129,7 @@ namespace IssueSign
                 }
                 byte[] bytes2 = Convert.FromBase64String(array[1]);
                 string text2 = Encoding.UTF8.GetString(bytes2);
-                _logger.Info((object)("Server回傳可重新下載清單 Xml: " + text2));
+                _logger.Info("Server回傳可重新下載清單 Xml: " + text2);
                 string errMsg = null;
                 IFormatProvider provider = new CultureInfo("zh-TW", useUserOverride: true);
                 if (!string.IsNullOrEmpty(text2))
@@ -1161,10 +1161,10 @@ namespace IssueSign
                             }
                             if (string.IsNullOrEmpty(text4) || string.IsNullOrEmpty(text3) || string.IsNullOrEmpty(Download_Time))
                             {
-                                _logger.Error((object)("查詢此筆公文Server下載狀況為失敗，發文文號(issueNo):" + text3 + ", 受文者序號(rcvsn):" + text4 + "或 送達時間(download_time):" + Download_Time + " 為空值"));
+                                _logger.Error("查詢此筆公文Server下載狀況為失敗，發文文號(issueNo):" + text3 + ", 受文者序號(rcvsn):" + text4 + "或 送達時間(download_time):" + Download_Time + " 為空值");
                                 continue;
                             }
-                            _logger.Info((object)("查詢此筆公文Server下載狀況為成功，發文文號(issueNo):" + text3 + ",受文者序號(rcvsn):" + text4 + "或 送達時間(download_time):" + Download_Time));
+                            _logger.Info("查詢此筆公文Server下載狀況為成功，發文文號(issueNo):" + text3 + ",受文者序號(rcvsn):" + text4 + "或 送達時間(download_time):" + Download_Time);
                             DTElecIssue dtElecIssue = new DTElecIssue();
                             dtElecIssue.ISSUE_NO = text3;
                             dtElecIssue.RCV_SN = text4;
@@ -1179,7 +1179,7 @@ namespace IssueSign
             }
             catch (Exception ex)
             {
-                _logger.Error((object)("用重新下載至090查詢發生錯誤：" + ex.Message));
+                _logger.Error("用重新下載至090查詢發生錯誤：" + ex.Message);
             }
         }
 
@@ -1187,7 +1187,7 @@ namespace IssueSign
         {
             if (procStop)
             {
-                _logger.Error((object)"使用者自行中斷下載流程，停止繼續下載檔案以及解壓縮機制...");
+                _logger.Error("使用者自行中斷下載流程，停止繼續下載檔案以及解壓縮機制...");
                 throw new MyException("使用者自行中斷下載流程，停止繼續下載檔案以及解壓縮機制。");
             }
             if (result)
@@ -1197,16 +1197,16 @@ namespace IssueSign
                 FileInfo[] files2 = directoryInfo.GetFiles("*.zip");
                 try
                 {
-                    _logger.Info((object)(issueNoFile + "開始解壓縮"));
+                    _logger.Info(issueNoFile + "開始解壓縮");
                     string fileName = files2[0].FullName;
                     int fileCount = files.Length;
                     fileName = CheckToMerge(fileCount, fileName);
                     ZipLib.UnZipFile(fileName, issueNoFile, serialNumber.Substring(serialNumber.Length - 4));
-                    _logger.Info((object)(issueNoFile + "---->檔案解壓縮(" + serialNumber.Substring(serialNumber.Length - 4) + ")"));
+                    _logger.Info(issueNoFile + "---->檔案解壓縮(" + serialNumber.Substring(serialNumber.Length - 4) + ")");
                 }
                 catch (Exception ex)
                 {
-                    _logger.Error((object)(tempPath + "---->解壓縮失敗" + ex.Message));
+                    _logger.Error(tempPath + "---->解壓縮失敗" + ex.Message);
                     throw ex;
                 }
                 FileInfo fileInfo = new FileInfo(issueNoFile);
@@ -1223,13 +1223,13 @@ namespace IssueSign
                     }
                     catch (IOException ex2)
                     {
-                        _logger.Error((object)(tempPath + "---->暫存檔刪除失敗" + ex2.Message));
+                        _logger.Error(tempPath + "---->暫存檔刪除失敗" + ex2.Message);
                     }
                 }
             }
             else
             {
-                _logger.Error((object)("URL下載公文失敗--->" + file_URL));
+                _logger.Error("URL下載公文失敗--->" + file_URL);
                 throw new MyException(string.Format("URL下載公文失敗--->{0}", file_URL));
             }
         }
@@ -1263,34 +1263,34 @@ namespace IssueSign
                     returnDoc.LoadXml(text);
                     if (procStop)
                     {
-                        _logger.Error((object)"getDwn:使用者自行中斷下載流程，停止發送取得送達時間機制...");
+                        _logger.Error("getDwn:使用者自行中斷下載流程，停止發送取得送達時間機制...");
                         break;
                     }
                     if (array[0] == "FAIL")
                     {
-                        _logger.Error((object)"getDwn:與伺服器連線異常...");
+                        _logger.Error("getDwn:與伺服器連線異常...");
                         ErrMsg = "伺服器回傳送達時間異常，該公文無法正常送達.....";
                     }
                     else if (returnDoc.SelectNodes("//DOWNLOAD_TIME").Count == 0)
                     {
-                        _logger.Error((object)$"getDwn:與伺服器連線異常啟動retry機制(可能server回應異常)：第{i+1}次retry。");
+                        _logger.Error($"getDwn:與伺服器連線異常啟動retry機制(可能server回應異常)：第{i+1}次retry。");
                         if (i == 2)
                         {
-                            _logger.Error((object)"getDwn:retry取得送達時間3次皆無接收到結果，停止發送請求。");
+                            _logger.Error("getDwn:retry取得送達時間3次皆無接收到結果，停止發送請求。");
                         }
                     }
                     else
                     {
-                        _logger.Info((object)$"取得簽收下載送達時間XML：{text}");
+                        _logger.Info($"取得簽收下載送達時間XML：{text}");
                         break;
                     }
                 }
                 catch
                 {
-                    _logger.Error((object)$"getDwn:與伺服器連線異常啟動retry機制(可能client連線異常)：第{i+1}次retry。");
+                    _logger.Error($"getDwn:與伺服器連線異常啟動retry機制(可能client連線異常)：第{i+1}次retry。");
                     if (i == 2)
                     {
-                        _logger.Error((object)"getDwn:retry取得送達時間3次皆無收到結果，停止發送請求。");
+                        _logger.Error("getDwn:retry取得送達時間3次皆無收到結果，停止發送請求。");
                     }
                 }
             }
@@ -1298,7 +1298,7 @@ namespace IssueSign
 
         private async Task AppendMsg(string msg, string color)
         {
-            _logger.Info((object)msg);
+            _logger.Info(msg);
             string text = "";
             string text2 = "";
             if (!string.IsNullOrEmpty(color))
@@ -1319,7 +1319,7 @@ namespace IssueSign
             }
             catch (Exception ex)
             {
-                _logger.Error((object)ex.StackTrace);
+                _logger.Error(ex.StackTrace);
             }
         }
 
@@ -1466,7 +1466,7 @@ namespace IssueSign
                         {
                             try
                             {
-                                _logger.Error((object)"----檔案刪除開始----");
+                                _logger.Error("----檔案刪除開始----");
                                 if (Directory.Exists(issueNoDir))
                                 {
                                     Directory.Delete(issueNoDir, recursive: true);
@@ -1481,11 +1481,11 @@ namespace IssueSign
                                 {
                                     elecIssueApplRelTableAdapter.DeleteQueryByIssueNo(row["issueNo"].ToString());
                                 }
-                                _logger.Error((object)"----檔案刪除結束----");
+                                _logger.Error("----檔案刪除結束----");
                             }
                             catch (Exception ex)
                             {
-                                _logger.Error((object)("檔案刪除失敗：" + issueNoDir), ex);
+                                _logger.Error("檔案刪除失敗：" + issueNoDir, ex);
                             }
                         }
                     }
@@ -1493,7 +1493,7 @@ namespace IssueSign
             }
             string xml = "";
             xml = ((ErrMsg == null || ErrMsg.IndexOf("ReCheck") <= -1) ? ("<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n<ELEC_ISSUE>\r\n<RESULT>FAIL</RESULT>\r\n<ISSUE_NO>" + row["issueNo"].ToString() + "</ISSUE_NO>\r\n<RCV_SN>" + row["RCV_SN"].ToString() + "</RCV_SN>\r\n<SIGNER_ID>" + row["SIGNER_ID"].ToString() + "</SIGNER_ID>\r\n<CASE_TYPE>" + row["CASE_TYPE"].ToString() + "</CASE_TYPE>\r\n<ERRORMSG>  <![CDATA[ " + ErrMsg + "]]></ERRORMSG></ELEC_ISSUE>\r\n") : ("<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n<ELEC_ISSUE>\r\n<RESULT>FAIL</RESULT>\r\n<ISSUE_NO>" + row["ISSUE_NO"].ToString() + "</ISSUE_NO>\r\n<RCV_SN>" + row["RCV_SN"].ToString() + "</RCV_SN>\r\n<SIGNER_ID>" + row["SIGNER_ID"].ToString() + "</SIGNER_ID>\r\n<CASE_TYPE>" + row["CASE_TYPE"].ToString() + "</CASE_TYPE>\r\n<ERRORMSG>  <![CDATA[ " + ErrMsg + "]]></ERRORMSG></ELEC_ISSUE>\r\n"));
-            _logger.Info((object)("Client端回傳下載失敗訊息" + xml));
+            _logger.Info("Client端回傳下載失敗訊息" + xml);
             string inArg = Convert.ToBase64String(Encoding.Default.GetBytes(xml));
             try
             {
@@ -1504,7 +1504,7 @@ namespace IssueSign
             }
             catch (Exception ex2)
             {
-                _logger.Error((object)("Base64String：" + row["issueNo"].ToString() + "公文下載失敗訊息"), ex2);
+                _logger.Error("Base64String：" + row["issueNo"].ToString() + "公文下載失敗訊息", ex2);
                 AppendMsg("發文文號：[" + row["issueNo"].ToString() + "]公文下載失敗，請於[電子公文][簽收下載]再下載一次即可。" + ErrMsg, "red");
             }
         }
@@ -1539,7 +1539,7 @@ namespace IssueSign
                 XmlDocument xmlDocument = new XmlDocument();
                 try
                 {
-                    _logger.Info((object)("[" + ElecIssueNo + "]ReCheck與伺服器確認簽收下載的送達時間.....。"));
+                    _logger.Info("[" + ElecIssueNo + "]ReCheck與伺服器確認簽收下載的送達時間.....。");
                     for (int i = 0; i < 3; i++)
                     {
                         try
@@ -1550,13 +1550,13 @@ namespace IssueSign
                             xmlDocument.LoadXml(s);
                             if (array == null || array[0] == "FAIL")
                             {
-                                _logger.Error((object)("ReCheck與伺服器確認傳送時間取得資訊異常.....[" + ElecIssueNo + "]，補送達時間失敗。"));
+                                _logger.Error("ReCheck與伺服器確認傳送時間取得資訊異常.....[" + ElecIssueNo + "]，補送達時間失敗。");
                                 result = "ReCheck與伺服器確認送達時間取得資訊異常.....[" + ElecIssueNo + "]，補送達時間失敗。";
                                 break;
                             }
                             if (xmlDocument.SelectNodes("//DOWNLOAD_TIME").Count == 0)
                             {
-                                _logger.Error((object)$"ReCheck與伺服器確認送達時間發生異常(可能server回應異常)：第{i+1}次retry。");
+                                _logger.Error($"ReCheck與伺服器確認送達時間發生異常(可能server回應異常)：第{i+1}次retry。");
                                 if (i == 2)
                                 {
                                     result = "ReCheck與伺服器確認送達時間發生異常(可能server回應異常).....[" + ElecIssueNo + "]，補送達時間失敗。";
@@ -1568,7 +1568,7 @@ namespace IssueSign
                         }
                         catch
                         {
-                            _logger.Error((object)$"ReCheck與伺服器確認傳送時間發生異常啟動retry機制(可能client連線異常).....[{ElecIssueNo}]，補送達時間失敗。第{i+1}次retry。");
+                            _logger.Error($"ReCheck與伺服器確認傳送時間發生異常啟動retry機制(可能client連線異常).....[{ElecIssueNo}]，補送達時間失敗。第{i+1}次retry。");
                             if (i == 2)
                             {
                                 result = "ReCheck與伺服器確認送達時間發生異常(可能client連線異常).....[" + ElecIssueNo + "]，補送達時間失敗。";
@@ -1580,7 +1580,7 @@ namespace IssueSign
                     {
                         if (checkError(xmlDocument, out ErrMsg))
                         {
-                            _logger.Error((object)("電子公文ReCheck分析Server回傳xml解析出現錯誤:" + ErrMsg));
+                            _logger.Error("電子公文ReCheck分析Server回傳xml解析出現錯誤:" + ErrMsg);
                             result = ErrMsg;
                         }
                         else
@@ -1592,7 +1592,7 @@ namespace IssueSign
                 }
                 catch (Exception ex2)
                 {
-                    _logger.Error((object)("至Server端查詢簽收下載送達時間出現錯誤：[" + ex2.Message + "]" + ex2.StackTrace));
+                    _logger.Error("至Server端查詢簽收下載送達時間出現錯誤：[" + ex2.Message + "]" + ex2.StackTrace);
                     throw new Exception("至Server端查詢簽收下載送達時間出現錯誤：" + ex2.Message);
                 }
             }
@@ -1613,17 +1613,17 @@ namespace IssueSign
             text = returnDoc.SelectSingleNode("//STATUS").InnerText;
             if (text == "2")
             {
-                _logger.Info((object)("Server端回傳結果，公文文號:[" + ElecIssueNo + "]狀態為已送達，須補齊CLIENT端的送達時間[" + result + "]...。保留已下載檔案...。"));
+                _logger.Info("Server端回傳結果，公文文號:[" + ElecIssueNo + "]狀態為已送達，須補齊CLIENT端的送達時間[" + result + "]...。保留已下載檔案...。");
                 text2 = result;
             }
             else if (text == "1")
             {
-                _logger.Info((object)("Server端回傳結果，公文文號:[" + ElecIssueNo + "]狀態為已簽收，須確認server端的送達狀態...。保留已下載檔案，跳出通知告知使用者須重新簽收下載..."));
+                _logger.Info("Server端回傳結果，公文文號:[" + ElecIssueNo + "]狀態為已簽收，須確認server端的送達狀態...。保留已下載檔案，跳出通知告知使用者須重新簽收下載...");
                 text2 = result;
             }
             else
             {
-                _logger.Error((object)("Server端回傳結果，公文文號:[" + ElecIssueNo + "]狀態為未簽收，須請使用者重新執行簽收下載。"));
+                _logger.Error("Server端回傳結果，公文文號:[" + ElecIssueNo + "]狀態為未簽收，須請使用者重新執行簽收下載。");
                 text2 = "未簽收";
                 xml = "ReCheck:該公文於server端狀態為未簽收，須請使用者重新簽收下載。";
                 Err2Server(service, row, elecIssuID, issueNoDir, xml);
