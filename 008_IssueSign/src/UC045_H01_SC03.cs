@@ -597,8 +597,7 @@ namespace IssueSign
                     {
                         string[] array = text2.Split('<');
                         StringBuilder stringBuilder = new StringBuilder();
-                        string[] array2 = array;
-                        foreach (string text3 in array2)
+                        foreach (string text3 in array)
                         {
                             if (!text3.Contains("FILE_BASE64"))
                             {
@@ -764,8 +763,7 @@ namespace IssueSign
                         {
                             Directory.CreateDirectory(path);
                         }
-                        string path2 = path;
-                        issueNoDir = Path.Combine(path2, row["APPLY_CASE_NO"].ToString() + "_" + text5 + "_" + text13);
+                        issueNoDir = Path.Combine(path, row["APPLY_CASE_NO"].ToString() + "_" + text5 + "_" + text13);
                         if (!IsInsideDirectory(elecIssueDir, path) || !IsInsideDirectory(path, issueNoDir))
                         {
                             ErrMsg = "公文檔案下載失敗，該公文無法正常送達，請重新嘗試.....";
@@ -812,8 +810,7 @@ namespace IssueSign
                                             string[] array7 = pT_CASE_NO.Split(';');
                                             if (array7.Length > 2)
                                             {
-                                                string[] array8 = array7;
-                                                foreach (string pT_CASE_NO2 in array8)
+                                                foreach (string pT_CASE_NO2 in array7)
                                                 {
                                                     if (pT_CASE_NO2.Trim() != "")
                                                     {
@@ -831,8 +828,7 @@ namespace IssueSign
                                             string[] array9 = tM_CASE_NO.Split(';');
                                             if (array9.Length > 2)
                                             {
-                                                string[] array8 = array9;
-                                                foreach (string text28 in array8)
+                                                foreach (string text28 in array9)
                                                 {
                                                     if (text28.Trim() != "")
                                                     {
@@ -937,10 +933,9 @@ namespace IssueSign
                                         }
                                         DateTime result2 = DateTime.ParseExact(xmlDocument2.SelectSingleNode("//DOWNLOAD_TIME").InnerText, "yyyyMMddHHmmss", format);
                                         string text32 = obj.convertToRocDate(result2);
-                                        string text33 = text32;
                                         try
                                         {
-                                            elecIssueTableAdapter.UpdateDnTimebyID(text32, text33, num);
+                                            elecIssueTableAdapter.UpdateDnTimebyID(text32, text32, num);
                                         }
                                         catch (Exception ex)
                                         {
