@@ -194,14 +194,14 @@ namespace IssueSign
             using (MemoryStream memoryStream = new MemoryStream())
             {
                 Resources.Error.Save(memoryStream, ImageFormat.Png);
-                byte[] inArray = memoryStream.ToArray();
-                imgErrorB64 = Convert.ToBase64String(inArray);
+                byte[] pngBytes = memoryStream.ToArray();
+                imgErrorB64 = Convert.ToBase64String(pngBytes);
             }
-            using (MemoryStream memoryStream2 = new MemoryStream())
+            using (MemoryStream memoryStream = new MemoryStream())
             {
-                Resources.OK.Save(memoryStream2, ImageFormat.Png);
-                byte[] inArray = memoryStream2.ToArray();
-                imgOKB64 = Convert.ToBase64String(inArray);
+                Resources.OK.Save(memoryStream, ImageFormat.Png);
+                byte[] pngBytes = memoryStream.ToArray();
+                imgOKB64 = Convert.ToBase64String(pngBytes);
             }
             if (!Directory.Exists(elecIssueDir))
             {
@@ -268,43 +268,43 @@ namespace IssueSign
             {
                 return;
             }
-            string text = listTableTmp;
-            int num = 0;
+            string listHtml = listTableTmp;
+            int rowNum = 0;
             foreach (DataRow dataRow in docTable.Rows)
             {
-                string text2 = listRowTmp;
-                text2 = text2.Replace("<rowNum>", (++num).ToString());
-                text2 = text2.Replace("<issueNo>", dataRow["issueNo"].ToString());
-                text2 = text2.Replace("<issueDate>", dataRow["issueDate"].ToString());
-                text2 = text2.Replace("<TermEndDate>", dataRow["TermEndDate"].ToString());
-                text2 = text2.Replace("<rcvSn>", dataRow["rcvSn"].ToString());
+                string rowHtml = listRowTmp;
+                rowHtml = rowHtml.Replace("<rowNum>", (++rowNum).ToString());
+                rowHtml = rowHtml.Replace("<issueNo>", dataRow["issueNo"].ToString());
+                rowHtml = rowHtml.Replace("<issueDate>", dataRow["issueDate"].ToString());
+                rowHtml = rowHtml.Replace("<TermEndDate>", dataRow["TermEndDate"].ToString());
+                rowHtml = rowHtml.Replace("<rcvSn>", dataRow["rcvSn"].ToString());
                 img64 = ((dataRow["img64"] == null) ? "" : dataRow["img64"].ToString());
-                string text3 = ((dataRow["color"] == null) ? "" : dataRow["color"].ToString());
+                string color = ((dataRow["color"] == null) ? "" : dataRow["color"].ToString());
                 if (string.IsNullOrEmpty(img64))
                 {
-                    text2 = text2.Replace("<fileName>", "");
+                    rowHtml = rowHtml.Replace("<fileName>", "");
                 }
                 else
                 {
-                    string text4 = "";
-                    if (!string.IsNullOrEmpty(text3))
+                    string fileNameHtml = "";
+                    if (!string.IsNullOrEmpty(color))
                     {
-                        text4 = "<font  SIZE=2 color='" + text3 + "'>" + text4 + "</font>";
+                        fileNameHtml = "<font  SIZE=2 color='" + color + "'>" + fileNameHtml + "</font>";
                     }
-                    string text5 = Resources.imgTMP;
-                    text5 = text5.Replace("@base64@", img64);
-                    text4 = text5 + text4;
-                    text2 = text2.Replace("<fileName>", text4);
+                    string imgHtml = Resources.imgTMP;
+                    imgHtml = imgHtml.Replace("@base64@", img64);
+                    fileNameHtml = imgHtml + fileNameHtml;
+                    rowHtml = rowHtml.Replace("<fileName>", fileNameHtml);
                 }
-                text = text.Replace("<downloadListRowTMP>", text2 + "<downloadListRowTMP>");
+                listHtml = listHtml.Replace("<downloadListRowTMP>", rowHtml + "<downloadListRowTMP>");
             }
             if (docTable != null)
             {
-                text = text.Replace("<RowCount>", docTable.Rows.Count.ToString());
+                listHtml = listHtml.Replace("<RowCount>", docTable.Rows.Count.ToString());
             }
             if (!base.IsDisposed && !backgroundWorker1.CancellationPending)
             {
-                Web1(text);
+                Web1(listHtml);
             }
         }
 
@@ -324,27 +324,27 @@ namespace IssueSign
 
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
-            float num = 0f;
+            float prog = 0f;
             foreach (DataRow item in docTable.Rows)
             {
-                using (UC045H01ServiceImplService uC045H01ServiceImplService = new UC045H01ServiceImplService())
+                using (UC045H01ServiceImplService service = new UC045H01ServiceImplService())
                 {
                     if (Config.GetConfigInfo("ProxySetting").Equals("1"))
                     {
-                        string configInfo = Config.GetConfigInfo("ProxySettingID");
-                        string configInfo2 = Config.GetConfigInfo("ProxySettingPassword");
-                        string configInfo3 = Config.GetConfigInfo("ProxySettingDomain");
-                        string text = "http://" + Config.GetConfigInfo("ProxySettingAddresses") + ":" + Config.GetConfigInfo("ProxySettingPort");
-                        uC045H01ServiceImplService.Proxy = new WebProxy(new Uri(text), true);
-                        if (configInfo3.Length > 0)
+                        string proxyId = Config.GetConfigInfo("ProxySettingID");
+                        string proxyPassword = Config.GetConfigInfo("ProxySettingPassword");
+                        string proxyDomain = Config.GetConfigInfo("ProxySettingDomain");
+                        string proxyUrl = "http://" + Config.GetConfigInfo("ProxySettingAddresses") + ":" + Config.GetConfigInfo("ProxySettingPort");
+                        service.Proxy = new WebProxy(new Uri(proxyUrl), true);
+                        if (proxyDomain.Length > 0)
                         {
-                            uC045H01ServiceImplService.Credentials = new NetworkCredential(configInfo, configInfo2, configInfo3);
-                            uC045H01ServiceImplService.Proxy.Credentials = new NetworkCredential(configInfo, configInfo2, configInfo3);
+                            service.Credentials = new NetworkCredential(proxyId, proxyPassword, proxyDomain);
+                            service.Proxy.Credentials = new NetworkCredential(proxyId, proxyPassword, proxyDomain);
                         }
-                        else if (configInfo3.Equals(""))
+                        else if (proxyDomain.Equals(""))
                         {
-                            uC045H01ServiceImplService.Credentials = new NetworkCredential(configInfo, configInfo2);
-                            uC045H01ServiceImplService.Proxy.Credentials = new NetworkCredential(configInfo, configInfo2);
+                            service.Credentials = new NetworkCredential(proxyId, proxyPassword);
+                            service.Proxy.Credentials = new NetworkCredential(proxyId, proxyPassword);
                         }
                     }
                     if (backgroundWorker1.CancellationPending)
@@ -357,19 +357,19 @@ namespace IssueSign
                     _logger.Info("==== 開始下載,文號: " + item.ItemArray[3] + " ====");
                     try
                     {
-                        GetElecIssueDoc(uC045H01ServiceImplService, item, ref num, e);
+                        GetElecIssueDoc(service, item, ref prog, e);
                     }
                     catch (Exception ex)
                     {
                         _logger.Error("開始下載：" + ex.StackTrace);
-                        string text2 = "執行發生錯誤......" + ex.Message;
-                        AppendMsg(text2, "red");
+                        string failMsg = "執行發生錯誤......" + ex.Message;
+                        AppendMsg(failMsg, "red");
                         AppendMsg("發文文號：[" + item["issueNo"].ToString() + "]公文下載失敗，請於[電子公文][簽收下載]再下載一次即可。", "red");
                         string issueNo = item["issueNo"].ToString();
                         string caseType = item["caseType"].ToString();
                         string termEndDate = item["TermEndDate"].ToString();
                         string rcvSn = item["rcvSn"].ToString();
-                        saveErrorMessage(issueNo, caseType, termEndDate, text2, rcvSn);
+                        saveErrorMessage(issueNo, caseType, termEndDate, failMsg, rcvSn);
                     }
                 }
             }
@@ -388,78 +388,78 @@ namespace IssueSign
 
         private void GetElecIssueDoc(UC045H01ServiceImplService service, DataRow row, ref float prog, DoWorkEventArgs e)
         {
-            string text = row["signerId"].ToString();
-            string text2 = row["serialNumber"].ToString();
-            string text3 = row["issueNo"].ToString();
-            string text5 = row["TermEndDate"].ToString();
-            string text6 = row["rcvSn"].ToString();
-            string text7 = row["caseType"].ToString();
-            string configInfo = Config.GetConfigInfo("splitSize");
+            string signerId = row["signerId"].ToString();
+            string serialNumber = row["serialNumber"].ToString();
+            string issueNo = row["issueNo"].ToString();
+            string termEndDate = row["TermEndDate"].ToString();
+            string rcvSn = row["rcvSn"].ToString();
+            string caseType = row["caseType"].ToString();
+            string splitSize = Config.GetConfigInfo("splitSize");
             try
             {
-                string xml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n<ELEC_ISSUE>\r\n<ISSUE_NO>" + text3 + "</ISSUE_NO>\r\n<RCV_SN>" + text6 + "</RCV_SN>\r\n<SIGNER_ID>" + text + "</SIGNER_ID>\r\n<SERIAL_NO>" + text2 + "</SERIAL_NO>\r\n<CASE_TYPE>" + text7 + "</CASE_TYPE>\r\n</ELEC_ISSUE>\r\n";
+                string xml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n<ELEC_ISSUE>\r\n<ISSUE_NO>" + issueNo + "</ISSUE_NO>\r\n<RCV_SN>" + rcvSn + "</RCV_SN>\r\n<SIGNER_ID>" + signerId + "</SIGNER_ID>\r\n<SERIAL_NO>" + serialNumber + "</SERIAL_NO>\r\n<CASE_TYPE>" + caseType + "</CASE_TYPE>\r\n</ELEC_ISSUE>\r\n";
                 _logger.Info("Client勾選下載的 Xml: " + xml);
                 string inArg = Convert.ToBase64String(Encoding.Default.GetBytes(xml));
                 AppendMsg("正在與伺服器連接......", "");
                 service.Timeout = 60000;
-                string[] array = service.GetElecIssue(inArg);
+                string[] reply = service.GetElecIssue(inArg);
                 service.Timeout = 300000;
                 AppendMsg("伺服器連接成功......", "");
-                if (array == null)
+                if (reply == null)
                 {
-                    string text8 = "電子公文文號 :[" + text3 + "]" + "取得遠端電子公文失敗(null)";
-                    AppendMsg(text8, "red");
+                    string failMsg = "電子公文文號 :[" + issueNo + "]" + "取得遠端電子公文失敗(null)";
+                    AppendMsg(failMsg, "red");
                     AppendMsg("發文文號：[" + row["issueNo"].ToString() + "]公文下載失敗，請於[電子公文][簽收下載]再下載一次即可。", "red");
                     prog += 1f;
-                    float num = prog / (float)docTable.Rows.Count * 100f;
-                    num = (((int)num <= 100) ? num : 100f);
-                    backgroundWorker1.ReportProgress((int)num, row);
-                    saveErrorMessage(text3, text7, text5, text8, text6);
+                    float percent = prog / (float)docTable.Rows.Count * 100f;
+                    percent = (((int)percent <= 100) ? percent : 100f);
+                    backgroundWorker1.ReportProgress((int)percent, row);
+                    saveErrorMessage(issueNo, caseType, termEndDate, failMsg, rcvSn);
                     return;
                 }
-                if (array[0] == "FAIL")
+                if (reply[0] == "FAIL")
                 {
-                    string text9 = "電子公文文號 :[" + text3 + "]取得遠端電子公文失敗(fail)，" + array[1];
-                    AppendMsg(text9, "red");
+                    string failMsg = "電子公文文號 :[" + issueNo + "]取得遠端電子公文失敗(fail)，" + reply[1];
+                    AppendMsg(failMsg, "red");
                     AppendMsg("發文文號：[" + row["issueNo"].ToString() + "]公文下載失敗，請於[電子公文][簽收下載]再下載一次即可。", "red");
                     prog += 1f;
-                    float num2 = prog / (float)docTable.Rows.Count * 100f;
-                    num2 = (((int)num2 <= 100) ? num2 : 100f);
-                    backgroundWorker1.ReportProgress((int)num2, row);
-                    saveErrorMessage(text3, text7, text5, text9, text6);
+                    float percent = prog / (float)docTable.Rows.Count * 100f;
+                    percent = (((int)percent <= 100) ? percent : 100f);
+                    backgroundWorker1.ReportProgress((int)percent, row);
+                    saveErrorMessage(issueNo, caseType, termEndDate, failMsg, rcvSn);
                     return;
                 }
-                byte[] bytes = Convert.FromBase64String(array[1]);
-                string text10 = Encoding.UTF8.GetString(bytes);
+                byte[] bytes = Convert.FromBase64String(reply[1]);
+                string issueXml = Encoding.UTF8.GetString(bytes);
                 XmlDocument xmlDocument = new XmlDocument();
-                if (!string.IsNullOrEmpty(text10))
+                if (!string.IsNullOrEmpty(issueXml))
                 {
-                    xmlDocument.LoadXml(text10);
-                    _logger.Info("Server回傳勾選下載 caseType : " + text7);
-                    _logger.Info("Server回傳勾選下載 Xml: " + text10);
+                    xmlDocument.LoadXml(issueXml);
+                    _logger.Info("Server回傳勾選下載 caseType : " + caseType);
+                    _logger.Info("Server回傳勾選下載 Xml: " + issueXml);
                     if (checkError(xmlDocument, out errMsg))
                     {
-                        string text11 = "公文檔案下載失敗，該公文無法正常送達，請重新嘗試..." + errMsg + "...";
-                        AppendMsg(text11, "red");
+                        string failMsg = "公文檔案下載失敗，該公文無法正常送達，請重新嘗試..." + errMsg + "...";
+                        AppendMsg(failMsg, "red");
                         AppendMsg("發文文號：[" + row["issueNo"].ToString() + "]公文下載失敗，請於[電子公文][簽收下載]再下載一次即可。", "red");
                         prog += 1f;
-                        float num3 = prog / (float)docTable.Rows.Count * 100f;
-                        num3 = (((int)num3 <= 100) ? num3 : 100f);
-                        backgroundWorker1.ReportProgress((int)num3, row);
-                        saveErrorMessage(text3, text7, text5, text11, text6);
+                        float percent = prog / (float)docTable.Rows.Count * 100f;
+                        percent = (((int)percent <= 100) ? percent : 100f);
+                        backgroundWorker1.ReportProgress((int)percent, row);
+                        saveErrorMessage(issueNo, caseType, termEndDate, failMsg, rcvSn);
                         return;
                     }
                     XmlNodeList xmlNodeList = xmlDocument.SelectNodes("//FILE");
                     foreach (XmlNode item in xmlNodeList)
                     {
-                        string innerText = item.SelectSingleNode("HASH_CODE").InnerText;
-                        string innerText2 = xmlDocument.SelectSingleNode("//SIGNER_ID").InnerText;
-                        XmlNode newChild = xmlDocument.CreateNode(XmlNodeType.Element, "SIGN_DATA", null);
-                        Signer signer = Signer.SignerSet[innerText2];
-                        string s = Signer.TextSignature(signer, innerText);
-                        XmlCDataSection newChild2 = xmlDocument.CreateCDataSection(s);
-                        newChild.InnerXml = newChild2.Data;
-                        item.AppendChild(newChild);
+                        string hashCode = item.SelectSingleNode("HASH_CODE").InnerText;
+                        string xmlSignerId = xmlDocument.SelectSingleNode("//SIGNER_ID").InnerText;
+                        XmlNode signDataNode = xmlDocument.CreateNode(XmlNodeType.Element, "SIGN_DATA", null);
+                        Signer signer = Signer.SignerSet[xmlSignerId];
+                        string signature = Signer.TextSignature(signer, hashCode);
+                        XmlCDataSection signDataCData = xmlDocument.CreateCDataSection(signature);
+                        signDataNode.InnerXml = signDataCData.Data;
+                        item.AppendChild(signDataNode);
                     }
                     row["ISSUE_NO"] = xmlDocument.SelectSingleNode("//ISSUE_NO").InnerText;
                     row["RCV_SN"] = xmlDocument.SelectSingleNode("//RCV_SN").InnerText;
@@ -469,36 +469,36 @@ namespace IssueSign
                     row["FILE_COUNT"] = xmlDocument.SelectSingleNode("//FILE_COUNT").InnerText;
                 }
                 AppendMsg("公文電子簽收......", "");
-                text10 = xmlDocument.OuterXml;
-                string newValue = "</FILE_COUNT><SPLIT_SIZE>" + configInfo + "</SPLIT_SIZE>";
-                text10 = text10.Replace("</FILE_COUNT>", newValue);
-                _logger.Info("Client下載檔案 Xml: " + text10);
-                text10 = Convert.ToBase64String(Encoding.Default.GetBytes(text10));
-                array = service.SignElecIssue(text10);
+                issueXml = xmlDocument.OuterXml;
+                string newValue = "</FILE_COUNT><SPLIT_SIZE>" + splitSize + "</SPLIT_SIZE>";
+                issueXml = issueXml.Replace("</FILE_COUNT>", newValue);
+                _logger.Info("Client下載檔案 Xml: " + issueXml);
+                issueXml = Convert.ToBase64String(Encoding.Default.GetBytes(issueXml));
+                reply = service.SignElecIssue(issueXml);
                 service.Timeout = 300000;
-                if (array == null)
+                if (reply == null)
                 {
-                    string text12 = "電子公文文號 :[" + text3 + "]執行電子簽章失敗(null)";
-                    AppendMsg(text12, "red");
+                    string failMsg = "電子公文文號 :[" + issueNo + "]執行電子簽章失敗(null)";
+                    AppendMsg(failMsg, "red");
                     AppendMsg("發文文號：[" + row["issueNo"].ToString() + "]公文下載失敗，請於[電子公文][簽收下載]再下載一次即可。", "red");
                     prog += 1f;
-                    float num4 = prog / (float)docTable.Rows.Count * 100f;
-                    num4 = (((int)num4 <= 100) ? num4 : 100f);
-                    backgroundWorker1.ReportProgress((int)num4, row);
-                    saveErrorMessage(text3, text7, text5, text12, text6);
+                    float percent = prog / (float)docTable.Rows.Count * 100f;
+                    percent = (((int)percent <= 100) ? percent : 100f);
+                    backgroundWorker1.ReportProgress((int)percent, row);
+                    saveErrorMessage(issueNo, caseType, termEndDate, failMsg, rcvSn);
                     return;
                 }
-                if (array[0] == "FAIL")
+                if (reply[0] == "FAIL")
                 {
-                    string text13 = "電子公文文號 :[" + text3 + "]執行電子簽章失敗(fail)，" + array[1];
-                    AppendMsg(text13, "red");
+                    string failMsg = "電子公文文號 :[" + issueNo + "]執行電子簽章失敗(fail)，" + reply[1];
+                    AppendMsg(failMsg, "red");
                     AppendMsg("發文文號：[" + row["issueNo"].ToString() + "]公文下載失敗，請於[電子公文][簽收下載]再下載一次即可。", "red");
                     prog += 1f;
-                    float num5 = prog / (float)docTable.Rows.Count * 100f;
-                    num5 = (((int)num5 <= 100) ? num5 : 100f);
+                    float percent = prog / (float)docTable.Rows.Count * 100f;
+                    percent = (((int)percent <= 100) ? percent : 100f);
                     row["img64"] = imgErrorB64;
-                    backgroundWorker1.ReportProgress((int)num5, row);
-                    saveErrorMessage(text3, text7, text5, text13, text6);
+                    backgroundWorker1.ReportProgress((int)percent, row);
+                    saveErrorMessage(issueNo, caseType, termEndDate, failMsg, rcvSn);
                     return;
                 }
                 AppendMsg("簽章驗證......", "");
@@ -510,33 +510,33 @@ namespace IssueSign
                     e.Cancel = true;
                     base.DialogResult = DialogResult.OK;
                 }
-                else if (downloadIssueDoc(service, row, array, out ErrMsg) == 0)
+                else if (downloadIssueDoc(service, row, reply, out ErrMsg) == 0)
                 {
                     _logger.Error(ErrMsg);
-                    string text14 = "電子公文文號 :[" + text3 + "]下載電子公文發生問題，" + ErrMsg;
-                    AppendMsg(text14, "red");
+                    string failMsg = "電子公文文號 :[" + issueNo + "]下載電子公文發生問題，" + ErrMsg;
+                    AppendMsg(failMsg, "red");
                     AppendMsg("發文文號：[" + row["issueNo"].ToString() + "]公文下載失敗，請於[電子公文][簽收下載]再下載一次即可。", "red");
                     prog += 1f;
                     row["img64"] = imgErrorB64;
                     row["color"] = "red";
-                    float num6 = prog / (float)docTable.Rows.Count * 100f;
-                    num6 = (((int)num6 <= 100) ? num6 : 100f);
-                    backgroundWorker1.ReportProgress((int)num6, row);
-                    saveErrorMessage(text3, text7, text5, text14, text6);
+                    float percent = prog / (float)docTable.Rows.Count * 100f;
+                    percent = (((int)percent <= 100) ? percent : 100f);
+                    backgroundWorker1.ReportProgress((int)percent, row);
+                    saveErrorMessage(issueNo, caseType, termEndDate, failMsg, rcvSn);
                 }
                 else
                 {
                     AppendMsg("電子公文下載完成......", "");
-                    _logger.Info("==== 電子公文下載成功,文號: " + text3 + " ====");
+                    _logger.Info("==== 電子公文下載成功,文號: " + issueNo + " ====");
                     row["img64"] = imgOKB64;
                     prog += 1f;
-                    float num7 = prog / (float)docTable.Rows.Count * 100f;
-                    num7 = (((int)num7 <= 100) ? num7 : 100f);
-                    backgroundWorker1.ReportProgress((int)num7, row);
+                    float percent = prog / (float)docTable.Rows.Count * 100f;
+                    percent = (((int)percent <= 100) ? percent : 100f);
+                    backgroundWorker1.ReportProgress((int)percent, row);
                     ElecIssueFailTableAdapter elecIssueFailTableAdapter = new ElecIssueFailTableAdapter();
                     try
                     {
-                        elecIssueFailTableAdapter.UpdateIsShowByIssueNo(false, text3, text6);
+                        elecIssueFailTableAdapter.UpdateIsShowByIssueNo(false, issueNo, rcvSn);
                     }
                     finally
                     {
@@ -552,7 +552,7 @@ namespace IssueSign
             {
                 Err2Server(service, row, 0, "", ex.Message);
                 _logger.Error("下載公文發生問題。", ex);
-                saveErrorMessage(text3, text7, text5, ex.Message, text6);
+                saveErrorMessage(issueNo, caseType, termEndDate, ex.Message, rcvSn);
                 if (ex.Message.IndexOf("CLSID") > 0)
                 {
                     AppendMsg("公文下載失敗，請點選E-SET左下角(?)的問號圖示>>[憑證元件下載]，下載安裝新的憑證元件後再重新下載。", "red");
@@ -588,20 +588,20 @@ namespace IssueSign
                 {
                     GC.GetTotalMemory(forceFullCollection: true);
                     byte[] bytes = Convert.FromBase64String(getXML[1]);
-                    string text2 = Encoding.UTF8.GetString(bytes);
+                    string issueXml = Encoding.UTF8.GetString(bytes);
                     bytes = null;
                     GC.Collect();
                     XmlDocument xmlDocument = new XmlDocument();
-                    xmlDocument.LoadXml(text2);
+                    xmlDocument.LoadXml(issueXml);
                     try
                     {
-                        string[] array = text2.Split('<');
+                        string[] parts = issueXml.Split('<');
                         StringBuilder stringBuilder = new StringBuilder();
-                        foreach (string text3 in array)
+                        foreach (string part in parts)
                         {
-                            if (!text3.Contains("FILE_BASE64"))
+                            if (!part.Contains("FILE_BASE64"))
                             {
-                                stringBuilder.Append("<" + text3);
+                                stringBuilder.Append("<" + part);
                             }
                         }
                         _logger.Info("Server回傳下載檔案 Xml: " + stringBuilder);
@@ -622,10 +622,10 @@ namespace IssueSign
                             if (xmlDocument.SelectSingleNode("//TM_CASE_NO") != null)
                             {
                                 row["TM_CASE_NO"] = xmlDocument.SelectSingleNode("//TM_CASE_NO").InnerText;
-                                string[] array3 = xmlDocument.SelectSingleNode("//TM_CASE_NO_TYPE_DESC").InnerText.Split(';');
-                                if (array3[0].Trim() != "")
+                                string[] typeDescs = xmlDocument.SelectSingleNode("//TM_CASE_NO_TYPE_DESC").InnerText.Split(';');
+                                if (typeDescs[0].Trim() != "")
                                 {
-                                    row["TM_CASE_NO_TYPE_DESC"] = array3[0].Trim();
+                                    row["TM_CASE_NO_TYPE_DESC"] = typeDescs[0].Trim();
                                 }
                             }
                             else
@@ -644,17 +644,17 @@ namespace IssueSign
                                 row["PT_CASE_NO"] = "";
                             }
                         }
-                        string[] array4 = xmlDocument.SelectSingleNode("//APPLY_CASE_NO").InnerText.Split(';');
-                        if (array4[0].Trim() != "")
+                        string[] applyCaseNos = xmlDocument.SelectSingleNode("//APPLY_CASE_NO").InnerText.Split(';');
+                        if (applyCaseNos[0].Trim() != "")
                         {
-                            row["APPLY_CASE_NO"] = array4[0].Trim();
+                            row["APPLY_CASE_NO"] = applyCaseNos[0].Trim();
                         }
                         row["CASE_REASON"] = xmlDocument.SelectSingleNode("//CASE_REASON").InnerText;
                         row["RECEIVER_ID"] = xmlDocument.SelectSingleNode("//RECEIVER_ID").InnerText;
                         row["RECEIVER_NAME"] = xmlDocument.SelectSingleNode("//RECEIVER_NAME").InnerText;
                         row["ISEXPORT"] = "";
-                        XmlNode xmlNode = xmlDocument.SelectSingleNode("//ISSUE_NO_TYPE");
-                        if (xmlNode == null)
+                        XmlNode issueNoTypeNode = xmlDocument.SelectSingleNode("//ISSUE_NO_TYPE");
+                        if (issueNoTypeNode == null)
                         {
                             row["ISSUE_NO_TYPE"] = "";
                         }
@@ -662,8 +662,8 @@ namespace IssueSign
                         {
                             row["ISSUE_NO_TYPE"] = xmlDocument.SelectSingleNode("//ISSUE_NO_TYPE").InnerText;
                         }
-                        XmlNode xmlNode2 = xmlDocument.SelectSingleNode("//HANDLING_DATE");
-                        if (xmlNode2 == null)
+                        XmlNode handlingDateNode = xmlDocument.SelectSingleNode("//HANDLING_DATE");
+                        if (handlingDateNode == null)
                         {
                             row["HANDLING_DATE"] = "";
                         }
@@ -671,8 +671,8 @@ namespace IssueSign
                         {
                             row["HANDLING_DATE"] = xmlDocument.SelectSingleNode("//HANDLING_DATE").InnerText;
                         }
-                        XmlNode xmlNode3 = xmlDocument.SelectSingleNode("//HANDLING_DURATION");
-                        if (xmlNode3 == null)
+                        XmlNode handlingDurationNode = xmlDocument.SelectSingleNode("//HANDLING_DURATION");
+                        if (handlingDurationNode == null)
                         {
                             row["HANDLING_DURATION"] = "";
                         }
@@ -680,8 +680,8 @@ namespace IssueSign
                         {
                             row["HANDLING_DURATION"] = xmlDocument.SelectSingleNode("//HANDLING_DURATION").InnerText;
                         }
-                        XmlNode xmlNode4 = xmlDocument.SelectSingleNode("//EXAMINER");
-                        if (xmlNode4 == null)
+                        XmlNode examinerNode = xmlDocument.SelectSingleNode("//EXAMINER");
+                        if (examinerNode == null)
                         {
                             row["EXAMINER"] = "";
                         }
@@ -689,8 +689,8 @@ namespace IssueSign
                         {
                             row["EXAMINER"] = xmlDocument.SelectSingleNode("//EXAMINER").InnerText;
                         }
-                        XmlNode xmlNode5 = xmlDocument.SelectSingleNode("//IPC_CODE");
-                        if (xmlNode5 == null)
+                        XmlNode ipcCodeNode = xmlDocument.SelectSingleNode("//IPC_CODE");
+                        if (ipcCodeNode == null)
                         {
                             row["IPC_CODE"] = "";
                         }
@@ -698,8 +698,8 @@ namespace IssueSign
                         {
                             row["IPC_CODE"] = xmlDocument.SelectSingleNode("//IPC_CODE").InnerText;
                         }
-                        XmlNode xmlNode6 = xmlDocument.SelectSingleNode("//AGENT_CASE_NO");
-                        if (xmlNode6 == null)
+                        XmlNode agentCaseNoNode = xmlDocument.SelectSingleNode("//AGENT_CASE_NO");
+                        if (agentCaseNoNode == null)
                         {
                             row["AGENT_CASE_NO"] = "";
                         }
@@ -707,8 +707,8 @@ namespace IssueSign
                         {
                             row["AGENT_CASE_NO"] = xmlDocument.SelectSingleNode("//AGENT_CASE_NO").InnerText;
                         }
-                        XmlNode xmlNode7 = xmlDocument.SelectSingleNode("//RCV_TITLE");
-                        if (xmlNode7 == null)
+                        XmlNode rcvTitleNode = xmlDocument.SelectSingleNode("//RCV_TITLE");
+                        if (rcvTitleNode == null)
                         {
                             row["RCV_TITLE"] = "";
                         }
@@ -716,55 +716,55 @@ namespace IssueSign
                         {
                             row["RCV_TITLE"] = xmlDocument.SelectSingleNode("//RCV_TITLE").InnerText;
                         }
-                        string text4 = row["issueDate"].ToString();
-                        string text5 = row["issueNo"].ToString();
-                        string text6 = row["SIGNER_ID"].ToString();
-                        string tM_CASE_NO = row["TM_CASE_NO"].ToString();
-                        string text7 = row["TM_CASE_NO_TYPE_DESC"].ToString();
-                        string apply_CASE_NO = row["APPLY_CASE_NO"].ToString();
-                        string text8 = row["TermEndDate"].ToString();
-                        string text9 = row["CASE_REASON"].ToString();
-                        string text10 = row["CASE_TYPE"].ToString();
-                        string pT_CASE_NO = row["PT_CASE_NO"].ToString();
+                        string issueDate = row["issueDate"].ToString();
+                        string issueNo = row["issueNo"].ToString();
+                        string signerId = row["SIGNER_ID"].ToString();
+                        string tmCaseNo = row["TM_CASE_NO"].ToString();
+                        string tmCaseNoTypeDesc = row["TM_CASE_NO_TYPE_DESC"].ToString();
+                        string applyCaseNo = row["APPLY_CASE_NO"].ToString();
+                        string termEndDate = row["TermEndDate"].ToString();
+                        string caseReason = row["CASE_REASON"].ToString();
+                        string caseType = row["CASE_TYPE"].ToString();
+                        string ptCaseNo = row["PT_CASE_NO"].ToString();
                         IFormatProvider format = new CultureInfo("zh-TW", useUserOverride: true);
-                        DateTime result = DateTime.ParseExact(row["SIGN_TIME"].ToString(), "yyyyMMddHHmmss", format);
-                        string text11 = obj.convertToRocDate(result);
+                        DateTime signTime = DateTime.ParseExact(row["SIGN_TIME"].ToString(), "yyyyMMddHHmmss", format);
+                        string rocSignTime = obj.convertToRocDate(signTime);
                         DateTime now = DateTime.Now;
-                        string text12 = now.ToString("yyyy/MM/dd HH:mm:ss");
-                        string text13 = row["RCV_SN"].ToString();
-                        string text14 = row["RECEIVER_ID"].ToString();
-                        string text15 = row["RECEIVER_NAME"].ToString();
-                        string text16 = row["ISEXPORT"].ToString();
-                        string text17 = row["ISSUE_NO_TYPE"].ToString();
-                        string text18 = row["HANDLING_DATE"].ToString();
-                        string text19 = "";
-                        if (text18 != null && text18 != "")
+                        string nowTime = now.ToString("yyyy/MM/dd HH:mm:ss");
+                        string rcvSn = row["RCV_SN"].ToString();
+                        string receiverId = row["RECEIVER_ID"].ToString();
+                        string receiverName = row["RECEIVER_NAME"].ToString();
+                        string isExport = row["ISEXPORT"].ToString();
+                        string issueNoType = row["ISSUE_NO_TYPE"].ToString();
+                        string handlingDate = row["HANDLING_DATE"].ToString();
+                        string formattedHandlingDate = "";
+                        if (handlingDate != null && handlingDate != "")
                         {
-                            text19 = text18.Substring(0, 3) + "/" + text18.Substring(3, 2) + "/" + text18.Substring(5);
+                            formattedHandlingDate = handlingDate.Substring(0, 3) + "/" + handlingDate.Substring(3, 2) + "/" + handlingDate.Substring(5);
                         }
-                        string text20 = row["HANDLING_DURATION"].ToString();
-                        string text21 = "";
-                        string text22 = row["EXAMINER"].ToString();
-                        string text23 = row["IPC_CODE"].ToString();
-                        string text24 = obj.GetAgentCaseNo(apply_CASE_NO);
-                        if (text24 == "")
+                        string handlingDuration = row["HANDLING_DURATION"].ToString();
+                        string firstTmCaseNo = "";
+                        string examiner = row["EXAMINER"].ToString();
+                        string ipcCode = row["IPC_CODE"].ToString();
+                        string agentCaseNo = obj.GetAgentCaseNo(applyCaseNo);
+                        if (agentCaseNo == "")
                         {
-                            text24 = row["AGENT_CASE_NO"].ToString();
+                            agentCaseNo = row["AGENT_CASE_NO"].ToString();
                         }
-                        string text25 = "";
-                        string[] array5 = tM_CASE_NO.Split(';');
-                        if (array5[0].Trim() != "")
+                        string receiveType = "";
+                        string[] tmCaseNoParts = tmCaseNo.Split(';');
+                        if (tmCaseNoParts[0].Trim() != "")
                         {
-                            text21 = array5[0].Trim();
+                            firstTmCaseNo = tmCaseNoParts[0].Trim();
                         }
-                        string text26 = row["RCV_TITLE"].ToString();
-                        string path = Path.Combine(elecIssueDir, row["APPLY_CASE_NO"].ToString());
-                        if (!Directory.Exists(path))
+                        string rcvTitle = row["RCV_TITLE"].ToString();
+                        string applyCaseDir = Path.Combine(elecIssueDir, row["APPLY_CASE_NO"].ToString());
+                        if (!Directory.Exists(applyCaseDir))
                         {
-                            Directory.CreateDirectory(path);
+                            Directory.CreateDirectory(applyCaseDir);
                         }
-                        issueNoDir = Path.Combine(path, row["APPLY_CASE_NO"].ToString() + "_" + text5 + "_" + text13);
-                        if (!IsInsideDirectory(elecIssueDir, path) || !IsInsideDirectory(path, issueNoDir))
+                        issueNoDir = Path.Combine(applyCaseDir, row["APPLY_CASE_NO"].ToString() + "_" + issueNo + "_" + rcvSn);
+                        if (!IsInsideDirectory(elecIssueDir, applyCaseDir) || !IsInsideDirectory(applyCaseDir, issueNoDir))
                         {
                             ErrMsg = "公文檔案下載失敗，該公文無法正常送達，請重新嘗試.....";
                             _logger.Error("公文存放目錄不正確--->" + issueNoDir);
@@ -784,55 +784,55 @@ namespace IssueSign
                                 ElecIssueApplRelTableAdapter elecIssueApplRelTableAdapter = new ElecIssueApplRelTableAdapter();
                                 try
                                 {
-                                    Signer signer = Signer.SignerSet[text6];
-                                    if (text23 != "")
+                                    Signer signer = Signer.SignerSet[signerId];
+                                    if (ipcCode != "")
                                     {
-                                        string[] array6 = text23.Split(';');
-                                        text23 = array6.GetValue(0).ToString();
+                                        string[] ipcCodes = ipcCode.Split(';');
+                                        ipcCode = ipcCodes.GetValue(0).ToString();
                                     }
-                                    int num2 = 0;
-                                    string text27 = "";
-                                    if (pT_CASE_NO != "")
+                                    int relationsCount = 0;
+                                    string relationsCountText = "";
+                                    if (ptCaseNo != "")
                                     {
-                                        num2 = obj.GetSymbolCount(pT_CASE_NO, ";") - 1;
-                                        text27 = "查詢(" + num2 + ")";
+                                        relationsCount = obj.GetSymbolCount(ptCaseNo, ";") - 1;
+                                        relationsCountText = "查詢(" + relationsCount + ")";
                                     }
-                                    else if (pT_CASE_NO == "")
+                                    else if (ptCaseNo == "")
                                     {
-                                        text27 = "查詢(0)";
+                                        relationsCountText = "查詢(0)";
                                     }
-                                    num = elecIssueTableAdapter.Insert(text6, signer.Name, text13, text5, text4, apply_CASE_NO, text11, text8, "", text10, text9, false, false, text14, text15, text16, text21, text7, text17, text19, text20, text22, text23, text24, "", text27, text25, text26, text12);
-                                    if (pT_CASE_NO != "")
+                                    num = elecIssueTableAdapter.Insert(signerId, signer.Name, rcvSn, issueNo, issueDate, applyCaseNo, rocSignTime, termEndDate, "", caseType, caseReason, false, false, receiverId, receiverName, isExport, firstTmCaseNo, tmCaseNoTypeDesc, issueNoType, formattedHandlingDate, handlingDuration, examiner, ipcCode, agentCaseNo, "", relationsCountText, receiveType, rcvTitle, nowTime);
+                                    if (ptCaseNo != "")
                                     {
-                                        DalvaTec.DB.edit.ElecIssueApplRelDataTable dataByIssueNo = elecIssueApplRelTableAdapter.GetDataByIssueNo(text5);
-                                        if (dataByIssueNo.Rows.Count == 0)
+                                        DalvaTec.DB.edit.ElecIssueApplRelDataTable applRels = elecIssueApplRelTableAdapter.GetDataByIssueNo(issueNo);
+                                        if (applRels.Rows.Count == 0)
                                         {
-                                            string[] array7 = pT_CASE_NO.Split(';');
-                                            if (array7.Length > 2)
+                                            string[] ptCaseNos = ptCaseNo.Split(';');
+                                            if (ptCaseNos.Length > 2)
                                             {
-                                                foreach (string pT_CASE_NO2 in array7)
+                                                foreach (string caseNo in ptCaseNos)
                                                 {
-                                                    if (pT_CASE_NO2.Trim() != "")
+                                                    if (caseNo.Trim() != "")
                                                     {
-                                                        elecIssueApplRelTableAdapter.Insert(text5, pT_CASE_NO2);
+                                                        elecIssueApplRelTableAdapter.Insert(issueNo, caseNo);
                                                     }
                                                 }
                                             }
                                         }
                                     }
-                                    if (tM_CASE_NO != "")
+                                    if (tmCaseNo != "")
                                     {
-                                        DalvaTec.DB.edit.ElecIssueApplRelDataTable dataByIssueNo2 = elecIssueApplRelTableAdapter.GetDataByIssueNo(text5);
-                                        if (dataByIssueNo2.Rows.Count == 0)
+                                        DalvaTec.DB.edit.ElecIssueApplRelDataTable applRels = elecIssueApplRelTableAdapter.GetDataByIssueNo(issueNo);
+                                        if (applRels.Rows.Count == 0)
                                         {
-                                            string[] array9 = tM_CASE_NO.Split(';');
-                                            if (array9.Length > 2)
+                                            string[] tmCaseNos = tmCaseNo.Split(';');
+                                            if (tmCaseNos.Length > 2)
                                             {
-                                                foreach (string text28 in array9)
+                                                foreach (string caseNo in tmCaseNos)
                                                 {
-                                                    if (text28.Trim() != "")
+                                                    if (caseNo.Trim() != "")
                                                     {
-                                                        elecIssueApplRelTableAdapter.Insert(text5, text28);
+                                                        elecIssueApplRelTableAdapter.Insert(issueNo, caseNo);
                                                     }
                                                 }
                                             }
@@ -844,98 +844,98 @@ namespace IssueSign
                                     }
                                     XmlNodeList xmlNodeList = xmlDocument.SelectNodes("//FILE");
                                     _logger.Info("下載檔案...start");
-                                    int num3 = 0;
-                                    string text29 = "";
-                                    List<string> list = new List<string>();
-                                    List<string> list2 = new List<string>();
+                                    int attachCount = 0;
+                                    string attachCountText = "";
+                                    List<string> fileUrls = new List<string>();
+                                    List<string> fileDigests = new List<string>();
                                     tempPath = Path.Combine(issueNoDir, "Temp");
                                     foreach (XmlNode item in xmlNodeList)
                                     {
-                                        list.Clear();
-                                        list2.Clear();
-                                        list = CollectURL(xmlNodeList, item, "FILE_URL");
-                                        list2 = CollectURL(xmlNodeList, item, "FILE_DIGEST_ADV");
-                                        string innerText = item.SelectSingleNode("FILE_NAME").InnerText;
-                                        string innerText2 = item.SelectSingleNode("FILE_TYPE").InnerText;
-                                        string innerText3 = item.SelectSingleNode("FILE_DIGEST_ADV").InnerText;
-                                        XmlNode xmlNode8 = item.SelectSingleNode("FILE_BASE64");
+                                        fileUrls.Clear();
+                                        fileDigests.Clear();
+                                        fileUrls = CollectURL(xmlNodeList, item, "FILE_URL");
+                                        fileDigests = CollectURL(xmlNodeList, item, "FILE_DIGEST_ADV");
+                                        string fileName = item.SelectSingleNode("FILE_NAME").InnerText;
+                                        string fileType = item.SelectSingleNode("FILE_TYPE").InnerText;
+                                        string fileDigest = item.SelectSingleNode("FILE_DIGEST_ADV").InnerText;
+                                        XmlNode fileBase64Node = item.SelectSingleNode("FILE_BASE64");
                                         XmlNode file_URL = item.SelectSingleNode("FILE_URL");
-                                        _logger.Info("下載檔案名稱：" + innerText);
+                                        _logger.Info("下載檔案名稱：" + fileName);
                                         GC.GetTotalMemory(forceFullCollection: true);
-                                        string text30 = "";
-                                        if (innerText2.Equals("正本"))
+                                        string saveName = "";
+                                        if (fileType.Equals("正本"))
                                         {
-                                            text30 = row["APPLY_CASE_NO"].ToString() + "_" + innerText2 + "_" + text13 + "_" + innerText;
-                                            elecIssueTableAdapter.UpdateReceiveType(innerText2, num);
+                                            saveName = row["APPLY_CASE_NO"].ToString() + "_" + fileType + "_" + rcvSn + "_" + fileName;
+                                            elecIssueTableAdapter.UpdateReceiveType(fileType, num);
                                         }
-                                        else if (innerText2.Equals("副本"))
+                                        else if (fileType.Equals("副本"))
                                         {
-                                            text30 = row["APPLY_CASE_NO"].ToString() + "_" + innerText2 + "_" + text13 + "_" + innerText;
-                                            elecIssueTableAdapter.UpdateReceiveType(innerText2, num);
+                                            saveName = row["APPLY_CASE_NO"].ToString() + "_" + fileType + "_" + rcvSn + "_" + fileName;
+                                            elecIssueTableAdapter.UpdateReceiveType(fileType, num);
                                         }
-                                        else if (innerText2.Equals("附件"))
+                                        else if (fileType.Equals("附件"))
                                         {
-                                            text30 = row["APPLY_CASE_NO"].ToString() + "_" + innerText;
-                                            num3++;
+                                            saveName = row["APPLY_CASE_NO"].ToString() + "_" + fileName;
+                                            attachCount++;
                                         }
-                                        string path3 = Path.Combine(issueNoDir, text30);
-                                        if (!IsInsideDirectory(issueNoDir, path3))
+                                        string issueNoFile = Path.Combine(issueNoDir, saveName);
+                                        if (!IsInsideDirectory(issueNoDir, issueNoFile))
                                         {
                                             ErrMsg = "公文檔案下載失敗，該公文無法正常送達，請重新嘗試.....";
-                                            _logger.Error("檔案名稱不正確--->" + innerText);
+                                            _logger.Error("檔案名稱不正確--->" + fileName);
                                             Err2Server(service, row, num, issueNoDir, ErrMsg);
                                             return 0;
                                         }
-                                        if (xmlNode8 != null && xmlNode8.InnerText.Length > 0)
+                                        if (fileBase64Node != null && fileBase64Node.InnerText.Length > 0)
                                         {
-                                            byte[] bytes2 = Convert.FromBase64String(xmlNode8.InnerText);
-                                            File.WriteAllBytes(path3, bytes2);
-                                            _logger.Info(path3 + "---->使用base64下載檔案");
+                                            byte[] fileBytes = Convert.FromBase64String(fileBase64Node.InnerText);
+                                            File.WriteAllBytes(issueNoFile, fileBytes);
+                                            _logger.Info(issueNoFile + "---->使用base64下載檔案");
                                         }
-                                        DwnIssue(list, list2, issueNoDir, path3, file_URL, row, out ErrMsg);
+                                        DwnIssue(fileUrls, fileDigests, issueNoDir, issueNoFile, file_URL, row, out ErrMsg);
                                         GC.Collect();
-                                        string text31 = "";
-                                        if (File.Exists(path3))
+                                        string hexString = "";
+                                        if (File.Exists(issueNoFile))
                                         {
-                                            text31 = util.IssueSignUtil.getSHA512(path3).ToUpper();
-                                            if (!text31.Equals(innerText3.ToUpper()))
+                                            hexString = util.IssueSignUtil.getSHA512(issueNoFile).ToUpper();
+                                            if (!hexString.Equals(fileDigest.ToUpper()))
                                             {
                                                 ErrMsg = "公文檔案下載失敗，該公文無法正常送達，請重新嘗試.....";
-                                                _logger.Error("hexString：" + text31);
+                                                _logger.Error("hexString：" + hexString);
                                                 Err2Server(service, row, num, issueNoDir, ErrMsg);
                                                 return 0;
                                             }
-                                            elecIssueFileTableAdapter.Insert(num, text5, innerText, text12, true, innerText2, text13);
+                                            elecIssueFileTableAdapter.Insert(num, issueNo, fileName, nowTime, true, fileType, rcvSn);
                                         }
                                         else
                                         {
                                             ErrMsg = "公文檔案下載失敗，該公文無法正常送達，請重新嘗試.....";
-                                            _logger.Error("File(issueNoFile)不存在--->" + path3);
+                                            _logger.Error("File(issueNoFile)不存在--->" + issueNoFile);
                                             Err2Server(service, row, num, issueNoDir, ErrMsg);
                                             return 0;
                                         }
                                         ClearTempFiles(tempPath, issueNoDir);
                                     }
-                                    text29 = "開啟(" + num3 + ")";
-                                    elecIssueTableAdapter.UpdateATTACH_COUNT(text29, num);
-                                    string inArg = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n<ELEC_ISSUE>\r\n<RESULT>SUCCESS</RESULT>\r\n<ISSUE_NO>" + text5 + "</ISSUE_NO>\r\n<RCV_SN>" + text13 + "</RCV_SN>\r\n<SIGNER_ID>" + text6 + "</SIGNER_ID>\r\n<CASE_TYPE>" + text10 + "</CASE_TYPE>\r\n</ELEC_ISSUE>\r\n";
+                                    attachCountText = "開啟(" + attachCount + ")";
+                                    elecIssueTableAdapter.UpdateATTACH_COUNT(attachCountText, num);
+                                    string inArg = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n<ELEC_ISSUE>\r\n<RESULT>SUCCESS</RESULT>\r\n<ISSUE_NO>" + issueNo + "</ISSUE_NO>\r\n<RCV_SN>" + rcvSn + "</RCV_SN>\r\n<SIGNER_ID>" + signerId + "</SIGNER_ID>\r\n<CASE_TYPE>" + caseType + "</CASE_TYPE>\r\n</ELEC_ISSUE>\r\n";
                                     _logger.Info("Client回覆下載成功 Xml: " + inArg);
                                     inArg = Convert.ToBase64String(Encoding.Default.GetBytes(inArg));
                                     string value = "";
-                                    XmlDocument xmlDocument2 = new XmlDocument();
+                                    XmlDocument downloadTimeDoc = new XmlDocument();
                                     try
                                     {
-                                        getDownloadTime(service, inArg, xmlDocument2, out ErrMsg);
+                                        getDownloadTime(service, inArg, downloadTimeDoc, out ErrMsg);
                                         if (checkError(xmlDocument, out ErrMsg))
                                         {
                                             _logger.Error(string.Format("Server回傳xml解析出現錯誤:{0}" + ErrMsg));
                                             return 0;
                                         }
-                                        DateTime result2 = DateTime.ParseExact(xmlDocument2.SelectSingleNode("//DOWNLOAD_TIME").InnerText, "yyyyMMddHHmmss", format);
-                                        string text32 = obj.convertToRocDate(result2);
+                                        DateTime downloadTime = DateTime.ParseExact(downloadTimeDoc.SelectSingleNode("//DOWNLOAD_TIME").InnerText, "yyyyMMddHHmmss", format);
+                                        string rocDownloadTime = obj.convertToRocDate(downloadTime);
                                         try
                                         {
-                                            elecIssueTableAdapter.UpdateDnTimebyID(text32, text32, num);
+                                            elecIssueTableAdapter.UpdateDnTimebyID(rocDownloadTime, rocDownloadTime, num);
                                         }
                                         catch (Exception ex)
                                         {
@@ -947,27 +947,27 @@ namespace IssueSign
                                     }
                                     catch
                                     {
-                                        XmlDocument xmlDocument3 = new XmlDocument();
-                                        xmlDocument3.RemoveAll();
-                                        XmlElement xmlElement = xmlDocument3.CreateElement("QUERYROOT");
-                                        xmlDocument3.AppendChild(xmlElement);
-                                        XmlElement xmlElement2 = xmlDocument3.CreateElement("ISSUE_NO");
-                                        xmlElement2.InnerText = text5;
-                                        xmlElement.AppendChild(xmlElement2);
-                                        XmlElement xmlElement3 = xmlDocument3.CreateElement("SIGNER_ID");
-                                        xmlElement3.InnerText = text6;
-                                        xmlElement.AppendChild(xmlElement3);
-                                        XmlElement xmlElement4 = xmlDocument3.CreateElement("SERIAL_NO");
-                                        xmlElement4.InnerText = signer.serialNumber;
-                                        xmlElement.AppendChild(xmlElement4);
-                                        XmlElement xmlElement5 = xmlDocument3.CreateElement("DOWNLOAD_DATE_S");
-                                        xmlElement.AppendChild(xmlElement5);
-                                        XmlElement xmlElement6 = xmlDocument3.CreateElement("DOWNLOAD_DATE_E");
-                                        xmlElement.AppendChild(xmlElement6);
-                                        XmlElement xmlElement7 = xmlDocument3.CreateElement("CASE_TYPE");
-                                        xmlElement7.InnerText = text10;
-                                        xmlElement.AppendChild(xmlElement7);
-                                        inArg = xmlDocument3.InnerXml;
+                                        XmlDocument queryDoc = new XmlDocument();
+                                        queryDoc.RemoveAll();
+                                        XmlElement queryRoot = queryDoc.CreateElement("QUERYROOT");
+                                        queryDoc.AppendChild(queryRoot);
+                                        XmlElement issueNoElement = queryDoc.CreateElement("ISSUE_NO");
+                                        issueNoElement.InnerText = issueNo;
+                                        queryRoot.AppendChild(issueNoElement);
+                                        XmlElement signerIdElement = queryDoc.CreateElement("SIGNER_ID");
+                                        signerIdElement.InnerText = signerId;
+                                        queryRoot.AppendChild(signerIdElement);
+                                        XmlElement serialNoElement = queryDoc.CreateElement("SERIAL_NO");
+                                        serialNoElement.InnerText = signer.serialNumber;
+                                        queryRoot.AppendChild(serialNoElement);
+                                        XmlElement downloadDateSElement = queryDoc.CreateElement("DOWNLOAD_DATE_S");
+                                        queryRoot.AppendChild(downloadDateSElement);
+                                        XmlElement downloadDateEElement = queryDoc.CreateElement("DOWNLOAD_DATE_E");
+                                        queryRoot.AppendChild(downloadDateEElement);
+                                        XmlElement caseTypeElement = queryDoc.CreateElement("CASE_TYPE");
+                                        caseTypeElement.InnerText = caseType;
+                                        queryRoot.AppendChild(caseTypeElement);
+                                        inArg = queryDoc.InnerXml;
                                         _logger.Info("伺服器連線發生異常....:開始查詢此筆公文Server下載狀況:" + inArg);
                                         connWS(inArg);
                                     }
@@ -1062,30 +1062,30 @@ namespace IssueSign
 
         public void connWS(string queryXML)
         {
-            using (UC045H03ServiceImplService uC045H03ServiceImplService = new UC045H03ServiceImplService())
+            using (UC045H03ServiceImplService service = new UC045H03ServiceImplService())
             {
-                uC045H03ServiceImplService.Timeout = 60000;
+                service.Timeout = 60000;
                 if (Config.GetConfigInfo("ProxySetting").Equals("1"))
                 {
-                    string configInfo = Config.GetConfigInfo("ProxySettingID");
-                    string configInfo2 = Config.GetConfigInfo("ProxySettingPassword");
-                    string configInfo3 = Config.GetConfigInfo("ProxySettingDomain");
-                    string text = "http://" + Config.GetConfigInfo("ProxySettingAddresses") + ":" + Config.GetConfigInfo("ProxySettingPort");
-                    uC045H03ServiceImplService.Proxy = new WebProxy(new Uri(text), true);
-                    if (configInfo3.Length > 0)
+                    string proxyId = Config.GetConfigInfo("ProxySettingID");
+                    string proxyPassword = Config.GetConfigInfo("ProxySettingPassword");
+                    string proxyDomain = Config.GetConfigInfo("ProxySettingDomain");
+                    string proxyUrl = "http://" + Config.GetConfigInfo("ProxySettingAddresses") + ":" + Config.GetConfigInfo("ProxySettingPort");
+                    service.Proxy = new WebProxy(new Uri(proxyUrl), true);
+                    if (proxyDomain.Length > 0)
                     {
-                        uC045H03ServiceImplService.Credentials = new NetworkCredential(configInfo, configInfo2, configInfo3);
-                        uC045H03ServiceImplService.Proxy.Credentials = new NetworkCredential(configInfo, configInfo2, configInfo3);
+                        service.Credentials = new NetworkCredential(proxyId, proxyPassword, proxyDomain);
+                        service.Proxy.Credentials = new NetworkCredential(proxyId, proxyPassword, proxyDomain);
                     }
-                    else if (configInfo3.Equals(""))
+                    else if (proxyDomain.Equals(""))
                     {
-                        uC045H03ServiceImplService.Credentials = new NetworkCredential(configInfo, configInfo2);
-                        uC045H03ServiceImplService.Proxy.Credentials = new NetworkCredential(configInfo, configInfo2);
+                        service.Credentials = new NetworkCredential(proxyId, proxyPassword);
+                        service.Proxy.Credentials = new NetworkCredential(proxyId, proxyPassword);
                     }
                 }
-                uC045H03ServiceImplService.QueryElecIssueCompleted += service_QueryElecIssueCompleted;
+                service.QueryElecIssueCompleted += service_QueryElecIssueCompleted;
                 string inArg = Convert.ToBase64String(Encoding.Default.GetBytes(queryXML));
-                uC045H03ServiceImplService.QueryElecIssueAsync(inArg);
+                service.QueryElecIssueAsync(inArg);
             }
         }
 
@@ -1109,28 +1109,28 @@ namespace IssueSign
                 {
                     MessageBox.Show(this, e.Error.Message);
                 }
-                string[] array = e.Result;
-                if (array == null)
+                string[] reply = e.Result;
+                if (reply == null)
                 {
                     MessageBox.Show(this, "連線異常，請洽詢客服", "錯誤訊息", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
-                if (array[0] == "FAIL")
+                if (reply[0] == "FAIL")
                 {
-                    byte[] bytes = Convert.FromBase64String(array[1]);
-                    string text = Encoding.UTF8.GetString(bytes);
-                    MessageBox.Show(this, text, "錯誤訊息", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    byte[] bytes = Convert.FromBase64String(reply[1]);
+                    string failMsg = Encoding.UTF8.GetString(bytes);
+                    MessageBox.Show(this, failMsg, "錯誤訊息", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
-                byte[] bytes2 = Convert.FromBase64String(array[1]);
-                string text2 = Encoding.UTF8.GetString(bytes2);
-                _logger.Info("Server回傳可重新下載清單 Xml: " + text2);
+                byte[] xmlBytes = Convert.FromBase64String(reply[1]);
+                string listXml = Encoding.UTF8.GetString(xmlBytes);
+                _logger.Info("Server回傳可重新下載清單 Xml: " + listXml);
                 string errMsg = null;
                 IFormatProvider provider = new CultureInfo("zh-TW", useUserOverride: true);
-                if (!string.IsNullOrEmpty(text2))
+                if (!string.IsNullOrEmpty(listXml))
                 {
                     XmlDocument xmlDocument = new XmlDocument();
-                    xmlDocument.LoadXml(text2);
+                    xmlDocument.LoadXml(listXml);
                     if (checkError(xmlDocument, out errMsg))
                     {
                         MessageBox.Show(this, errMsg, "錯誤訊息", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -1145,8 +1145,8 @@ namespace IssueSign
                             string Download_Time_Orig = string.Empty;
                             string Download_Time = string.Empty;
                             string time_for_return = string.Empty;
-                            string text3 = item.SelectSingleNode("ISSUE_NO").InnerText;
-                            string text4 = item.SelectSingleNode("RCV_SN").InnerText;
+                            string issueNo = item.SelectSingleNode("ISSUE_NO").InnerText;
+                            string rcvSn = item.SelectSingleNode("RCV_SN").InnerText;
                             if (!string.IsNullOrEmpty(item.SelectSingleNode("DOWNLOAD_TIME").InnerText))
                             {
                                 Download_Time_Orig = item.SelectSingleNode("DOWNLOAD_TIME").InnerText;
@@ -1154,15 +1154,15 @@ namespace IssueSign
                                 Download_Time = obj.convertToRocDate(result);
                                 time_for_return = Download_Time;
                             }
-                            if (string.IsNullOrEmpty(text4) || string.IsNullOrEmpty(text3) || string.IsNullOrEmpty(Download_Time))
+                            if (string.IsNullOrEmpty(rcvSn) || string.IsNullOrEmpty(issueNo) || string.IsNullOrEmpty(Download_Time))
                             {
-                                _logger.Error("查詢此筆公文Server下載狀況為失敗，發文文號(issueNo):" + text3 + ", 受文者序號(rcvsn):" + text4 + "或 送達時間(download_time):" + Download_Time + " 為空值");
+                                _logger.Error("查詢此筆公文Server下載狀況為失敗，發文文號(issueNo):" + issueNo + ", 受文者序號(rcvsn):" + rcvSn + "或 送達時間(download_time):" + Download_Time + " 為空值");
                                 continue;
                             }
-                            _logger.Info("查詢此筆公文Server下載狀況為成功，發文文號(issueNo):" + text3 + ",受文者序號(rcvsn):" + text4 + "或 送達時間(download_time):" + Download_Time);
+                            _logger.Info("查詢此筆公文Server下載狀況為成功，發文文號(issueNo):" + issueNo + ",受文者序號(rcvsn):" + rcvSn + "或 送達時間(download_time):" + Download_Time);
                             DTElecIssue dtElecIssue = new DTElecIssue();
-                            dtElecIssue.ISSUE_NO = text3;
-                            dtElecIssue.RCV_SN = text4;
+                            dtElecIssue.ISSUE_NO = issueNo;
+                            dtElecIssue.RCV_SN = rcvSn;
                             dtElecIssue.DOWNLOAD_TIME = Download_Time;
                             dtElecIssue.ORIDOWNLOAD_TIME = time_for_return;
                             response.UpdateDLTimeByIssuenoAndRcvsn(dtElecIssue);
@@ -1189,11 +1189,11 @@ namespace IssueSign
             {
                 DirectoryInfo directoryInfo = new DirectoryInfo(tempPath);
                 FileInfo[] files = directoryInfo.GetFiles("*");
-                FileInfo[] files2 = directoryInfo.GetFiles("*.zip");
+                FileInfo[] zipFiles = directoryInfo.GetFiles("*.zip");
                 try
                 {
                     _logger.Info(issueNoFile + "開始解壓縮");
-                    string fileName = files2[0].FullName;
+                    string fileName = zipFiles[0].FullName;
                     int fileCount = files.Length;
                     fileName = CheckToMerge(fileCount, fileName);
                     ZipLib.UnZipFile(fileName, issueNoFile, serialNumber.Substring(serialNumber.Length - 4));
@@ -1211,10 +1211,10 @@ namespace IssueSign
                 }
                 for (int i = 0; i < files.Length; i++)
                 {
-                    FileInfo fileInfo2 = new FileInfo(files[i].FullName.ToString());
+                    FileInfo tempFile = new FileInfo(files[i].FullName.ToString());
                     try
                     {
-                        fileInfo2.Delete();
+                        tempFile.Delete();
                     }
                     catch (IOException ex2)
                     {
@@ -1245,23 +1245,23 @@ namespace IssueSign
         private void getDownloadTime(UC045H01ServiceImplService service, string finishXML, XmlDocument returnDoc, out string ErrMsg)
         {
             ErrMsg = null;
-            string[] array = null;
+            string[] reply = null;
             byte[] bytes = null;
-            string text = "";
+            string returnXml = "";
             for (int i = 0; i < 3; i++)
             {
                 try
                 {
-                    array = service.FinishElecIssue(finishXML);
-                    bytes = Convert.FromBase64String(array[1]);
-                    text = Encoding.UTF8.GetString(bytes);
-                    returnDoc.LoadXml(text);
+                    reply = service.FinishElecIssue(finishXML);
+                    bytes = Convert.FromBase64String(reply[1]);
+                    returnXml = Encoding.UTF8.GetString(bytes);
+                    returnDoc.LoadXml(returnXml);
                     if (procStop)
                     {
                         _logger.Error("getDwn:使用者自行中斷下載流程，停止發送取得送達時間機制...");
                         break;
                     }
-                    if (array[0] == "FAIL")
+                    if (reply[0] == "FAIL")
                     {
                         _logger.Error("getDwn:與伺服器連線異常...");
                         ErrMsg = "伺服器回傳送達時間異常，該公文無法正常送達.....";
@@ -1276,7 +1276,7 @@ namespace IssueSign
                     }
                     else
                     {
-                        _logger.Info($"取得簽收下載送達時間XML：{text}");
+                        _logger.Info($"取得簽收下載送達時間XML：{returnXml}");
                         break;
                     }
                 }
@@ -1294,16 +1294,16 @@ namespace IssueSign
         private async Task AppendMsg(string msg, string color)
         {
             _logger.Info(msg);
-            string text = "";
-            string text2 = "";
+            string fontStart = "";
+            string fontEnd = "";
             if (!string.IsNullOrEmpty(color))
             {
-                text = "<font  SIZE=2 color='" + color + "'>";
-                text2 = "</font>";
+                fontStart = "<font  SIZE=2 color='" + color + "'>";
+                fontEnd = "</font>";
             }
-            string text3 = DateTime.Now.ToLongTimeString();
-            msgBuilder.AppendLine(msg + text3);
-            msg = msgRowTmp.Replace("<Msg>", text + msg + text3 + text2);
+            string time = DateTime.Now.ToLongTimeString();
+            msgBuilder.AppendLine(msg + time);
+            msg = msgRowTmp.Replace("<Msg>", fontStart + msg + time + fontEnd);
             msgList = msgList.Replace("<msgListRowTMP>", msg + "<msgListRowTMP>");
             try
             {
@@ -1509,28 +1509,28 @@ namespace IssueSign
             string ErrMsg = null;
             string result = "";
             string unknowStatus = "";
-            using (UC045H01ServiceImplService uC045H01ServiceImplService = new UC045H01ServiceImplService())
+            using (UC045H01ServiceImplService service = new UC045H01ServiceImplService())
             {
                 if (Config.GetConfigInfo("ProxySetting").Equals("1"))
                 {
-                    string configInfo = Config.GetConfigInfo("ProxySettingID");
-                    string configInfo2 = Config.GetConfigInfo("ProxySettingPassword");
-                    string configInfo3 = Config.GetConfigInfo("ProxySettingDomain");
-                    string text = "http://" + Config.GetConfigInfo("ProxySettingAddresses") + ":" + Config.GetConfigInfo("ProxySettingPort");
-                    uC045H01ServiceImplService.Proxy = new WebProxy(new Uri(text), true);
-                    if (configInfo3.Length > 0)
+                    string proxyId = Config.GetConfigInfo("ProxySettingID");
+                    string proxyPassword = Config.GetConfigInfo("ProxySettingPassword");
+                    string proxyDomain = Config.GetConfigInfo("ProxySettingDomain");
+                    string proxyUrl = "http://" + Config.GetConfigInfo("ProxySettingAddresses") + ":" + Config.GetConfigInfo("ProxySettingPort");
+                    service.Proxy = new WebProxy(new Uri(proxyUrl), true);
+                    if (proxyDomain.Length > 0)
                     {
-                        uC045H01ServiceImplService.Credentials = new NetworkCredential(configInfo, configInfo2, configInfo3);
-                        uC045H01ServiceImplService.Proxy.Credentials = new NetworkCredential(configInfo, configInfo2, configInfo3);
+                        service.Credentials = new NetworkCredential(proxyId, proxyPassword, proxyDomain);
+                        service.Proxy.Credentials = new NetworkCredential(proxyId, proxyPassword, proxyDomain);
                     }
-                    else if (configInfo3.Equals(""))
+                    else if (proxyDomain.Equals(""))
                     {
-                        uC045H01ServiceImplService.Credentials = new NetworkCredential(configInfo, configInfo2);
-                        uC045H01ServiceImplService.Proxy.Credentials = new NetworkCredential(configInfo, configInfo2);
+                        service.Credentials = new NetworkCredential(proxyId, proxyPassword);
+                        service.Proxy.Credentials = new NetworkCredential(proxyId, proxyPassword);
                     }
                 }
-                string[] array = null;
-                string s = "";
+                string[] reply = null;
+                string returnXml = "";
                 XmlDocument xmlDocument = new XmlDocument();
                 try
                 {
@@ -1539,11 +1539,11 @@ namespace IssueSign
                     {
                         try
                         {
-                            array = uC045H01ServiceImplService.FinishElecIssue(finishXML);
-                            byte[] bytes = Convert.FromBase64String(array[1]);
-                            s = Encoding.UTF8.GetString(bytes);
-                            xmlDocument.LoadXml(s);
-                            if (array == null || array[0] == "FAIL")
+                            reply = service.FinishElecIssue(finishXML);
+                            byte[] bytes = Convert.FromBase64String(reply[1]);
+                            returnXml = Encoding.UTF8.GetString(bytes);
+                            xmlDocument.LoadXml(returnXml);
+                            if (reply == null || reply[0] == "FAIL")
                             {
                                 _logger.Error("ReCheck與伺服器確認傳送時間取得資訊異常.....[" + ElecIssueNo + "]，補送達時間失敗。");
                                 result = "ReCheck與伺服器確認送達時間取得資訊異常.....[" + ElecIssueNo + "]，補送達時間失敗。";
@@ -1580,7 +1580,7 @@ namespace IssueSign
                         }
                         else
                         {
-                            result = getServerDwnXml(uC045H01ServiceImplService, row, IssueID, issueNoDir, xmlDocument, ElecIssueNo);
+                            result = getServerDwnXml(service, row, IssueID, issueNoDir, xmlDocument, ElecIssueNo);
                         }
                     }
                     return new string[2] { result, unknowStatus };
@@ -1595,35 +1595,35 @@ namespace IssueSign
 
         private string getServerDwnXml(UC045H01ServiceImplService service, DataRow row, int elecIssuID, string issueNoDir, XmlDocument returnDoc, string ElecIssueNo)
         {
-            string text = "";
-            string text2 = "";
+            string status = "";
             string result = "";
-            string xml = "";
+            string downloadTime = "";
+            string failMsg = "";
             IFormatProvider provider = new CultureInfo("zh-TW", useUserOverride: true);
             if (returnDoc.SelectSingleNode("//DOWNLOAD_TIME").InnerText != "")
             {
-                DateTime result2 = DateTime.ParseExact(returnDoc.SelectSingleNode("//DOWNLOAD_TIME").InnerText, "yyyyMMddHHmmss", provider);
-                result = obj.convertToRocDate(result2);
+                DateTime serverTime = DateTime.ParseExact(returnDoc.SelectSingleNode("//DOWNLOAD_TIME").InnerText, "yyyyMMddHHmmss", provider);
+                downloadTime = obj.convertToRocDate(serverTime);
             }
-            text = returnDoc.SelectSingleNode("//STATUS").InnerText;
-            if (text == "2")
+            status = returnDoc.SelectSingleNode("//STATUS").InnerText;
+            if (status == "2")
             {
-                _logger.Info("Server端回傳結果，公文文號:[" + ElecIssueNo + "]狀態為已送達，須補齊CLIENT端的送達時間[" + result + "]...。保留已下載檔案...。");
-                text2 = result;
+                _logger.Info("Server端回傳結果，公文文號:[" + ElecIssueNo + "]狀態為已送達，須補齊CLIENT端的送達時間[" + downloadTime + "]...。保留已下載檔案...。");
+                result = downloadTime;
             }
-            else if (text == "1")
+            else if (status == "1")
             {
                 _logger.Info("Server端回傳結果，公文文號:[" + ElecIssueNo + "]狀態為已簽收，須確認server端的送達狀態...。保留已下載檔案，跳出通知告知使用者須重新簽收下載...");
-                text2 = result;
+                result = downloadTime;
             }
             else
             {
                 _logger.Error("Server端回傳結果，公文文號:[" + ElecIssueNo + "]狀態為未簽收，須請使用者重新執行簽收下載。");
-                text2 = "未簽收";
-                xml = "ReCheck:該公文於server端狀態為未簽收，須請使用者重新簽收下載。";
-                Err2Server(service, row, elecIssuID, issueNoDir, xml);
+                result = "未簽收";
+                failMsg = "ReCheck:該公文於server端狀態為未簽收，須請使用者重新簽收下載。";
+                Err2Server(service, row, elecIssuID, issueNoDir, failMsg);
             }
-            return text2;
+            return result;
         }
 
         protected override void Dispose(bool disposing)
