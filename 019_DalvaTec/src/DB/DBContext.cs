@@ -229,14 +229,10 @@ namespace DalvaTec.DB
 
         public int ExecProc(string ProcName)
         {
-            string procName = ProcName;
-            KeyValuePair<string, object>[] array = new KeyValuePair<string, object>[1];
+            KeyValuePair<string, object>[] placeholder = new KeyValuePair<string, object>[1];
             // Fills the single slot with a default pair whose key is null.
-            ref KeyValuePair<string, object> value = ref array[0];
-            KeyValuePair<string, object> keyValuePair;
-            keyValuePair = new KeyValuePair<string, object>();
-            value = keyValuePair;
-            return this.ExecProc(procName, array.Where(p => !string.IsNullOrEmpty(p.Key)).ToArray());
+            placeholder[0] = new KeyValuePair<string, object>();
+            return this.ExecProc(ProcName, placeholder.Where(p => !string.IsNullOrEmpty(p.Key)).ToArray());
         }
 
         public int ExecProc(string ProcName, IEnumerable<KeyValuePair<string, object>> ParaList)
