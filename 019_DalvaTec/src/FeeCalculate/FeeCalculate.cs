@@ -313,11 +313,10 @@ namespace DalvaTec.FeeCalculate
             subTotal += Int32.Parse(ds.Tables["Record"].Select(where)[0]["AMOUNT"].ToString());
             // ".//" searches only within this case. A case without IdentityExemption gets no
             // exemption.
-            XmlNode identityExemption = caseNode.SelectSingleNode(".//IdentityExemption");
-            if (identityExemption != null && identityExemption.InnerText == "1" && year <= 3)
+            XmlNode nodeExemption = caseNode.SelectSingleNode(".//IdentityExemption");
+            if (nodeExemption != null && nodeExemption.InnerText == "1" && year <= 3)
             { 
                  #region Maintain_A
-                        XmlNode nodeExemption = identityExemption;
                       // Years 1 to 3 use the first Identity row of EXEMPTION, and years 4 to 6 use
                       // the second. The table's row order must match this.
                       subTotal -= Int32.Parse(ds.Tables["EXEMPTION"].Select("ExemptionItem='Identity'")[0]["ExemptionAmount"].ToString());
@@ -332,10 +331,9 @@ namespace DalvaTec.FeeCalculate
                       nodeExemption["ExemptionFee"].InnerText = ds.Tables["EXEMPTION"].Select("ExemptionItem='Identity'")[0]["ExemptionAmount"].ToString();
                     #endregion            
             }
-            else if (identityExemption != null && identityExemption.InnerText == "1" && year > 3 && year <= 6)
+            else if (nodeExemption != null && nodeExemption.InnerText == "1" && year > 3 && year <= 6)
             { 
                 #region Maintain_B
-                        XmlNode nodeExemption = identityExemption;
                     
                     subTotal -= Int32.Parse(ds.Tables["EXEMPTION"].Select("ExemptionItem='Identity'")[1]["ExemptionAmount"].ToString());
                     if (!nodeExemption.HasChildNodes || (nodeExemption.LastChild.Name != "ExemptionFee"))
