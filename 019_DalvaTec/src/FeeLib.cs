@@ -1226,8 +1226,7 @@ public class FeeLib : XmlTagAndAttributeSaveLib
                     case ApplicantType.P0106:
                     case ApplicantType.P0107:
                     case ApplicantType.P0501:
-                        Boolean flag = _pdfUse;
-                        if (flag == false)
+                        if (_pdfUse == false)
                         {
                             if (appDoc == null)
                             {
@@ -1249,7 +1248,7 @@ public class FeeLib : XmlTagAndAttributeSaveLib
                                 return "";
                             }
                         }
-                        else if (flag == boolBeginPDPPDF)
+                        else if (_pdfUse == boolBeginPDPPDF)
                         {
                             return GetTotalPg();
                         }
