@@ -537,11 +537,6 @@ namespace DalvaTec.Validator
             try
             {
                 int i = 0; //計數器
-                int j = 0; //計數器j
-                int k = 1; //計數器K
-                int kk = 1; //計數器
-                int m = 1; //計數器
-                int n = 1; //計數器
 
                 foreach (XmlNode node in m_Doc.SelectNodes(rootXpath))
                 {
@@ -612,14 +607,10 @@ namespace DalvaTec.Validator
 
                                 if (node.SelectSingleNode("./" + pre + "-tw-comname").InnerText.Equals("NA") || node.SelectSingleNode("./" + pre + "-tw-comname").InnerText.Equals("NA,NA"))
                                 {
-                                    // k counts the removals made so far. The element to remove is
-                                    // looked up within this node itself.
-                                    j = i - k;
                                     XmlNode temp = node.SelectSingleNode("./" + pre + "-tw-comname");
                                     // This removal changes m_Doc itself, so every later validation
                                     // sees the entry without this element.
                                     node.RemoveChild(temp);
-                                    k++;
                                 }
                             }
                             if (node.SelectNodes("./" + pre + "-en-comname").Count > 0)
@@ -629,12 +620,8 @@ namespace DalvaTec.Validator
 
                                 if (node.SelectSingleNode("./" + pre + "-en-comname").InnerText.Equals("NA") || node.SelectSingleNode("./" + pre + "-en-comname").InnerText.Equals("NA,NA"))
                                 {
-                                    // This works as for the Chinese company name, with kk as its
-                                    // own removal count.
-                                    j = i - kk;
                                     XmlNode temp = node.SelectSingleNode("./" + pre + "-en-comname");
                                     node.RemoveChild(temp);
-                                    kk++;
                                 }
                             }
                             // 自然人有法人資料的驗證
@@ -661,18 +648,13 @@ namespace DalvaTec.Validator
 
                                 if (node.SelectSingleNode("./" + pre + "-tw-name").InnerText.Equals("NA") || node.SelectSingleNode("./" + pre + "-tw-name").InnerText.Equals("NA,NA"))
                                 {
-                                    // The name removals use their own counters, m and n.
-                                    j = i - m;
                                     XmlNode temp = node.SelectSingleNode("./" + pre + "-tw-name");
                                     node.RemoveChild(temp);
-                                    m++;
                                 }
                                 if (node.SelectSingleNode("./" + pre + "-en-name").InnerText.Equals("NA") || node.SelectSingleNode("./" + pre + "-en-name").InnerText.Equals("NA,NA"))
                                 {
-                                    j = i - n;
                                     XmlNode temp = node.SelectSingleNode("./" + pre + "-en-name");
                                     node.RemoveChild(temp);
-                                    n++;
                                 }
                             }
                             // 驗證非自然人的法人資料
