@@ -195,7 +195,7 @@ namespace Validator
 				{
 					if (boxInTableAdapter != null)
 					{
-						((IDisposable)boxInTableAdapter).Dispose();
+						boxInTableAdapter.Dispose();
 					}
 				}
 			}
