@@ -178,8 +178,8 @@ namespace Validator
 				BoxInTableAdapter boxInTableAdapter = new BoxInTableAdapter();
 				try
 				{
-					BoxInDataTable dataBy = boxInTableAdapter.GetData(inID);
-					foreach (BoxInRow row in dataBy.Rows)
+					BoxInDataTable boxInTable = boxInTableAdapter.GetData(inID);
+					foreach (BoxInRow row in boxInTable.Rows)
 					{
 						if (row.isPatent)
 						{
@@ -217,11 +217,11 @@ namespace Validator
 			}
 			else
 			{
-				string str = "";
+				string caseKind = "";
 				// Patent-only gives "p" and trademark-only gives "T"; the mixed case was rejected
 				// above.
-				str = ((!havPat) ? "T" : "p");
-				_logger.Info($"匯出案件類型為：({str})，匯出案件數量：({InIDs.Count})");
+				caseKind = ((!havPat) ? "T" : "p");
+				_logger.Info($"匯出案件類型為：({caseKind})，匯出案件數量：({InIDs.Count})");
 				backgroundWorker1.RunWorkerAsync();
 			}
 		}
@@ -233,7 +233,7 @@ namespace Validator
 		/// </summary>
 		public bool ValidatorFileSize(string functionType)
 		{
-			bool flag = false;
+			bool hasSmallZip = false;
 			for (int i = 0; i < InIDs.Count; i++)
 			{
 				if (functionType == "匯出" && !Global.GetisOffLine())
@@ -247,14 +247,14 @@ namespace Validator
 					FileInfo fileInfo = new FileInfo(init_ZipPath);
 					// Integer division truncates. 524,287,999 bytes gives 499 and counts as under
 					// 500 MB, while 524,288,000 bytes gives 500 and does not.
-					long num = fileInfo.Length / 1024 / 1024;
-					if (num < 500)
+					long sizeMB = fileInfo.Length / 1024 / 1024;
+					if (sizeMB < 500)
 					{
-						flag = true;
+						hasSmallZip = true;
 					}
 				}
 			}
-			if (flag)
+			if (hasSmallZip)
 			{
 				DialogResult dialogResult = MessageBox.Show("檢查「電子申請服務正常」且「您選擇的檔案小於500MB」，請使用「簽章並送件」功能進行送件。", "警告!!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				if (dialogResult == DialogResult.OK)
@@ -519,8 +519,8 @@ namespace Validator
 		/// </summary>
 		private void CopyTemplateAndList()
 		{
-			List<string> list = new List<string>();
-			List<string> list2 = new List<string>();
+			List<string> exportedIds = new List<string>();
+			List<string> failedIds = new List<string>();
 			if (m_Manager.m_FunctionType.Equals("匯出"))
 			{
 				string exportType = string.IsNullOrEmpty(ExportZipName) ? "" : ExportZipName.Substring(0, 1);
@@ -528,18 +528,18 @@ namespace Validator
 				{
 					if (@case.m_ResultMessage.Equals("匯出成功！"))
 					{
-						list.Add(@case.m_SrcID.ToString());
+						exportedIds.Add(@case.m_SrcID.ToString());
 					}
 					else
 					{
-						list2.Add(@case.m_SrcID.ToString());
+						failedIds.Add(@case.m_SrcID.ToString());
 					}
 				}
-				_logger.Info($"案件匯出完成。匯出成功檔案：{list.Count}件，匯出失敗檔案：{list2.Count}件");
+				_logger.Info($"案件匯出完成。匯出成功檔案：{exportedIds.Count}件，匯出失敗檔案：{failedIds.Count}件");
 				_logger.Info($"匯出臨櫃送件清單開始...匯出檔案類型：{exportType}");
 				if (m_Manager.m_NowCase.m_Result.ToString() != "falied" && exportType != "")
 				{
-					Exporter exporter = new Exporter(ZipType.ExpSend, list);
+					Exporter exporter = new Exporter(ZipType.ExpSend, exportedIds);
 					exporter.WriteCSV(ExpZipPath + "\\" + exportType + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".csv");
 					CopytoPath(ExpZipPath, exportType, "word");
 					_logger.Info($"匯出臨櫃送件清單成功。匯出檔案類型：{exportType}，檔案放置位置：{ExpZipPath}");
