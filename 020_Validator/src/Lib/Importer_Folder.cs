@@ -1863,8 +1863,8 @@ namespace Validator.Lib
             }
 
 
-            string[] strArray3 = s050_f.Split(new char[] { '\\' });
-            string XMLname = strArray3[strArray3.Length - 1].Replace(".xml", "");
+            string[] s050PathParts = s050_f.Split(new char[] { '\\' });
+            string XMLname = s050PathParts[s050PathParts.Length - 1].Replace(".xml", "");
             foreach (XmlNode n in s050_doc.SelectNodes("//attachments/attachment"))
             {
                 XmlNode originalPath = n.SelectSingleNode("./originalPath");
