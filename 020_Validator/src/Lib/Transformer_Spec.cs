@@ -191,27 +191,27 @@ namespace Validator.Lib
 
 		private void validDesignSpec(string design, File045 file, ref bool ValidSpec)
 		{
-			string arg = $"【{file.m_TwName_long}】{Path.GetFileName(file.m_FileSrcPath)}中XML有誤，請確認PDF檔是否正確\n請確認申請書與【{file.m_TwName_long}】{Path.GetFileName(file.m_FileSrcPath)}說明書之PDF內容【專利類別】是否正確。\n(例:【發明申請書】應對應【發明摘要】【發明說明書】【發明申請專利範圍】【發明圖式】)。";
+			string errorMsg = $"【{file.m_TwName_long}】{Path.GetFileName(file.m_FileSrcPath)}中XML有誤，請確認PDF檔是否正確\n請確認申請書與【{file.m_TwName_long}】{Path.GetFileName(file.m_FileSrcPath)}說明書之PDF內容【專利類別】是否正確。\n(例:【發明申請書】應對應【發明摘要】【發明說明書】【發明申請專利範圍】【發明圖式】)。";
 			if (design.Equals("設計"))
 			{
-				ValidDesignName(file, arg, ref ValidSpec, "設計說明書");
+				ValidDesignName(file, errorMsg, ref ValidSpec, "設計說明書");
 			}
 			else if (design.Equals("衍生設計"))
 			{
-				ValidDesignName(file, arg, ref ValidSpec, "衍生設計說明書");
+				ValidDesignName(file, errorMsg, ref ValidSpec, "衍生設計說明書");
 			}
 		}
 
 		private void validDesignDraw(string design, File045 file, ref bool ValidSpec)
 		{
-			string arg = $"【{file.m_TwName_long}】{Path.GetFileName(file.m_FileSrcPath)}中XML有誤，請確認PDF檔是否正確\n請確認申請書與【{file.m_TwName_long}】{Path.GetFileName(file.m_FileSrcPath)}說明書之PDF內容【專利類別】是否正確。\n(例:【發明申請書】應對應【發明摘要】【發明說明書】【發明申請專利範圍】【發明圖式】)。";
+			string errorMsg = $"【{file.m_TwName_long}】{Path.GetFileName(file.m_FileSrcPath)}中XML有誤，請確認PDF檔是否正確\n請確認申請書與【{file.m_TwName_long}】{Path.GetFileName(file.m_FileSrcPath)}說明書之PDF內容【專利類別】是否正確。\n(例:【發明申請書】應對應【發明摘要】【發明說明書】【發明申請專利範圍】【發明圖式】)。";
 			if (design.Equals("設計"))
 			{
-				ValidDesignName(file, arg, ref ValidSpec, "設計圖式");
+				ValidDesignName(file, errorMsg, ref ValidSpec, "設計圖式");
 			}
 			else if (design.Equals("衍生設計"))
 			{
-				ValidDesignName(file, arg, ref ValidSpec, "衍生設計圖式");
+				ValidDesignName(file, errorMsg, ref ValidSpec, "衍生設計圖式");
 			}
 		}
 
