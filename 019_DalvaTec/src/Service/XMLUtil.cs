@@ -454,7 +454,7 @@ namespace DalvaTec.Service
                 // this element's name.
                 xpath = "type[@name='特殊符號欄位清單']/form[@name='" + FormName + "']/file[@name='" + root.Name + "']";
 
-                XmlNode nodeMapping = (XmlNode)mappingdoc.DocumentElement.SelectSingleNode(xpath);
+                XmlNode nodeMapping = mappingdoc.DocumentElement.SelectSingleNode(xpath);
 
                 if (nodeMapping == null)
                 {

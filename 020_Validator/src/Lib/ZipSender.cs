@@ -196,8 +196,8 @@ namespace Validator.Lib
                 int fileEnd = total - 1;
                 // Shares manager.m_Step evenly among parts. For example, m_Step 30 with 4 parts
                 // adds 7.5 per part.
-                double stepPercent = ((double)manager.m_Step) / total;
-                double nowPercent = (double)manager.m_Percentage;
+                double stepPercent = manager.m_Step / total;
+                double nowPercent = manager.m_Percentage;
                 int iSent = 0;
 
                 SPLIT_BOUND = GetConfigInfo("Split") != 0 ? GetConfigInfo("Split") : SPLIT_BOUND;
