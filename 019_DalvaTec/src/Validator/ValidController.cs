@@ -56,8 +56,8 @@ namespace DalvaTec.Validator
                 do
                 {
                     comparand = handler;
-                    ValidStartedEventHandler value2 = (ValidStartedEventHandler)Delegate.Combine(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<ValidStartedEventHandler>(ref validStartedHandler, value2, comparand);
+                    ValidStartedEventHandler newHandler = (ValidStartedEventHandler)Delegate.Combine(comparand, value);
+                    handler = System.Threading.Interlocked.CompareExchange<ValidStartedEventHandler>(ref validStartedHandler, newHandler, comparand);
                 }
                 while (handler != comparand);
             }
@@ -68,8 +68,8 @@ namespace DalvaTec.Validator
                 do
                 {
                     comparand = handler;
-                    ValidStartedEventHandler value2 = (ValidStartedEventHandler)Delegate.Remove(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<ValidStartedEventHandler>(ref validStartedHandler, value2, comparand);
+                    ValidStartedEventHandler newHandler = (ValidStartedEventHandler)Delegate.Remove(comparand, value);
+                    handler = System.Threading.Interlocked.CompareExchange<ValidStartedEventHandler>(ref validStartedHandler, newHandler, comparand);
                 }
                 while (handler != comparand);
             }
@@ -85,8 +85,8 @@ namespace DalvaTec.Validator
                 do
                 {
                     comparand = handler;
-                    ValidEndedEventHandler value2 = (ValidEndedEventHandler)Delegate.Combine(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<ValidEndedEventHandler>(ref validEndedHandler, value2, comparand);
+                    ValidEndedEventHandler newHandler = (ValidEndedEventHandler)Delegate.Combine(comparand, value);
+                    handler = System.Threading.Interlocked.CompareExchange<ValidEndedEventHandler>(ref validEndedHandler, newHandler, comparand);
                 }
                 while (handler != comparand);
             }
@@ -97,8 +97,8 @@ namespace DalvaTec.Validator
                 do
                 {
                     comparand = handler;
-                    ValidEndedEventHandler value2 = (ValidEndedEventHandler)Delegate.Remove(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<ValidEndedEventHandler>(ref validEndedHandler, value2, comparand);
+                    ValidEndedEventHandler newHandler = (ValidEndedEventHandler)Delegate.Remove(comparand, value);
+                    handler = System.Threading.Interlocked.CompareExchange<ValidEndedEventHandler>(ref validEndedHandler, newHandler, comparand);
                 }
                 while (handler != comparand);
             }
@@ -114,8 +114,8 @@ namespace DalvaTec.Validator
                 do
                 {
                     comparand = handler;
-                    ValidErrorEventHandler value2 = (ValidErrorEventHandler)Delegate.Combine(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<ValidErrorEventHandler>(ref validErrorHandler, value2, comparand);
+                    ValidErrorEventHandler newHandler = (ValidErrorEventHandler)Delegate.Combine(comparand, value);
+                    handler = System.Threading.Interlocked.CompareExchange<ValidErrorEventHandler>(ref validErrorHandler, newHandler, comparand);
                 }
                 while (handler != comparand);
             }
@@ -126,8 +126,8 @@ namespace DalvaTec.Validator
                 do
                 {
                     comparand = handler;
-                    ValidErrorEventHandler value2 = (ValidErrorEventHandler)Delegate.Remove(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<ValidErrorEventHandler>(ref validErrorHandler, value2, comparand);
+                    ValidErrorEventHandler newHandler = (ValidErrorEventHandler)Delegate.Remove(comparand, value);
+                    handler = System.Threading.Interlocked.CompareExchange<ValidErrorEventHandler>(ref validErrorHandler, newHandler, comparand);
                 }
                 while (handler != comparand);
             }

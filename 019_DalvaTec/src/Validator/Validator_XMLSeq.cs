@@ -32,8 +32,8 @@ namespace DalvaTec.Validator
                 do
                 {
                     comparand = handler;
-                    ValidErrorEventHandler value2 = (ValidErrorEventHandler)Delegate.Combine(comparand, value);
-                    handler = Interlocked.CompareExchange(ref validErrorHandler, value2, comparand);
+                    ValidErrorEventHandler newHandler = (ValidErrorEventHandler)Delegate.Combine(comparand, value);
+                    handler = Interlocked.CompareExchange(ref validErrorHandler, newHandler, comparand);
                 }
                 while (handler != comparand);
             }
@@ -44,8 +44,8 @@ namespace DalvaTec.Validator
                 do
                 {
                     comparand = handler;
-                    ValidErrorEventHandler value2 = (ValidErrorEventHandler)Delegate.Remove(comparand, value);
-                    handler = Interlocked.CompareExchange(ref validErrorHandler, value2, comparand);
+                    ValidErrorEventHandler newHandler = (ValidErrorEventHandler)Delegate.Remove(comparand, value);
+                    handler = Interlocked.CompareExchange(ref validErrorHandler, newHandler, comparand);
                 }
                 while (handler != comparand);
             }
@@ -63,8 +63,8 @@ namespace DalvaTec.Validator
                 do
                 {
                     comparand = handler;
-                    ValidStartedEventHandler value2 = (ValidStartedEventHandler)Delegate.Combine(comparand, value);
-                    handler = Interlocked.CompareExchange(ref validStartedHandler, value2, comparand);
+                    ValidStartedEventHandler newHandler = (ValidStartedEventHandler)Delegate.Combine(comparand, value);
+                    handler = Interlocked.CompareExchange(ref validStartedHandler, newHandler, comparand);
                 }
                 while (handler != comparand);
             }
@@ -75,8 +75,8 @@ namespace DalvaTec.Validator
                 do
                 {
                     comparand = handler;
-                    ValidStartedEventHandler value2 = (ValidStartedEventHandler)Delegate.Remove(comparand, value);
-                    handler = Interlocked.CompareExchange(ref validStartedHandler, value2, comparand);
+                    ValidStartedEventHandler newHandler = (ValidStartedEventHandler)Delegate.Remove(comparand, value);
+                    handler = Interlocked.CompareExchange(ref validStartedHandler, newHandler, comparand);
                 }
                 while (handler != comparand);
             }
@@ -93,8 +93,8 @@ namespace DalvaTec.Validator
                 do
                 {
                     comparand = handler;
-                    ValidEndedEventHandler value2 = (ValidEndedEventHandler)Delegate.Combine(comparand, value);
-                    handler = Interlocked.CompareExchange(ref validEndedHandler, value2, comparand);
+                    ValidEndedEventHandler newHandler = (ValidEndedEventHandler)Delegate.Combine(comparand, value);
+                    handler = Interlocked.CompareExchange(ref validEndedHandler, newHandler, comparand);
                 }
                 while (handler != comparand);
             }
@@ -105,8 +105,8 @@ namespace DalvaTec.Validator
                 do
                 {
                     comparand = handler;
-                    ValidEndedEventHandler value2 = (ValidEndedEventHandler)Delegate.Remove(comparand, value);
-                    handler = Interlocked.CompareExchange(ref validEndedHandler, value2, comparand);
+                    ValidEndedEventHandler newHandler = (ValidEndedEventHandler)Delegate.Remove(comparand, value);
+                    handler = Interlocked.CompareExchange(ref validEndedHandler, newHandler, comparand);
                 }
                 while (handler != comparand);
             }
