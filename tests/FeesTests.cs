@@ -67,13 +67,7 @@ namespace ESET.Tests
         [Fact]
         public void ElecRecDLRedownloadsTheServersReceiptsAndFailsOnTheOneItRefuses()
         {
-            using (var login = new FmUCNEC0301_SCN02())
-            {
-                login.Show();
-                Find(login, "tbPfxPath").Text = TestEnv.Pfx;
-                Find(login, "tbPinCode").Text = TestEnv.PfxPin;
-                ((Button)Find(login, "btnLogin")).PerformClick();
-            }
+            LoginPfx(TestEnv.PfxPin);
             string[] receipts = { "1130P0000001", "1130T0000002", "1130P0000009" };
             foreach (string no in receipts)
                 DBUtility.execCommand("INSERT INTO ElecReceipt (RECEIPT_NO, ISHISTORY, ISCompleted) VALUES (?, false, false)", DBUtility.Para("RECEIPT_NO", no));
@@ -103,13 +97,7 @@ namespace ESET.Tests
         [Fact]
         public void ElecRecDLCountsAReceiptWhoseFileComesBackEmptyAsFailedAndDoesNotReportItReceived()
         {
-            using (var login = new FmUCNEC0301_SCN02())
-            {
-                login.Show();
-                Find(login, "tbPfxPath").Text = TestEnv.Pfx;
-                Find(login, "tbPinCode").Text = TestEnv.PfxPin;
-                ((Button)Find(login, "btnLogin")).PerformClick();
-            }
+            LoginPfx(TestEnv.PfxPin);
             string no = "1130P0000003", served = Path.Combine("ServerData", "ElecReceipt", no), log = Path.Combine("ServerData", "ElecReceipt", "downloads.log");
             File.WriteAllText(served + ".xml", File.ReadAllText(Path.Combine("ServerData", "ElecReceipt", "1130P0000001.xml")).Replace("1130P0000001", no));
             File.WriteAllBytes(served + ".pdf", new byte[0]);

@@ -33,13 +33,7 @@ namespace ESET.Tests
             Config.SetConfigInfo("splitSize", "1");
             Signer.LoginSigner = null;
             Signer.SignerSet.Clear();
-            using (var login = new FmUCNEC0301_SCN02())
-            {
-                login.Show();
-                Find(login, "tbPfxPath").Text = TestEnv.Pfx;
-                Find(login, "tbPinCode").Text = TestEnv.PfxPin;
-                ((Button)Find(login, "btnLogin")).PerformClick();
-            }
+            LoginPfx(TestEnv.PfxPin);
 
             string[] counts = null;
             var timer = new Timer { Interval = 100 };

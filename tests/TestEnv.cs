@@ -5,6 +5,8 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using TreeMenu;
+using ViewCert;
+using syvebex.s050.common.vo;
 
 // Mono's Windows Forms is not thread-safe (its file-dialog and configuration state are shared), and the tests open
 // windows: the test classes run one at a time.
@@ -35,6 +37,19 @@ namespace ESET.Tests
         }
 
         public static Control Find(Control form, string name) { return form.Controls.Find(name, true)[0]; }
+
+        /// <summary>Logs in on a shown FmUCNEC0301_SCN02 with the test .pfx and pin; the form's Signer.</summary>
+        public static Signer LoginPfx(string pin)
+        {
+            using (var form = new FmUCNEC0301_SCN02())
+            {
+                form.Show();
+                Find(form, "tbPfxPath").Text = TestEnv.Pfx;
+                Find(form, "tbPinCode").Text = pin;
+                ((Button)Find(form, "btnLogin")).PerformClick();
+                return form.DialogResult == DialogResult.OK ? form.Signer : null;
+            }
+        }
 
         /// <summary>
         /// Opens the main window's node; step runs on each shown form from a UI timer until it returns true (60 s at

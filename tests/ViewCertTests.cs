@@ -45,19 +45,6 @@ namespace ESET.Tests
             return o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty });
         }
 
-        /// <summary>Logs in on a shown FmUCNEC0301_SCN02 with the test .pfx and pin; the form's Signer.</summary>
-        static Signer LoginPfx(string pin)
-        {
-            using (var form = new FmUCNEC0301_SCN02())
-            {
-                form.Show();
-                Find(form, "tbPfxPath").Text = TestEnv.Pfx;
-                Find(form, "tbPinCode").Text = pin;
-                ((Button)Find(form, "btnLogin")).PerformClick();
-                return form.DialogResult == DialogResult.OK ? form.Signer : null;
-            }
-        }
-
         [Fact]
         public void PfxLoginSetsTheLoginSignerWhoseTextSignatureVerifies()
         {
