@@ -96,12 +96,12 @@ namespace Encoding.Structures
 
 		public virtual OctetString GetKeyHash()
 		{
-			return this.nameHash;
+			return this.keyHash;
 		}
 
 		public virtual OctetString GetNameHash()
 		{
-			return this.keyHash;
+			return this.nameHash;
 		}
 
 		public virtual DerInteger GetParameters()
@@ -179,13 +179,13 @@ namespace Encoding.Structures
 		}
 
 		/// <summary>
-		/// The subject name is hashed with SHA-1, and the key hash is the extension value taken
+		/// The issuer name is hashed with SHA-1, and the key hash is the extension value taken
 		/// as-is. If the extension is absent, the exception is caught and keyHash stays null. The
 		/// serial comes from the certificate.
 		/// </summary>
 		public CertificateId(SignedCertificate certificate)
 		{
-			DistinguishedName subjectName = certificate.GetCertificateInfo().GetSubject();
+			DistinguishedName issuerName = certificate.GetCertificateInfo().GetIssuer();
 			CertificateInfo info = certificate.GetCertificateInfo();
 			ObjectIdentifier.EnsureInitialized();
 			AttributeEntry extension = info.GetExtension(new ObjectIdentifier("2.5.29.35"));
@@ -196,7 +196,7 @@ namespace Encoding.Structures
 				// "SHA1" matches the Sha1 identifier stored just above.
 				MessageDigest digest = MessageDigest.getInstance("SHA1");
 				ByteArrayOutputStream buffer = new ByteArrayOutputStream();
-				subjectName.WriteTo(buffer);
+				issuerName.WriteTo(buffer);
 				byte[] hash = digest.digest(buffer.toByteArray());
 				OctetString.EnsureInitialized();
 				this.nameHash = new OctetString(hash);

@@ -151,6 +151,11 @@ namespace Encoding.Structures
 
 		public virtual long GetTaggedNumber()
 		{
+			// Without the optional choice there is no tag: -1, as no tag number is negative.
+			if (choice == null)
+			{
+				return -1L;
+			}
 			LabeledValue labeled = (LabeledValue)choice.g();
 			return labeled.a().a();
 		}
