@@ -203,6 +203,30 @@ namespace ESET.Tests
         }
 
         [Fact]
+        public void ZipBoxKeepsTheZipWhoseUpdateFailsAndExtractsOverLongerFiles()
+        {
+            string zip = Path.GetFullPath("zipbox-test.zip");
+            using (var zos = new ZipOutputStream(File.Create(zip)))
+            {
+                zos.PutNextEntry(new ZipEntry("a.txt") { CompressionMethod = CompressionMethod.Stored });
+                zos.Write(Encoding.ASCII.GetBytes("hello world"), 0, 11);
+            }
+            string dir = Path.GetFullPath("zipbox-test");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "a.txt"), "an older and longer text");
+            Assert.True(new ZipBox().unzipFile(zip, dir));
+            Assert.Equal("hello world", File.ReadAllText(Path.Combine(dir, "a.txt")));
+            Assert.False(new ZipBox().unzipFile(Path.Combine(dir, "a.txt"), dir));
+
+            // The entry's bytes no longer match its CRC: copying it fails.
+            byte[] bytes = File.ReadAllBytes(zip);
+            bytes[Encoding.ASCII.GetString(bytes).IndexOf("hello")] = (byte)'j';
+            File.WriteAllBytes(zip, bytes);
+            Assert.Throws<S050Exception>(() => new ZipBox().updateZip(zip, "b.txt", Encoding.ASCII.GetBytes("new")));
+            Assert.Equal(bytes, File.ReadAllBytes(zip));
+        }
+
+        [Fact]
         public void Pkcs7SignatureVerifiesAndATamperedOneDoesNot()
         {
             var cert = new X509Certificate2(TestEnv.Pfx, TestEnv.PfxPin);

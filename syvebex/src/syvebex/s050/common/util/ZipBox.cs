@@ -370,11 +370,12 @@ namespace syvebex.s050.common.util
                     catch (Exception) { }
                 }
 
-                File.Delete(tmpFilePath);// 把暫存的檔案刪除
+                File.Move(tmpFilePath, filePath);// 把暫存的檔案搬回原位
                 throw new S050Exception(Message.Error_Zip_OpenFile_Fail, filePath, e);
             }
 
 
+            bool isUpdated = false;
             try
             {
                 bool isEntryPathWriten = false;
@@ -417,7 +418,7 @@ namespace syvebex.s050.common.util
                     zos.Write(entryBytes, 0, entryBytes.Length);
                     zos.CloseEntry();
                 }
-
+                isUpdated = true;
             }
             catch (Exception e)
             {
@@ -444,6 +445,12 @@ namespace syvebex.s050.common.util
                     catch (Exception) { }
                 }
 
+                if (!isUpdated)
+                {
+                    // 未完成的新檔刪除，原檔搬回
+                    File.Delete(filePath);
+                    File.Move(tmpFilePath, filePath);
+                }
                 File.Delete(tmpFilePath);// 把暫存的檔案刪除
             }
         }
@@ -466,64 +473,78 @@ namespace syvebex.s050.common.util
                 _logger.Error(e.StackTrace);
             }
 
-            ZipEntry entry = null;
-
-
             try
             {
-
-                while ((entry = zis.GetNextEntry()) != null)
-                {
-                    if (entry.Name.Replace('\\', '/').Equals(zipEntryPath.Replace('\\', '/')))
-                        break;
-
-                }
-            }
-            catch (Exception e)
-            {
-                _logger.Error(e.StackTrace);
-            }
-
-            if (entry == null)
-                throw new S050Exception("無法檢視該案件的檔案資料");
-
-            if (!entry.Name.Replace('\\', '/').Equals(zipEntryPath.Replace('\\', '/')))
-                throw new S050Exception(Message.Error_Zip_WrongFormat_S040);
+                ZipEntry entry = null;
 
 
-            byte[] bytes = null;
-            long bytesCount = 0;
-            using (MemoryStream outMemStream = new MemoryStream())
-            {
                 try
                 {
-                    byte[] buffer = new byte[BUFFER_SIZE];
-                    int bytesRead = 0;
-                    while ((bytesRead = zis.Read(buffer, 0, buffer.Length)) > 0)
-                    {
-                        bytesCount += bytesRead;
 
-                        outMemStream.Write(buffer, 0, bytesRead);
+                    while ((entry = zis.GetNextEntry()) != null)
+                    {
+                        if (entry.Name.Replace('\\', '/').Equals(zipEntryPath.Replace('\\', '/')))
+                            break;
+
                     }
-                    bytes = outMemStream.ToArray();
-                    outMemStream.Close();
                 }
-                catch (IOException e)
+                catch (Exception e)
                 {
                     _logger.Error(e.StackTrace);
-                    throw new S050Exception(Message.Error_Zip_Read_Entry_Fail, filePath, zipEntryPath, e);
+                }
+
+                if (entry == null)
+                    throw new S050Exception("無法檢視該案件的檔案資料");
+
+                if (!entry.Name.Replace('\\', '/').Equals(zipEntryPath.Replace('\\', '/')))
+                    throw new S050Exception(Message.Error_Zip_WrongFormat_S040);
+
+
+                byte[] bytes = null;
+                long bytesCount = 0;
+                using (MemoryStream outMemStream = new MemoryStream())
+                {
+                    try
+                    {
+                        byte[] buffer = new byte[BUFFER_SIZE];
+                        int bytesRead = 0;
+                        while ((bytesRead = zis.Read(buffer, 0, buffer.Length)) > 0)
+                        {
+                            bytesCount += bytesRead;
+
+                            outMemStream.Write(buffer, 0, bytesRead);
+                        }
+                        bytes = outMemStream.ToArray();
+                        outMemStream.Close();
+                    }
+                    catch (IOException e)
+                    {
+                        _logger.Error(e.StackTrace);
+                        throw new S050Exception(Message.Error_Zip_Read_Entry_Fail, filePath, zipEntryPath, e);
+                    }
+                }
+
+
+                if (bytesCount <= 0)
+                    throw new S050Exception(Message.Error_Zip_Read_Entry_Fail, filePath, zipEntryPath);
+
+                MD5 md5 = System.Security.Cryptography.MD5.Create();
+                bytes = md5.ComputeHash(bytes);
+                String hexString = this.ToHexString(bytes);
+
+                return hexString;
+            }
+            finally
+            {
+                if (zis != null)
+                {
+                    try
+                    {
+                        zis.Close();
+                    }
+                    catch (Exception) { }
                 }
             }
-
-
-            if (bytesCount <= 0)
-                throw new S050Exception(Message.Error_Zip_Read_Entry_Fail, filePath, zipEntryPath);
-
-            MD5 md5 = System.Security.Cryptography.MD5.Create();
-            bytes = md5.ComputeHash(bytes);
-            String hexString = this.ToHexString(bytes);
-
-            return hexString;
         }
 
 
@@ -796,7 +817,7 @@ namespace syvebex.s050.common.util
                                    name.Length - (name.LastIndexOf("/") + 1));
                         }
                         input = zf.GetInputStream(entry);
-                        output = File.OpenWrite(targetPath);
+                        output = File.Create(targetPath);
                         byte[] buffer = new byte[BUFFER_SIZE];
                         int len;
                         while ((len = input.Read(buffer, 0, buffer.Length)) > 0)
@@ -813,6 +834,7 @@ namespace syvebex.s050.common.util
             catch (Exception e)
             {
                 _logger.Error(e.StackTrace);
+                throw;
             }
             finally
             {
