@@ -76,5 +76,27 @@ namespace ESET.Tests
             Assert.True(DBUtility.CheckTableColumnIsExist("casenomap", "AGENT_CASE_NO"));
             Assert.True(DBUtility.CheckTableColumnSize("CaseNoMap", "AGENT_CASE_NO", 60));
         }
+
+        [Fact]
+        public void ZipOfOneFileTakesItAndItsXmlFromItsFolderAndZipFilesReportsAMissingFile()
+        {
+            string dir = Path.Combine(Path.GetFullPath("TestData"), "ZipLib", System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "case.zip"), "zip");
+            File.WriteAllText(Path.Combine(dir, "case.xml"), "xml");
+            try
+            {
+                // A failure is logged, not shown.
+                Case045.Global.SetisBatchT();
+                DalvaTec.Service.ZipLib.Zip(Path.Combine(dir, "case.zip"), Path.Combine(dir, "out.zip"), 0, "");
+                using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(Path.Combine(dir, "out.zip")))
+                    Assert.Equal(2, (int)zip.Count);
+                Assert.ThrowsAny<System.Exception>(() => DalvaTec.Service.ZipLib.ZipFiles(new[] { Path.Combine(dir, "missing.pdf") }, Path.Combine(dir, "files.zip")));
+            }
+            finally
+            {
+                typeof(Case045.Global).GetField("isBatch", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
+            }
+        }
     }
 }

@@ -267,7 +267,7 @@ namespace DalvaTec.Service
                 }
                 else
                 {
-                    oFileStream = File.OpenRead(strFile);
+                    oFileStream = File.OpenRead(astrFileNames == null ? ZipPath.Remove(ZipPath.Length - s.Length) + strFile : strFile);
                 }
 
                 try
@@ -400,7 +400,7 @@ namespace DalvaTec.Service
             }
             catch (Exception ex)
             {
-
+                throw;
             }
             finally
             {
