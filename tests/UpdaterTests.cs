@@ -110,6 +110,20 @@ namespace ESET.Tests
         }
 
         [Fact]
+        public void FileThatCannotBeReplacedFailsTheUpdate()
+        {
+            // The package's file is a link into a folder that is gone: it cannot be written.
+            string dir = Install("updater-blocked");
+            Offer(dir, "E-SET-UP_9.0.4.zip", null);
+            Directory.CreateDirectory(Path.Combine(dir, "UpdaterTest"));
+            Process.Start("ln", "-s " + Path.Combine(dir, "gone", "new.txt") + " " + Path.Combine(dir, "UpdaterTest", "new.txt")).WaitForExit();
+            Run(dir, "00");
+
+            Assert.Empty(BoxUpdate(dir));
+            Assert.Contains("<lastupdate>20200101</lastupdate>", File.ReadAllText(Path.Combine(dir, "clientupdate.xml")));
+        }
+
+        [Fact]
         public void ZipWrittenAsAStreamIsInstalled()
         {
             // Written through an unseekable stream, the entry's size follows its data: the header says -1.

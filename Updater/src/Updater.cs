@@ -1372,7 +1372,7 @@ namespace Updater
 
         /// <summary>
         /// Copies a tree recursively, overwriting files. A file that fails to copy is logged and
-        /// skipped, so a run can end with a partly replaced install.
+        /// ends the copy, and the update is reported failed.
         /// </summary>
         public void CopyFolder(string sourceFolder, string destFolder, List<string> FileZip)
         {
@@ -1427,6 +1427,7 @@ namespace Updater
                 {
                     logger.Error("更新檔案發生錯誤：[" + fileName + "]" + ex.Message + ex.StackTrace);
                     logger.Error("更新資料夾檔案發生錯誤：[" + destfile + "]" + ex.Message + ex.StackTrace);
+                    throw;
                 }
             }
 
