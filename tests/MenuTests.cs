@@ -34,6 +34,11 @@ namespace ESET.Tests
                 Assert.Equal("1.0.0", update.SelectSingleNode("/UPDATE/OLD_VERSION_NO").InnerText);
                 Assert.NotNull(update.SelectSingleNode("/UPDATE/URL"));
 
+                // A download address with query parameters joined by '&'.
+                File.WriteAllText(sameVersion, "<UPDATE><VERSION_NO>2.0.0</VERSION_NO><MSG>E-SET 2.0.0</MSG><URL>dl?f=E-SET.zip&amp;v=2</URL></UPDATE>");
+                update.LoadXml(Program.CheckUpdate());
+                Assert.EndsWith("/dl?f=E-SET.zip&v=2", update.SelectSingleNode("/UPDATE/URL").InnerText);
+
                 File.WriteAllText(sameVersion, "<UPDATE><VERSION_NO>1.0.0</VERSION_NO><MSG>E-SET 1.0.0</MSG></UPDATE>");
                 Assert.Equal("", Program.CheckUpdate());
             }

@@ -140,7 +140,7 @@ namespace DalvaTec.Util
                         foreach (string url in upDateUrl)
                         {
                             XmlNode URL = xmldoc.CreateElement("URL");
-                            URL.InnerXml = url;
+                            URL.InnerText = url;
                             xmlnode.AppendChild(URL);
                         }
 
