@@ -70,6 +70,9 @@ namespace ESET.Tests
         {
             Assert.Contains("第1位申請人：非自然人應填寫法人名稱。[ER20040007]", Check("<contact><parties><applicant><ap-tw-iid>12345678</ap-tw-iid>"
                 + "<ap-name-type>法人公司機關學校</ap-name-type><ap-tw-representative>王大明</ap-tw-representative></applicant></parties></contact>"));
+            // Only the Chinese name, still to follow.
+            Assert.Contains(Check("<contact><parties><applicant><ap-tw-iid>12345678</ap-tw-iid><ap-name-type>法人公司機關學校</ap-name-type>"
+                + "<ap-tw-name>後補</ap-tw-name><ap-tw-comname>台灣公司</ap-tw-comname><ap-tw-representative>王大明</ap-tw-representative></applicant></parties></contact>"), e => e.Contains("[ER20040005]"));
         }
 
         [Fact]

@@ -639,19 +639,18 @@ namespace DalvaTec.Validator
                             // 驗證姓名（單姓名）
                             if (node.SelectNodes("./" + pre + "-tw-name").Count + node.SelectNodes("./" + pre + "-en-name").Count > 0)
                             {
-                                // Once either name tag exists, both are read here. The rule
-                                // assumes a non-natural-person entry carries both tw-name and
-                                // en-name.
-                                if (node.SelectSingleNode("./" + pre + "-tw-name").InnerText.Equals("後補") || node.SelectSingleNode("./" + pre + "-en-name").InnerText.Equals("後補"))
+                                // Once either name tag exists, both are read here; a missing one
+                                // matches neither 後補 nor NA.
+                                if ("後補".Equals(node.SelectSingleNode("./" + pre + "-tw-name")?.InnerText) || "後補".Equals(node.SelectSingleNode("./" + pre + "-en-name")?.InnerText))
                                     db(this, new Args_ValidEvent(SyvebexMessageHandler.getSyvebexMessageERROR("ER20040005", i.ToString(), type).getMsgText()));
 
 
-                                if (node.SelectSingleNode("./" + pre + "-tw-name").InnerText.Equals("NA") || node.SelectSingleNode("./" + pre + "-tw-name").InnerText.Equals("NA,NA"))
+                                if ("NA".Equals(node.SelectSingleNode("./" + pre + "-tw-name")?.InnerText) || "NA,NA".Equals(node.SelectSingleNode("./" + pre + "-tw-name")?.InnerText))
                                 {
                                     XmlNode temp = node.SelectSingleNode("./" + pre + "-tw-name");
                                     node.RemoveChild(temp);
                                 }
-                                if (node.SelectSingleNode("./" + pre + "-en-name").InnerText.Equals("NA") || node.SelectSingleNode("./" + pre + "-en-name").InnerText.Equals("NA,NA"))
+                                if ("NA".Equals(node.SelectSingleNode("./" + pre + "-en-name")?.InnerText) || "NA,NA".Equals(node.SelectSingleNode("./" + pre + "-en-name")?.InnerText))
                                 {
                                     XmlNode temp = node.SelectSingleNode("./" + pre + "-en-name");
                                     node.RemoveChild(temp);
