@@ -114,6 +114,34 @@ namespace ESET.Tests
         }
 
         [Fact]
+        public void FolderSelecterListsATypedFolderAndTellsOfAClearedOne()
+        {
+            string dir = Path.Combine(Path.GetFullPath("TestData"), "Cases", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "案件"));
+            var messages = new List<string>();
+            using (var form = new FolderSelecter("檢核"))
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        messages.Add((string)f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f));
+                        f.DialogResult = DialogResult.OK;
+                    }
+                };
+                timer.Start();
+                form.Show();
+                var path = form.Controls.Find("txtSelectedPath", true)[0];
+                path.Text = dir;
+                var items = ((ListBox)form.Controls.Find("listBox1", true)[0]).Items;
+                Assert.Equal(new[] { "..", "案件" }, new[] { items[0], ((DirectoryInfo)items[1]).Name });
+                path.Text = "";
+                Assert.Equal(new[] { "目錄不存在!!!\n" }, messages);
+            }
+        }
+
+        [Fact]
         public void SoundMarkPdfWithTwoLinkedFilesListsEachFile()
         {
             string pdf = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + "聲音商標註冊申請書.pdf");

@@ -140,7 +140,7 @@ namespace Validator
                     btnParent_Click(sender, e);
                 }
             }
-            catch (DirectoryNotFoundException) { 
+            catch (Exception ex) when (ex is DirectoryNotFoundException || ex is ArgumentException || ex is NotSupportedException) { 
                 MessageBox.Show(this, "目錄不存在!!!\n",
                        "結果", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -149,10 +149,12 @@ namespace Validator
         //增加try檢查可不可以開啟要瀏覽的路徑
         private bool hasWriteAccessToFolder(string folderPath)
         {
-            // This returns false only for UnauthorizedAccessException. A missing folder throws
-            // DirectoryNotFoundException, which the caller catches.
+            // This returns false only for UnauthorizedAccessException. A missing folder, or an empty
+            // or malformed path, throws an exception that the caller catches.
             try
             {
+                // Listing the folder raises UnauthorizedAccessException where its contents may not be read.
+                Directory.GetDirectories(folderPath);
                 // Attempt to get a list of security permissions from the folder. 
                 // This will raise an exception if the path is read only or do not have access to view the permissions. 
                 Directory.GetAccessControl(folderPath);
