@@ -135,11 +135,11 @@ namespace DalvaTec.DB
         }
 
         /// <summary>
-        /// The connection stays open for the reader; only closing the connection itself closes it.
+        /// The connection stays open for the reader; closing the reader closes the connection.
         /// </summary>
         public OleDbDataReader ExecuteReader(string CommandText, params KeyValuePair<string, object>[] ParameterArray)
         {
-            return CreateOleDbCommand(CommandText, ParameterArray).ExecuteReader();
+            return CreateOleDbCommand(CommandText, ParameterArray).ExecuteReader(CommandBehavior.CloseConnection);
         }
 
         public DataTable Query(string CommandText)

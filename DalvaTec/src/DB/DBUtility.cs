@@ -188,7 +188,8 @@ namespace DalvaTec.DB
 
         /// <summary>
         /// The reader is returned after the DBContext is disposed; because that Dispose is empty,
-        /// the connection stays open for the reader. The caller must close it.
+        /// the connection stays open for the reader. The caller must close it, which closes the
+        /// connection too.
         /// </summary>
         public static OleDbDataReader ExecuteReader(string sCmmdSQL,
             params KeyValuePair<string, object>[] ParameterArray)

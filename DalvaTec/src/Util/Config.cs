@@ -270,7 +270,7 @@ namespace DalvaTec.Util
             try
             {
                 nvcConfig.Set(settingname, setvalue);
-                Config.WriteCollection2Config(nvcConfig, configpath, rootNode);
+                b = Config.WriteCollection2Config(nvcConfig, configpath, rootNode);
             }
             catch (Exception)
             {

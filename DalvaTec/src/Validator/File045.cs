@@ -498,7 +498,7 @@ namespace DalvaTec.Validator
                     saveFileName = Path.Combine(path0, @"XML\IMG-2\Draw\" + p_Prefix + oldFileName);
                 }
 
-                LoadXml(this.m_Doc.OuterXml.Replace(oldFileName, xmlFileName));
+                LoadXml(this.m_Doc.OuterXml.Replace("\"" + oldFileName + "\"", "\"" + xmlFileName + "\""));
 
                 /*1.影像檔大於2M，圖檔不壓縮轉成base64字串，匯入後會將圖檔複製至對應的路徑底下 
                  * 2.小於2M，將圖檔base64字串->binary->IMG-2->draw底下 */
@@ -650,7 +650,7 @@ namespace DalvaTec.Validator
 
                 string temp = "IMG-1/TradeMark" + i + "/" + p_Prefix + fileName;
 
-                LoadXml(this.m_Doc.OuterXml.Replace(fileName, temp));
+                LoadXml(this.m_Doc.OuterXml.Replace("\"" + fileName + "\"", "\"" + temp + "\""));
 
                 SaveAppImage(p_Prefix, path0, i, node, fileName);
             }

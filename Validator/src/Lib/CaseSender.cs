@@ -218,7 +218,7 @@ namespace Validator.Lib
 
                 //把新的xml檔和附加檔整合成zip檔
                 DalvaTec.Service.ZipLib.Zip(m_PathZip, "SAVE" + "\\" + manager.m_NowCase.m_DestID + @"\" + fName, 5, keyPath);
-                manager.m_NowCase.setExpCaseCode(xmld2.SelectSingleNode("//case-code").InnerText);
+                manager.m_NowCase.setExpCaseCode(xmld2.SelectSingleNode("//case-code")?.InnerText);
 
                 //export完成事件
                 validEnded?.Invoke(this, new Args_ValidEvent("案件打包成壓縮檔"));
