@@ -124,7 +124,7 @@ namespace ESET.Tests
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList())
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm" && x.DialogResult == DialogResult.None).ToList())
                     {
                         messages.Add((string)f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f));
                         f.DialogResult = DialogResult.OK;
@@ -134,10 +134,14 @@ namespace ESET.Tests
                 form.Show();
                 var path = form.Controls.Find("txtSelectedPath", true)[0];
                 path.Text = dir;
+                // Whatever the start folder gave is left behind.
+                messages.Clear();
                 var items = ((ListBox)form.Controls.Find("listBox1", true)[0]).Items;
                 Assert.Equal(new[] { "..", "案件" }, new[] { items[0], ((DirectoryInfo)items[1]).Name });
                 path.Text = "";
                 Assert.Equal(new[] { "目錄不存在!!!\n" }, messages);
+                ((Button)form.Controls.Find("btnParent", true)[0]).PerformClick();
+                Assert.Equal("", path.Text);
             }
         }
 

@@ -276,7 +276,16 @@ namespace Validator
 
         private void btnParent_Click(object sender, EventArgs e)
         {
-            DirectoryInfo directoryInfo = new DirectoryInfo(txtSelectedPath.Text);
+            DirectoryInfo directoryInfo;
+            try
+            {
+                directoryInfo = new DirectoryInfo(txtSelectedPath.Text);
+            }
+            catch (Exception ex) when (ex is ArgumentException || ex is NotSupportedException)
+            {
+                // An empty or malformed path has no parent to go to.
+                return;
+            }
             if (directoryInfo.Parent == null)
             {
                 return;
