@@ -119,6 +119,8 @@ namespace ESET.Tests
             // 第9類3項 3000 + 第25類22項 3000 + 2 x 200 - 電子申請 300; 第9類全為 product.xml 之參考名稱商品, 減300
             Assert.Equal("5800", Fee(Trademark, ApplicantType.T0101, out result));
             Assert.Equal("6100", result.SelectSingleNode("//Case/CaseAmount").InnerText);
+            // Without a goods list the calculator fails: no fee of 0 is given.
+            Assert.ThrowsAny<Exception>(() => Fee("<trademark-application><tmark-name>晨光</tmark-name></trademark-application>", ApplicantType.T0101, out result));
         }
     }
 }

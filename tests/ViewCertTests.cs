@@ -217,6 +217,12 @@ namespace ESET.Tests
             Assert.True(new ZipBox().unzipFile(zip, dir));
             Assert.Equal("hello world", File.ReadAllText(Path.Combine(dir, "a.txt")));
             Assert.False(new ZipBox().unzipFile(Path.Combine(dir, "a.txt"), dir));
+            // A zip made over a longer file replaces it whole.
+            string made = Path.GetFullPath("zipbox-made.zip");
+            File.WriteAllBytes(made, new byte[100000]);
+            new ZipBox().makeZip(dir, made);
+            using (var madeZip = new ZipFile(made))
+                Assert.Equal(new[] { "a.txt" }, madeZip.Cast<ZipEntry>().Select(z => z.Name));
 
             // The entry's bytes no longer match its CRC: copying it fails.
             byte[] bytes = File.ReadAllBytes(zip);

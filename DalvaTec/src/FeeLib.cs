@@ -298,7 +298,7 @@ public class FeeLib : XmlTagAndAttributeSaveLib
         }
         catch (Exception)
         {
-            return "0";
+            throw;
         }
     }
 
@@ -333,7 +333,7 @@ public class FeeLib : XmlTagAndAttributeSaveLib
         }
         catch (Exception)
         {
-            return "0";
+            throw;
         }
     }
 

@@ -350,7 +350,10 @@ namespace IssueSign
                     if (backgroundWorker1.CancellationPending)
                     {
                         e.Cancel = true;
-                        base.DialogResult = DialogResult.OK;
+                        if (!base.IsDisposed)
+                        {
+                            Invoke((MethodInvoker)delegate { base.DialogResult = DialogResult.OK; });
+                        }
                         break;
                     }
                     checkStop = false;
@@ -508,7 +511,10 @@ namespace IssueSign
                 if (backgroundWorker1.CancellationPending)
                 {
                     e.Cancel = true;
-                    base.DialogResult = DialogResult.OK;
+                    if (!base.IsDisposed)
+                    {
+                        Invoke((MethodInvoker)delegate { base.DialogResult = DialogResult.OK; });
+                    }
                 }
                 else if (downloadIssueDoc(service, row, reply, out ErrMsg) == 0)
                 {
@@ -1446,7 +1452,10 @@ namespace IssueSign
             {
                 errorFailNo = "[" + issueNo + "]";
             }
-            btnGetToFail.Visible = true;
+            if (!base.IsDisposed)
+            {
+                Invoke((MethodInvoker)delegate { btnGetToFail.Visible = true; });
+            }
         }
 
         public void Err2Server(UC045H01ServiceImplService service, DataRow row, int elecIssuID, string issueNoDir, string ErrMsg)

@@ -690,7 +690,7 @@ namespace syvebex.s050.common.util
         /// <param name="targetZip">zip格式的壓縮包文件</param>
         public void makeZip(String srcFile, String targetZip)
         {
-            ZipOutputStream zos = new ZipOutputStream(File.OpenWrite(targetZip));
+            ZipOutputStream zos = new ZipOutputStream(File.Create(targetZip));
 
             String dir = "";
             recurseFiles(srcFile, zos, dir);
