@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Xml;
 using BoxCMD;
 using DalvaTec.Validator;
@@ -25,7 +24,7 @@ namespace ESET.Tests
         /// <summary>The command's batch state ends with the process; here the other tests' prompts show again.</summary>
         public void Dispose()
         {
-            typeof(Case045.Global).GetField("isBatch", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            TestEnv.EndBatch();
         }
 
         static XmlDocument Main(params string[] args)

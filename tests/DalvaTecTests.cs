@@ -95,7 +95,7 @@ namespace ESET.Tests
             }
             finally
             {
-                typeof(Case045.Global).GetField("isBatch", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
+                TestEnv.EndBatch();
             }
         }
     }

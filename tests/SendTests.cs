@@ -170,7 +170,7 @@ namespace ESET.Tests
             finally
             {
                 Signer.LoginSigner = null;
-                typeof(Case045.Global).GetField("isBatch", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+                TestEnv.EndBatch();
             }
         }
 

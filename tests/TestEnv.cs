@@ -38,6 +38,9 @@ namespace ESET.Tests
 
         public static Control Find(Control form, string name) { return form.Controls.Find(name, true)[0]; }
 
+        /// <summary>Ends a batch run that Case045.Global.SetisBatchT started (it has no setter back), so prompts show again.</summary>
+        public static void EndBatch() { typeof(DalvaTec.Validator.Case045.Global).GetField("isBatch", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false); }
+
         /// <summary>Logs in on a shown FmUCNEC0301_SCN02 with the test .pfx and pin; the form's Signer.</summary>
         public static Signer LoginPfx(string pin)
         {

@@ -132,15 +132,15 @@ namespace ESET.Tests
                 };
                 timer.Start();
                 form.Show();
-                var path = form.Controls.Find("txtSelectedPath", true)[0];
+                var path = TestEnv.Find(form, "txtSelectedPath");
                 path.Text = dir;
                 // Whatever the start folder gave is left behind.
                 messages.Clear();
-                var items = ((ListBox)form.Controls.Find("listBox1", true)[0]).Items;
+                var items = ((ListBox)TestEnv.Find(form, "listBox1")).Items;
                 Assert.Equal(new[] { "..", "案件" }, new[] { items[0], ((DirectoryInfo)items[1]).Name });
                 path.Text = "";
                 Assert.Equal(new[] { "目錄不存在!!!\n" }, messages);
-                ((Button)form.Controls.Find("btnParent", true)[0]).PerformClick();
+                ((Button)TestEnv.Find(form, "btnParent")).PerformClick();
                 Assert.Equal("", path.Text);
             }
         }
